@@ -1,0 +1,228 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace EditorBase 
+{
+  public partial class EnginePanel : System.Windows.Forms.UserControl
+  {
+    /// <summary> 
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.Container components = null;
+
+	/// <summary>
+	/// This is static, so it is shared by every panel.
+	/// </summary>
+	public static bool			m_bRenderGrid			= true;
+
+    public EnginePanel()
+    {
+      m_bIsInitialized = false;
+
+      m_sWidth  = 0;
+      m_sHeight = 0;
+
+      m_bBackgroundNeedsRepaint = true;
+
+      try
+      {
+        IsPaused = false;
+
+        InitializeComponent();
+
+        // The control paints everything itself in WM_PAINT and skips the separate background
+        // erase.
+        SetStyle(ControlStyles.UserPaint, true);
+        SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+
+        // Idle fires each time the message queue empties. Invalidating there keeps the panel
+        // repainting while the application is idle.
+        Application.Idle+= new EventHandler(EnginePanel_Idle);
+      }
+      catch 
+      {
+        // If construction fails, the partly built control is disposed before the exception
+        // propagates.
+        base.Dispose(true);
+        throw;
+
+      }
+    }
+
+	public static  float MaxPickingDistance 
+	{
+		get { return sm_fMaxPickingDistance; }
+		set { sm_fMaxPickingDistance = value; }
+	}
+
+	
+
+
+	/// <summary>
+	/// This is backed by a static field, so setting it on one panel replaces the gizmo for all
+	/// panels. It also re-parents the gizmo to this one.
+	/// </summary>
+	public Gizmo StaticGizmo 
+    {
+      get { return sm_pGizmo; }
+      set 
+	  { 
+		  sm_pGizmo = value; 
+		
+		  if (sm_pGizmo != null)
+		  {
+			  sm_pGizmo.Parent = this;
+		  }
+	  }
+    }
+
+    /// <summary>
+    /// This is also static. The setter unhooks the previous context and clears its Parent before
+    /// the new one is attached. Parent is assigned before subscribing, so MouseMove finds it set.
+    /// </summary>
+    public InteractionContext StaticInteractionContext 
+    {
+      get { return m_pInteractionContext; }
+      set 
+      {
+        if (m_pInteractionContext != null)
+        {
+          MouseMove    -= m_pInteractionContext.m_ehMouseMove;
+          MouseWheel   -= m_pInteractionContext.m_ehMouseWheel;
+          MouseClick   -= m_pInteractionContext.m_ehMouseClick;
+          MouseUp      -= m_pInteractionContext.m_ehMouseUp;
+          MouseDown    -= m_pInteractionContext.m_ehMouseDown;
+          KeyUp        -= m_pInteractionContext.m_ehKeyUp;
+						
+          m_pInteractionContext.Parent = null;
+        }
+			
+				m_pInteractionContext = value;
+				
+        if (m_pInteractionContext != null)
+        {
+          m_pInteractionContext.Parent = this;
+
+          MouseMove    += m_pInteractionContext.m_ehMouseMove;
+          MouseWheel   += m_pInteractionContext.m_ehMouseWheel;
+          MouseClick   += m_pInteractionContext.m_ehMouseClick;
+          MouseUp      += m_pInteractionContext.m_ehMouseUp;
+          MouseDown    += m_pInteractionContext.m_ehMouseDown;
+          KeyUp        += m_pInteractionContext.m_ehKeyUp;
+        }
+      }
+    }
+
+    /// <summary>
+    /// These hide Control.Width and Control.Height. Code holding the panel as a Control still sees
+    /// the real size.
+    /// </summary>
+    public short Width
+    {
+      get { return m_sWidth; }
+    }
+    public short Height
+    {
+      get { return m_sHeight; }
+    } 
+
+    public bool IsInitialized 
+    {
+      get { return m_bIsInitialized; }
+    }
+
+    public bool IsPaused 
+    {
+      get { return m_bPause; }
+      set { m_bPause = value; }
+    }
+
+    public EditorActionStack UndoStack
+    {
+      get { return m_pUndoStack; }
+    }
+
+    #region Engine stuff ...
+
+	static public float	sm_fMaxPickingDistance = 100000.0f;
+
+    static public Gizmo             sm_pGizmo                = null;
+    static public InteractionContext  m_pInteractionContext    = null;
+
+    #endregion
+
+    private void DisposeEngine()
+    {
+      // Clearing these statics removes the gizmo and context for every panel, not just this one.
+      sm_pGizmo                = null;
+      m_pInteractionContext    = null;
+
+      if (components != null) 
+      {
+        components.Dispose();
+      }
+    }
+
+    private void InitializeComponent()
+    {
+      this.SuspendLayout();
+      // 
+      // EnginePanel
+      // 
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+      this.BackColor = Color.Transparent;
+      this.Name = "EnginePanel";
+      this.Size = new System.Drawing.Size(613, 501);
+      this.Paint += new PaintEventHandler(EnginePanel_Paint);
+      this.Resize += new EventHandler(EnginePanel_Resize);
+      this.ResumeLayout(false);
+    }
+
+    private void EnginePanel_Idle(object sender, EventArgs e)
+    {
+      Invalidate();
+    }
+
+    private void OnParentFormActivated(object sender, EventArgs e)
+    {
+      // Activating the form resets the current mode's transient state.
+      if (m_pInteractionContext != null)
+        m_pInteractionContext.Reset();
+    }
+
+    public static EventHandler OnTick;
+
+    private bool m_bIsInitialized;
+
+    private bool m_bPause;
+
+    private short m_sWidth;
+    private short m_sHeight;
+
+    private bool m_bBackgroundNeedsRepaint;
+
+    private EditorActionStack m_pUndoStack;
+
+    protected override void Dispose( bool disposing )
+    {
+      // On the finalizer path, only the base class is disposed and the statics are left alone.
+      if( disposing )
+      {
+        try 
+        {
+          DisposeEngine();
+        }
+        finally 
+        {
+          base.Dispose( disposing );
+        }
+      }
+	  else
+	  {
+		  base.Dispose( disposing );
+	  }
+    }
+  }
+}

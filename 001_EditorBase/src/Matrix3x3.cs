@@ -1,0 +1,262 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security;
+using System.Security.Permissions;
+using System.Windows.Forms;
+using System.Xml;
+using Microsoft.VisualC;
+
+namespace EditorBase
+{
+	/// <summary>
+	/// Holds a 3×3 matrix as nine row-major floats in a native block that this object owns and
+	/// frees on Dispose. Yaw, Pitch and Roll are separate fields and are not derived from the
+	/// entries.
+	/// </summary>
+	[Serializable]
+	[TypeConverter(typeof(PropertySorter))]
+	public unsafe class Matrix3x3 : ISerializable, INotifyPropertyChanged, IDisposable
+	{
+		private VisMatrix3x3_cl* m_pInstance;
+		private float m_fYaw;
+		private float m_fPitch;
+		private float m_fRoll;
+
+		public Matrix3x3([MarshalAs(UnmanagedType.U1)] bool bUnitialized) 
+		{
+			m_fYaw = 0;
+			m_fPitch = 0;
+			m_fRoll = 0;
+			// Reserves 36 bytes (9 floats × 4 bytes) and writes none of them, so all nine entries
+			// must be assigned before they are read.
+			m_pInstance = (VisMatrix3x3_cl*)Module1.VBaseAlloc_rel(36u);
+		}
+
+		public Matrix3x3()
+		{
+			m_fYaw = 0;
+			m_fPitch = 0;
+			m_fRoll = 0;
+			// Starts as the identity matrix. If the allocation returns null, the pointer stays
+			// null and nothing is written.
+			VisMatrix3x3_cl* val = (VisMatrix3x3_cl*)Module1.VBaseAlloc_rel(36u);
+			if (val != null)
+			{
+				float* m = (float*)val;
+				m[0] = 1f;
+				m[1] = 0f;
+				m[2] = 0f;
+				m[3] = 0f;
+				m[4] = 1f;
+				m[5] = 0f;
+				m[6] = 0f;
+				m[7] = 0f;
+				m[8] = 1f;
+			}
+			m_pInstance = val;
+		}
+
+		private void ReleaseInstance()
+		{
+			Module1.VBaseDealloc_rel(m_pInstance);
+		}
+
+		/// <summary>
+		/// Prints the stored angles, not the nine matrix entries.
+		/// </summary>
+		public override string ToString()
+		{
+			string text = ", ";
+			return "{ " + m_fYaw + text + m_fPitch + text + m_fRoll + " }";
+		}
+
+		[SpecialName]
+		public Matrix3x3 op_Assign(Matrix3x3 other)
+		{
+			// Copies the values into this object's own block, so the two objects never share
+			// native memory.
+			float* ptr = (float*)other.m_pInstance;
+			float* ptr2 = (float*)m_pInstance;
+			ptr2[0] = ptr[0];
+			ptr2[1] = ptr[1];
+			ptr2[2] = ptr[2];
+			ptr2[3] = ptr[3];
+			ptr2[4] = ptr[4];
+			ptr2[5] = ptr[5];
+			ptr2[6] = ptr[6];
+			ptr2[7] = ptr[7];
+			ptr2[8] = ptr[8];
+			return this;
+		}
+
+		[SpecialName]
+		public Matrix3x3 op_Assign(VisMatrix3x3_cl* other)
+		{
+			float* source = (float*)other;
+			float* ptr = (float*)m_pInstance;
+			ptr[0] = source[0];
+			ptr[1] = source[1];
+			ptr[2] = source[2];
+			ptr[3] = source[3];
+			ptr[4] = source[4];
+			ptr[5] = source[5];
+			ptr[6] = source[6];
+			ptr[7] = source[7];
+			ptr[8] = source[8];
+			return this;
+		}
+
+		[SpecialName]
+		public Matrix3x3 op_MultiplicationAssignment(float fScalar)
+		{
+			Module1.og(m_pInstance, fScalar);
+			return this;
+		}
+
+		[SpecialName]
+		public Matrix3x3 op_MultiplicationAssignment(Matrix3x3 other)
+		{
+			Module1.og(m_pInstance, other.m_pInstance);
+			return this;
+		}
+
+		[SpecialName]
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool op_Equality(Matrix3x3 other)
+		{
+			return Module1.nz(m_pInstance, other.m_pInstance) == 1;
+		}
+
+		public void Normalize()
+		{
+			Module1.nq(m_pInstance);
+		}
+
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+		{
+			// Entries are named m11 to m33, and index = (row-1)*3 + (column-1). For example, m23
+			// is index 5. Values are widened to double when saved.
+			info.AddValue("Matrix3x3_Version", (short)1);
+			float* values = (float*)m_pInstance;
+			int index = 0;
+			for (int row = 1; row <= 3; row++)
+			{
+				for (int column = 1; column <= 3; column++)
+				{
+					string name = "m" + Convert.ToString(row) + Convert.ToString(column);
+					info.AddValue(name, (double)values[index]);
+					index++;
+				}
+			}
+		}
+
+		public virtual void Export(XmlDocument pDocument, XmlElement pParent)
+		{
+			float* values = (float*)m_pInstance;
+			int index = 0;
+			for (int row = 1; row <= 3; row++)
+			{
+				for (int column = 1; column <= 3; column++)
+				{
+					string name = "m" + Convert.ToString(row) + Convert.ToString(column);
+					// Convert.ToString(float) uses the current culture, so the decimal separator
+					// can differ between machines.
+					pParent.SetAttribute(name, Convert.ToString(values[index]));
+					index++;
+				}
+			}
+		}
+
+		public float this[int i]
+		{
+			get
+			{
+				// The index is not range-checked. Valid values are 0 to 8.
+				return ((float*)m_pInstance)[i];
+			}
+			set
+			{
+				((float*)m_pInstance)[i] = value;
+			}
+		}
+
+		[PropertyOrder(0)]
+		public float Yaw
+		{
+			get
+			{
+				return m_fYaw;
+			}
+		}
+
+		[PropertyOrder(1)]
+		public float Pitch
+		{
+			get
+			{
+				return m_fPitch;
+			}
+		}
+
+		[PropertyOrder(2)]
+		public float Roll
+		{
+			get
+			{
+				return m_fRoll;
+			}
+		}
+
+		private PropertyChangedEventHandler propertyChanged;
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			// Reads the handler once, so a concurrent remove cannot clear it between the null
+			// check and the call.
+			PropertyChangedEventHandler handler = this.propertyChanged;
+			if (handler != null)
+			{
+				handler(value0, value1);
+			}
+		}
+
+		protected void NotifyPropertyChanged(string info)
+		{
+			raise_PropertyChanged(this, new PropertyChangedEventArgs(info));
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				// The block is freed only on the disposing path.
+				Module1.VBaseDealloc_rel(m_pInstance);
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,125 @@
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace EditorBase
+{
+	/// <summary>
+	/// Editor shape for one obstacle edge between two points, with an open or closed state and a
+	/// native selection box spanning the points.
+	/// </summary>
+	public class ObstacleEdgeShape : Shape
+	{
+		private Vector3f m_vStart;
+		private Vector3f m_vEnd;
+		private bool m_bIsOpen;
+		private unsafe VisBoundingBox_cl* m_pBoundingBox;
+
+		public unsafe ObstacleEdgeShape(Vector3f vStart, Vector3f vEnd)
+		{
+			m_vStart = vStart;
+			m_vEnd = vEnd;
+			m_bIsOpen = false;
+			bool flag = false;
+			try
+			{
+				VisBoundingBox_cl* ptr2;
+				// The native box is allocated first and only then initialised from the two
+				// endpoints; if that initialisation throws, the raw block is deleted in the
+				// finally below.
+				VisBoundingBox_cl* ptr = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
+				bool flag2 = false;
+				try
+				{
+					if (ptr != null)
+					{
+						ptr2 = Module1.mz(ptr, vStart.NativeInstance, vEnd.NativeInstance);
+						flag2 = true;
+					}
+					else
+					{
+						ptr2 = null;
+						flag2 = true;
+					}
+				}
+				finally
+				{
+					if (!flag2)
+					{
+						Module1.delete((void*)ptr);
+					}
+				}
+				m_pBoundingBox = ptr2;
+				// Grows the box around the edge so a thin or zero-length edge still has an area to
+				// pick in the editor.
+				Module1.nb(ptr2, 50f);
+				flag = true;
+			}
+			finally
+			{
+				// Any failure after allocation disposes the base shape so a half-built object is
+				// not left in use.
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Parameterless form leaves the endpoints and the selection box unset.
+		/// </summary>
+		public ObstacleEdgeShape()
+		{
+			m_bIsOpen = false;
+		}
+
+		private unsafe void ReleaseBoundingBox()
+		{
+			Module1.VBaseDealloc_rel((void*)m_pBoundingBox);
+		}
+
+		public override string TypeName => "ObstacleEdge";
+
+		[DisplayName("Is Open")]
+		[Category("General")]
+		[Description("Toggles whether this edge is passable or not.")]
+		public bool IsOpen
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return m_bIsOpen;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				m_bIsOpen = value;
+			}
+		}
+
+		[Browsable(false)]
+		public override unsafe VisBoundingBox_cl* SelectionBoundingBox => m_pBoundingBox;
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bExplicitDipose)
+		{
+			if (bExplicitDipose)
+			{
+				try
+				{
+					// The base dispose still runs if releasing the native box throws.
+					ReleaseBoundingBox();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Xml;
+
+namespace EditorBase
+{
+    [Serializable]
+    public class PathShape : Shape
+    {
+        protected unsafe VisPath_cl* m_pNativeInstance;
+
+        protected unsafe VisBoundingBox_cl* m_pSelectionBoundingBox;
+
+        protected ArrayList m_arrNodes;
+
+        public unsafe PathShape()
+        {
+            m_pNativeInstance = null;
+            m_pSelectionBoundingBox = null;
+            try
+            {
+                m_arrNodes = new ArrayList();
+            }
+            catch
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
+        public override unsafe void Init()
+        {
+            VisBoundingBox_cl* visBoundingBox_cl = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
+            try
+            {
+                if (visBoundingBox_cl != null)
+                {
+                    *(float*)visBoundingBox_cl = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 4) = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 8) = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 12) = 1f;
+                    VisVector_cl* ptr = (VisVector_cl*)((byte*)visBoundingBox_cl + 16);
+                    *(float*)ptr = float.MinValue;
+                    *(float*)((byte*)ptr + 4) = float.MinValue;
+                    *(float*)((byte*)ptr + 8) = float.MinValue;
+                    *(float*)((byte*)ptr + 12) = 1f;
+                }
+            }
+            catch
+            {
+                NativeMethods.delete(visBoundingBox_cl);
+                throw;
+            }
+            m_pSelectionBoundingBox = visBoundingBox_cl;
+            VisPath_cl* ptr2 = (VisPath_cl*)NativeMethods.VBaseAlloc_rel(360u);
+            try
+            {
+                m_pNativeInstance = ((ptr2 != null) ? NativeMethods.VisPath_cl_Construct(ptr2, 2, 0, 0) : null);
+            }
+            catch
+            {
+                if (ptr2 != null)
+                {
+                    NativeMethods.VisPath_cl_DeleteDtor(ptr2);
+                }
+                throw;
+            }
+            AddNode(new Vector3f(0f, 0f, 0f));
+            AddNode(new Vector3f(250f, 0f, 0f));
+            AddNode(new Vector3f(500f, 0f, 0f));
+        }
+
+        private unsafe void DeInitNative()
+        {
+            VisBoundingBox_cl* ptr = m_pSelectionBoundingBox;
+            if (ptr != null)
+            {
+                NativeMethods.VBaseDealloc_rel(ptr);
+                m_pSelectionBoundingBox = null;
+            }
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+        {
+            base.GetObjectData(info, ctxt);
+            info.AddValue("PathShape_Version", (short)1);
+            info.AddValue("PathNodeCount", (short)m_arrNodes.Count);
+            for (int i = 0; i < m_arrNodes.Count; i++)
+            {
+                info.AddValue("PathNode" + i, m_arrNodes[i]);
+            }
+        }
+
+        public override unsafe void OnDeserialization(object sender)
+        {
+            base.OnDeserialization(sender);
+            VisBoundingBox_cl* visBoundingBox_cl = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
+            try
+            {
+                if (visBoundingBox_cl != null)
+                {
+                    *(float*)visBoundingBox_cl = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 4) = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 8) = float.MaxValue;
+                    *(float*)((byte*)visBoundingBox_cl + 12) = 1f;
+                    VisVector_cl* ptr = (VisVector_cl*)((byte*)visBoundingBox_cl + 16);
+                    *(float*)ptr = float.MinValue;
+                    *(float*)((byte*)ptr + 4) = float.MinValue;
+                    *(float*)((byte*)ptr + 8) = float.MinValue;
+                    *(float*)((byte*)ptr + 12) = 1f;
+                }
+            }
+            catch
+            {
+                NativeMethods.delete(visBoundingBox_cl);
+                throw;
+            }
+            m_pSelectionBoundingBox = visBoundingBox_cl;
+            Position = Position;
+        }
+
+        public override XmlElement Export(XmlDocument pDocument, XmlElement pParent)
+        {
+            XmlElement xmlElement = pDocument.CreateElement(TypeName.ToLower());
+            xmlElement.SetAttribute("name", m_strShapeName);
+            XmlElement xmlElement2 = pDocument.CreateElement("pathnodes");
+            int count = m_arrNodes.Count;
+            for (int i = 0; i < count; i++)
+            {
+                ((PathNodeShape)m_arrNodes[i]).Export(pDocument, xmlElement2);
+            }
+            xmlElement.AppendChild(xmlElement2);
+            pParent.AppendChild(xmlElement);
+            return xmlElement;
+        }
+
+        public override string TypeName => "Path";
+
+        [Browsable(false)]
+        public unsafe VisPath_cl* NativeInstance => m_pNativeInstance;
+
+        [Browsable(false)]
+        public override bool Visible
+        {
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                base.Visible = value;
+            }
+        }
+
+        [Browsable(false)]
+        public override unsafe VisBoundingBox_cl* SelectionBoundingBox => m_pSelectionBoundingBox;
+
+        public override unsafe Vector3f Position
+        {
+            set
+            {
+                base.Position = value;
+                NativeMethods.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pNativeInstance, value.NativeInstance);
+            }
+        }
+
+        [Category("Points")]
+        [DisplayName("Point Count")]
+        [Description("Number of points on the path")]
+        public unsafe int NodeCount => *(int*)((byte*)m_pNativeInstance + 304);
+
+        public unsafe void AddNode(Vector3f vPosition)
+        {
+            object[] parameters = new object[1] { this };
+            PathNodeShape pathNodeShape = (PathNodeShape)ShapeManager.Instance().Create(typeof(PathNodeShape), parameters, false);
+            m_arrNodes.Add(pathNodeShape);
+            pathNodeShape.Position = vPosition;
+            NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pathNodeShape.NativeInstance);
+            UpdateNodeLocks();
+        }
+
+        private void UpdateNodeLocks()
+        {
+            int count = m_arrNodes.Count;
+            bool flag = count <= 2;
+            for (int i = 0; i < count; i++)
+            {
+                ((Shape)m_arrNodes[i]).CanManuallyDelete = flag;
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    DeInitNative();
+                }
+                finally
+                {
+                    base.Dispose(disposing: true);
+                }
+                return;
+            }
+            base.Dispose(disposing: false);
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace EditorBase
+{
+    [Serializable]
+    public partial class SelectionBoundingBoxShape : Shape
+    {
+        private OrientedBoundingBox m_pOBB;
+
+        private unsafe VisBoundingBox_cl* m_pSelectionBoundingBox;
+
+        public SelectionBoundingBoxShape(SerializationInfo info, StreamingContext ctxt)
+            : base(info, ctxt)
+        {
+            try
+            {
+                short @int = info.GetInt16("SelectionBoundingBoxShape_Version");
+                if (@int < 1)
+                {
+                    return;
+                }
+                m_pOBB = (OrientedBoundingBox)info.GetValue("m_pOBB", typeof(OrientedBoundingBox));
+            }
+            catch
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
+        private void InitNative()
+        {
+        }
+
+        public override ContextMenu GetContextMenu()
+        {
+            ContextMenu result = new ContextMenu();
+            MenuItem value = new MenuItem("Set collision plane to cover entity", SetToDefault);
+            result.MenuItems.Add(value);
+            return result;
+        }
+
+        public override void Init()
+        {
+        }
+
+        public unsafe override void DeInit()
+        {
+            m_pOBB?.Dispose();
+            VisBoundingBox_cl* ptr = m_pSelectionBoundingBox;
+            if (ptr != null)
+            {
+                NativeMethods.VBaseDealloc_rel(ptr);
+                m_pSelectionBoundingBox = null;
+            }
+            base.DeInit();
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+        {
+            base.GetObjectData(info, ctxt);
+            info.AddValue("SelectionBoundingBoxShape_Version", (short)1);
+            info.AddValue("m_pOBB", m_pOBB);
+        }
+
+        public override void OnDeserialization(object sender)
+        {
+            base.OnDeserialization(sender);
+        }
+
+        public unsafe override XmlElement Export(XmlDocument pDocument, XmlElement pParent)
+        {
+            XmlElement xmlElement = pDocument.CreateElement(TypeName.ToLower());
+            string strShapeName = m_strShapeName;
+            xmlElement.SetAttribute("name", strShapeName);
+            using (Vector3f vector3f = new Vector3f((VisVector_cl*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject())))
+            {
+                using Vector3f vector3f2 = new Vector3f((VisVector_cl*)((byte*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject()) + 16));
+                XmlElement xmlElement2 = pDocument.CreateElement("min");
+                vector3f.Export(pDocument, xmlElement2);
+                XmlElement xmlElement3 = pDocument.CreateElement("max");
+                vector3f2.Export(pDocument, xmlElement3);
+                xmlElement.AppendChild(xmlElement2);
+                xmlElement.AppendChild(xmlElement3);
+                pParent.AppendChild(xmlElement);
+            }
+            return xmlElement;
+        }
+
+        public override string TypeName => "SelectionBoundingBox";
+
+        [Browsable(false)]
+        public override unsafe VisBoundingBox_cl* SelectionBoundingBox => m_pSelectionBoundingBox;
+
+        public override Vector3f Position
+        {
+            set
+            {
+                base.Position = value;
+                m_pOBB.Position = value;
+            }
+        }
+
+        public override Matrix3x3 Rotation
+        {
+            set
+            {
+            }
+        }
+
+        public override Vector3f Scale
+        {
+            set
+            {
+                base.Scale = value;
+                m_pOBB.Extents = new Vector3f((float)((double)value.X * 100.0), (float)((double)value.Y * 100.0), (float)((double)value.Z * 100.0));
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                }
+                finally
+                {
+                    base.Dispose(disposing: true);
+                }
+            }
+            else
+            {
+                base.Dispose(disposing: false);
+            }
+        }
+    }
+}

@@ -1,0 +1,433 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security;
+using System.Security.Permissions;
+using System.Windows.Forms;
+using System.Xml;
+using Microsoft.VisualC;
+
+namespace EditorBase
+{
+	/// <summary>
+	/// Holds x, y and z plus a fourth float (w) in a 16-byte native block owned by this object. The
+	/// constructors set w to 1 unless they copy it from a source.
+	/// </summary>
+	[Serializable]
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public unsafe class Vector3f : ISerializable, INotifyPropertyChanged, IDisposable
+	{
+		private VisVector_cl* m_pInstance;
+
+		public Vector3f(SerializationInfo info, StreamingContext ctxt)
+		{
+			// Defaults to (0,0,0,1) before reading. If the stored version is not 1, these defaults
+			// are kept. w is never read from the stream and stays 1.
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* v = (float*)val;
+				v[2] = 0f;
+				v[1] = 0f;
+				v[0] = 0f;
+				v[3] = 1f;
+			}
+			m_pInstance = val;
+			// GetInt16 throws SerializationException when the version entry is absent.
+			if (info.GetInt16("Vector3f_Version") == 1)
+			{
+				float* values = (float*)m_pInstance;
+				values[0] = (float)info.GetDouble("x");
+				values[1] = (float)info.GetDouble("y");
+				values[2] = (float)info.GetDouble("z");
+			}
+		}
+
+		public Vector3f(VisVector_cl* other)
+		{
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* v = (float*)val;
+				float* source = (float*)other;
+				v[0] = source[0];
+				v[1] = source[1];
+				v[2] = source[2];
+				v[3] = source[3];
+			}
+			m_pInstance = val;
+		}
+
+		/// <summary>
+		/// Only three floats are read from a vertex, and the fourth slot is not written here.
+		/// </summary>
+		public Vector3f(VVertex3f* other)
+		{
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* v = (float*)val;
+				float* source = (float*)other;
+				v[0] = source[0];
+				v[1] = source[1];
+				v[2] = source[2];
+			}
+			m_pInstance = val;
+		}
+
+		public Vector3f(Vector3f other)
+		{
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* val2 = (float*)other.m_pInstance;
+				float* val3 = (float*)val;
+				val3[0] = val2[0];
+				val3[1] = val2[1];
+				val3[2] = val2[2];
+				val3[3] = val2[3];
+			}
+			m_pInstance = val;
+		}
+
+		public Vector3f(float x, float y, float z)
+		{
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* v = (float*)val;
+				v[0] = x;
+				v[1] = y;
+				v[2] = z;
+				v[3] = 1f;
+			}
+			m_pInstance = val;
+		}
+
+		public Vector3f()
+		{
+			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (val != null)
+			{
+				float* v = (float*)val;
+				v[2] = 0f;
+				v[1] = 0f;
+				v[0] = 0f;
+				v[3] = 1f;
+			}
+			m_pInstance = val;
+		}
+
+		private void ReleaseInstance()
+		{
+			Module1.VBaseDealloc_rel(m_pInstance);
+		}
+
+		/// <summary>
+		/// A null source leaves this vector unchanged. Otherwise all four floats are copied,
+		/// including w.
+		/// </summary>
+		public void CopyFrom(Vector3f pOther)
+		{
+			if (pOther == null)
+			{
+				return;
+			}
+			float* nativeInstance = (float*)pOther.m_pInstance;
+			float* nativeInstance2 = (float*)m_pInstance;
+			nativeInstance2[0] = nativeInstance[0];
+			nativeInstance2[1] = nativeInstance[1];
+			nativeInstance2[2] = nativeInstance[2];
+			nativeInstance2[3] = nativeInstance[3];
+		}
+
+		/// <summary>
+		/// Compares x, y and z exactly and ignores w. Returns 0 for a null argument. Widening to
+		/// double does not change the outcome, and a NaN component makes the result 0.
+		/// </summary>
+		public int IsEqualTo(Vector3f pOther)
+		{
+			int result;
+			if (pOther != null)
+			{
+				float* nativeInstance = (float*)pOther.m_pInstance;
+				float* nativeInstance2 = (float*)m_pInstance;
+				int num;
+				if ((double)nativeInstance[0] == (double)nativeInstance2[0]
+					&& (double)nativeInstance[1] == (double)nativeInstance2[1]
+					&& (double)nativeInstance[2] == (double)nativeInstance2[2])
+				{
+					num = 1;
+				}
+				else
+				{
+					num = 0;
+				}
+				result = num;
+			}
+			else
+			{
+				result = 0;
+			}
+			return result;
+		}
+
+		public override string ToString()
+		{
+			float* ptr = (float*)m_pInstance;
+			string text = ", ";
+			return "{ " + ptr[0] + text + ptr[1] + text + ptr[2] + " }";
+		}
+
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+		{
+			float* values = (float*)m_pInstance;
+			// w is not saved, so a vector loaded back always gets w = 1.
+			info.AddValue("Vector3f_Version", (short)1);
+			info.AddValue("x", (double)values[0]);
+			info.AddValue("y", (double)values[1]);
+			info.AddValue("z", (double)values[2]);
+		}
+
+		public virtual void Export(XmlDocument pDocument, XmlElement pParent)
+		{
+			float* values = (float*)m_pInstance;
+			float num = values[0];
+			// Uses the current culture's number format, so the decimal separator can differ
+			// between machines.
+			pParent.SetAttribute("x", Convert.ToString(num));
+			float num2 = values[1];
+			pParent.SetAttribute("y", Convert.ToString(num2));
+			float num3 = values[2];
+			pParent.SetAttribute("z", Convert.ToString(num3));
+		}
+
+		/// <summary>
+		/// Hidden from property grids. The getter exposes the owned pointer, which is only usable
+		/// until Dispose. The setter copies four floats into the existing block and keeps the
+		/// pointer.
+		/// </summary>
+		[Browsable(false)]
+		public VisVector_cl* NativeInstance
+		{
+			get
+			{
+				return m_pInstance;
+			}
+			set
+			{
+				float* pInstance = (float*)m_pInstance;
+				float* source = (float*)value;
+				pInstance[0] = source[0];
+				pInstance[1] = source[1];
+				pInstance[2] = source[2];
+				pInstance[3] = source[3];
+			}
+		}
+
+		public float Z
+		{
+			get
+			{
+				return ((float*)m_pInstance)[2];
+			}
+			// Raises PropertyChanged on every set, even when the value is unchanged. The X and Y
+			// setters behave the same way.
+			set
+			{
+				((float*)m_pInstance)[2] = value;
+				string text = "Z";
+				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+			}
+		}
+
+		public float Y
+		{
+			get
+			{
+				return ((float*)m_pInstance)[1];
+			}
+			set
+			{
+				((float*)m_pInstance)[1] = value;
+				string text = "Y";
+				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+			}
+		}
+
+		public float X
+		{
+			get
+			{
+				return ((float*)m_pInstance)[0];
+			}
+			set
+			{
+				((float*)m_pInstance)[0] = value;
+				string text = "X";
+				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+			}
+		}
+
+		[SpecialName]
+		public Vector3f op_Assign(Vector3f other)
+		{
+			float* nativeInstance = (float*)other.m_pInstance;
+			float* nativeInstance2 = (float*)m_pInstance;
+			nativeInstance2[0] = nativeInstance[0];
+			nativeInstance2[1] = nativeInstance[1];
+			nativeInstance2[2] = nativeInstance[2];
+			nativeInstance2[3] = nativeInstance[3];
+			return this;
+		}
+
+		/// <summary>
+		/// Copies three floats from the vertex and leaves w as it was.
+		/// </summary>
+		[SpecialName]
+		public Vector3f op_Assign(VVertex3f* other)
+		{
+			float* ptr = (float*)m_pInstance;
+			float* source = (float*)other;
+			ptr[0] = source[0];
+			ptr[1] = source[1];
+			ptr[2] = source[2];
+			return this;
+		}
+
+		[SpecialName]
+		public Vector3f op_Assign(VisVector_cl* other)
+		{
+			float* ptr = (float*)m_pInstance;
+			float* source = (float*)other;
+			ptr[0] = source[0];
+			ptr[1] = source[1];
+			ptr[2] = source[2];
+			ptr[3] = source[3];
+			return this;
+		}
+
+		/// <summary>
+		/// Returns 1 or 0 rather than bool. Like IsEqualTo, it compares x, y and z only.
+		/// op_Inequality returns the exact inverse.
+		/// </summary>
+		[SpecialName]
+		public int op_Equality(Vector3f other)
+		{
+			float* other2 = (float*)other.m_pInstance;
+			float* other3 = (float*)m_pInstance;
+			int result;
+			if ((double)other2[0] == (double)other3[0]
+				&& (double)other2[1] == (double)other3[1]
+				&& (double)other2[2] == (double)other3[2])
+			{
+				result = 1;
+			}
+			else
+			{
+				result = 0;
+			}
+			return result;
+		}
+
+		[SpecialName]
+		public int op_Inequality(Vector3f other)
+		{
+			float* other2 = (float*)other.m_pInstance;
+			float* other3 = (float*)m_pInstance;
+			int result;
+			if ((double)other2[0] == (double)other3[0]
+				&& (double)other2[1] == (double)other3[1]
+				&& (double)other2[2] == (double)other3[2])
+			{
+				result = 0;
+			}
+			else
+			{
+				result = 1;
+			}
+			return result;
+		}
+
+		[SpecialName]
+		public Vector3f op_AdditionAssignment(Vector3f other)
+		{
+			float* nativeInstance = (float*)other.m_pInstance;
+			float* ptr = (float*)m_pInstance;
+			// Each sum is computed in double and then rounded back to float. w is left untouched.
+			ptr[0] = (float)((double)nativeInstance[0] + (double)ptr[0]);
+			ptr[1] = (float)((double)nativeInstance[1] + (double)ptr[1]);
+			ptr[2] = (float)((double)nativeInstance[2] + (double)ptr[2]);
+			return this;
+		}
+
+		[SpecialName]
+		public Vector3f op_MultiplicationAssignment(float value)
+		{
+			float* ptr = (float*)m_pInstance;
+			// Scales x, y and z only. For example, (1,2,3,1) × 2 gives (2,4,6,1).
+			ptr[0] = (float)((double)ptr[0] * (double)value);
+			ptr[1] = (float)((double)ptr[1] * (double)value);
+			ptr[2] = (float)((double)ptr[2] * (double)value);
+			return this;
+		}
+
+		[SpecialName]
+		public float* op_Subscript(short iIndex)
+		{
+			// Returns a pointer into the native block. The index is not checked, and only 0 to 3
+			// fall inside the 16 bytes.
+			return (float*)m_pInstance + iIndex;
+		}
+
+		private PropertyChangedEventHandler propertyChanged;
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
+			if (propertyChangedEventHandler != null)
+			{
+				propertyChangedEventHandler(value0, value1);
+			}
+		}
+
+		protected void NotifyPropertyChanged(string info)
+		{
+			raise_PropertyChanged(this, new PropertyChangedEventArgs(info));
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				// The block is freed only on the disposing path.
+				Module1.VBaseDealloc_rel(m_pInstance);
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

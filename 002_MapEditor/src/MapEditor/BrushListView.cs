@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Data;
+using System.Windows.Forms;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using EditorBase;
+using System.Collections;
+
+namespace MapEditor {
+	public partial class BrushListView : ListView {
+		private System.ComponentModel.IContainer components;
+		/// <summary>
+		/// A single native brush array is shared by every BrushListView and counted by
+		/// s_iBrushListRefCount.
+		/// </summary>
+		private static unsafe TerrainBrush* s_pBrushList;
+		private static int s_iBrushListRefCount;
+		private int m_iActiveBrush;
+		public BrushListView() {
+			this.m_iActiveBrush = -1;
+			bool flag = false;
+			try {
+				this.InitializeComponent();
+				// Each instance adds one reference; ReleaseResources takes it away again.
+				BrushListView.s_iBrushListRefCount++;
+				this.BorderStyle = BorderStyle.None;
+				this.Alignment = ListViewAlignment.Left;
+				flag = true;
+			} finally {
+				if( !flag ) {
+					base.Dispose( true );
+				}
+			}
+		}
+		public void UpdateLocalisationTags() {
+			LocalisationManager localisationManager = LocalisationManager.Instance();
+			bool flag = localisationManager.HasValidLanguage();
+			if( flag ) {
+				IEnumerator enumerator = this.Items.GetEnumerator();
+				try {
+					while( enumerator.MoveNext() ) {
+						ListViewItem listViewItem = (ListViewItem)enumerator.Current;
+						// Each item's Tag holds its localisation key, and the item's text is
+						// rebuilt from that key.
+						listViewItem.Text = localisationManager.GetString( ( string )listViewItem.Tag );
+					}
+				} finally {
+					if( enumerator is IDisposable ) {
+						(enumerator as IDisposable).Dispose();
+					}
+				}
+			}
+		}
+		public TerrainShape TerrainObject {
+			set {
+				this.m_pTerrainObject = value;
+				bool flag = value != null;
+				if( flag ) {
+					this.Setup();
+				}
+			}
+			get {
+				return this.m_pTerrainObject;
+			}
+		}
+		public unsafe TerrainBrush* ActiveBrush {
+			get {
+				bool flag = BrushListView.IsBrushLoaded() == true;
+				if( flag ) {
+					int num = this.m_iActiveBrush;
+					// Only indices 0 to 8 are valid. Anything else, including the starting value
+					// of -1, yields null.
+					bool flag2 = num >= 0 && num < 9;
+					if( flag2 ) {
+						// The stride is 8 bytes per entry, so index 3 lies 24 bytes past
+						// s_pBrushList.
+						return (TerrainBrush*)(num * 8+(unchecked((long)BrushListView.s_pBrushList)));
+					}
+				}
+				return null;
+			}
+		}
+		public unsafe void UpdateSelection() {
+			// The selection only changes when a terrain object is set, at least one item is
+			// selected and the brushes are loaded. The first selected index wins.
+			bool flag = this.TerrainObject != null && base.SelectedIndices.Count >= 1 && BrushListView.IsBrushLoaded() == true;
+			if( flag ) {
+				this.m_iActiveBrush = base.SelectedIndices[0];
+				this.m_pTerrainObject.ActiveBrush = this.ActiveBrush;
+			}
+		}
+		public void Select( int iIndex ) {
+			// Casting to uint turns negative indices into large values, so this one comparison
+			// enforces 0 to 8.
+			bool flag = BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u;
+			if( flag ) {
+				base.SelectedIndices.Clear();
+				base.SelectedIndices.Add( iIndex );
+				this.UpdateSelection();
+			}
+		}
+		public static unsafe TerrainBrush* GetBrushByIndex( int iIndex ) {
+			bool flag = BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u;
+			TerrainBrush* result;
+			if( flag ) {
+				result = (TerrainBrush*)(iIndex * 8+(unchecked((long)BrushListView.s_pBrushList)));
+			} else {
+				result = null;
+			}
+			return result;
+		}
+		private void ReleaseResources() {
+			BrushListView.s_iBrushListRefCount--;
+			// The last instance to be released unloads the shared brushes.
+			bool flag = BrushListView.s_iBrushListRefCount == 0;
+			if( flag ) {
+				BrushListView.UnloadBrushes();
+			}
+			System.ComponentModel.IContainer pComponents = this.components;
+			if( pComponents != null ) {
+				pComponents.Dispose();
+			}
+		}
+		private void InitializeComponent() {
+			this.SuspendLayout();
+			this.Dock = DockStyle.Fill;
+			this.Size = new Size( 214, 227 );
+			this.SelectedIndexChanged += new EventHandler( this.OnBrushSelectionChanged );
+			this.ResumeLayout( false );
+		}
+		private void OnBrushSelectionChanged( object sender, EventArgs e ) {
+			this.UpdateSelection();
+		}
+		[return: MarshalAs( UnmanagedType.U1 )]
+		private static unsafe bool IsBrushLoaded() {
+			return BrushListView.s_pBrushList != null;
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose( [MarshalAs( UnmanagedType.U1 )] bool b ) {
+			if( b ) {
+				try {
+					this.ReleaseResources();
+				} finally {
+					base.Dispose( true );
+				}
+			} else {
+				base.Dispose( false );
+			}
+		}
+		static unsafe BrushListView() {
+			BrushListView.s_pBrushList = null;
+			BrushListView.s_iBrushListRefCount = 0;
+		}
+	}
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Windows.Forms;
+using System.Resources;
+
+namespace MapEditor
+{
+    public class LocalisationManager : IDisposable
+    {
+        /// <summary>
+        /// Built on first use with language -1. After DestroyInstance, the next call builds a fresh
+        /// one.
+        /// </summary>
+        public static LocalisationManager Instance()
+        {
+            if (sm_pSingleton == null)
+            {
+                sm_pSingleton = new LocalisationManager();
+            }
+
+            return sm_pSingleton;
+        }
+
+        /// <summary>
+        /// DeInit runs before Dispose, then the reference is dropped. Calling this when no instance
+        /// exists does nothing.
+        /// </summary>
+        public static void DestroyInstance()
+        {
+            if (sm_pSingleton != null)
+            {
+                sm_pSingleton.DeInit();
+            }
+
+            if (sm_pSingleton != null)
+                sm_pSingleton.Dispose();
+
+            sm_pSingleton = null;
+        }
+
+        public void DeInit()
+        {
+            if (m_bIsInitialised == true)
+            {
+                m_bIsInitialised = false;
+            }
+        }
+
+        /// <summary>
+        /// Always returns 0 to 7. If the dialog is cancelled or returns an index outside that
+        /// range, it falls back to 2. It does not change CurrentLanguage; the caller must apply the
+        /// result.
+        /// </summary>
+        public int ManuallySelectLanguage()
+        {
+            // Show Language selection dialog
+            int iLangIndex = 2;
+            LanguageSelectionDialog xLanguageSelectionDialog = new LanguageSelectionDialog(m_iCurrentLanguage);
+            if (xLanguageSelectionDialog.ShowDialog() == DialogResult.OK)
+            {
+                iLangIndex = xLanguageSelectionDialog.SelectedLanguageIndex;
+
+                if (iLangIndex <  0 || iLangIndex >= 8)
+                {
+                    iLangIndex = 2;
+                }
+            }
+
+            return iLangIndex;
+        }
+
+        /// <summary>
+        /// -1 from the constructor means no language is chosen yet. The range matches what
+        /// ManuallySelectLanguage can return.
+        /// </summary>
+        public bool HasValidLanguage()
+        {
+            return m_iCurrentLanguage >= 0 && m_iCurrentLanguage < 8;
+        }
+
+        public bool Initialised
+        {
+            get
+            {
+                return (m_bIsInitialised);
+            }
+        }
+
+        public int CurrentLanguage
+        {
+            get { return m_iCurrentLanguage; }
+        }
+
+        public void UpdateLocalisationTags()
+        {
+            MainForm.Instance().UpdateLocalisationTags();
+        }
+
+        private LocalisationManager()
+        {
+            m_bIsInitialised = false;
+            m_iCurrentLanguage = -1;
+        }
+
+        #region member_variables
+
+        private bool m_bIsInitialised;
+        private int m_iCurrentLanguage;
+
+        // We keep one localisation manager instance for use accross all windows
+        static LocalisationManager sm_pSingleton;
+
+        ResourceManager m_pCurrentStringTable;
+        #endregion
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void ReleaseResources()
+        {
+        }
+
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool b)
+        {
+            if (b)
+            {
+                ReleaseResources();
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,186 @@
+using System;
+using EditorBase;
+
+namespace MapEditor
+{
+    [global::System.Serializable]
+    public partial class MapMarkerShape : EditorBase.Shape
+    {
+        /// <summary>
+        /// Raised from the disposing path of Dispose so listeners hear of the marker before the
+        /// base shape is torn down.
+        /// </summary>
+        private void NotifyDestroyed()
+        {
+            raise_OnMarkerShapeDestroyed(this);
+        }
+
+        public override void Init()
+        {
+            base.Init();
+        }
+
+        public event MarkerShapeEventHandler OnMarkerShapeDestroyed;
+
+        protected void raise_OnMarkerShapeDestroyed(MapMarkerShape value0)
+        {
+            // The delegate is copied to a local first so a handler unsubscribing between the null
+            // check and the call cannot cause a null invocation.
+            MarkerShapeEventHandler handler = this.OnMarkerShapeDestroyed;
+            if (handler != null)
+            {
+                handler(value0);
+            }
+        }
+
+        #region S E R I A L I S A T I O N
+
+        public override void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext ctxt)
+        {
+            base.GetObjectData(info, ctxt);
+            // Version is written first so a reader can tell which of the following fields this
+            // layout contains.
+            info.AddValue("MapMarker_Version", (short)0);
+            info.AddValue("MarkerColour", m_iColour);
+            info.AddValue("MarkerNumber", m_iNumber);
+            info.AddValue("MarkerTag", m_strTag);
+        }
+
+        #endregion
+
+        #region EXPORTING
+
+        public override System.Xml.XmlElement Export(System.Xml.XmlDocument pDocument, System.Xml.XmlElement pParent)
+        {
+            return null;
+        }
+
+        #endregion
+
+        #region SHAPE CALLBACKS
+        
+        public override void OnSelected()
+        {
+            base.OnSelected();
+        }
+        public override void OnDeSelected()
+        {
+            base.OnDeSelected();
+        }
+        #endregion
+
+        #region PROPERTIES
+        [System.ComponentModel.Browsable(false)]
+        public bool CanExport
+        {
+            get;set;
+        }
+
+        
+        public override string TypeName
+        {
+            get { return "MapMarker"; }
+        }
+        public virtual int Colour
+        {
+            get { return m_iColour; }
+        }
+        public virtual int Number
+        {
+            get { return m_iNumber; }
+        }
+        [System.ComponentModel.Browsable(false)]
+        public unsafe StrongholdBase.MapMarker* NativeInstance
+        {
+            get { return m_pMarker; }
+        }
+        public override unsafe bool Visible
+        {
+            set
+            {
+                base.Visible = value;
+
+                
+                // True becomes -1 (all bits set) and false becomes 0, and that word is written
+                // straight into the pin entity.
+                uint flag = (uint)((value) ? -1 : 0);
+                    *(int*)((int)m_pPinEntity + 0x1C0) = (int)flag;
+            }
+        }
+        public override EditorBase.Vector3f Position
+        {
+            set
+            {
+                base.Position = value;
+                unsafe
+                {
+                    // The pin entity is moved first, then the same four floats are copied into the
+                    // native marker starting 4 bytes in, so the pin and marker never disagree on
+                    // position.
+                    Module1.aox((VisObject3D_cl*)m_pPinEntity, (VisVector_cl*)value.NativeInstance);
+                    VisVector_cl* pV = (VisVector_cl*)value.NativeInstance;
+                    VisVector_cl* pC = (VisVector_cl*)((int)m_pMarker+4);
+                    *(float*)pC = *(float*)pV;
+                    *(float*)((int)pC+4) = *(float*)((int)pV + 4);
+                    *(float*)((int)pC + 8) = *(float*)((int)pV + 8);
+                    *(float*)((int)pC + 12) = *(float*)((int)pV + 12);
+                }
+            }
+        }
+        [global::System.ComponentModel.Description("Sets the marker tag.")]
+        [global::System.ComponentModel.Category("General")]
+        public string Tag
+        {
+            get { return m_strTag; }
+            set { m_strTag = value; }
+        }
+        #region TreeView
+        [global::System.ComponentModel.Browsable(false)]
+        public override bool DisplayInTreeView
+        {
+            get { return true; }
+        }
+        [global::System.ComponentModel.Browsable(false)]
+        public override string TreeViewCategory
+        {
+            get { return "Map Markers"; }
+        }
+        
+        #endregion
+        void UpdateShapeName()
+        {
+            // The name depends on the marker abbreviation, so it has to be rebuilt whenever that
+            // changes.
+            ShapeName = TypeName + "." + GetMarkerAbbreviation();
+
+
+        }
+        
+        #endregion
+        #region Destructor
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool b)
+        {
+            if (b)
+            {
+                // The finally block makes sure the base shape is still disposed even if a
+                // destroyed-event handler throws.
+                try
+                {
+                    NotifyDestroyed();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                // On the finalizer path no event is raised, because listeners may already have
+                // been collected.
+                base.Dispose(false);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.Serialization;
+using StrongholdBase;
+using MapEditor.Scenario;
+
+namespace MapEditor { 
+	public partial class PlayerManager : IDisposable { 
+		public static int iMAX_PLAYER_COUNT = 8;
+		private readonly List<Player> m_lstPlayers = new List<Player>();
+		private Player m_pLocalPlayer = null;
+		private Player m_pNeutralPlayer;
+		private Player m_pHostilePlayer;
+		private static PlayerManager sm_singleton = null;
+		private readonly List<Color> m_lstColors = new List<Color>();
+		private static readonly Dictionary<int, Color> sm_lstColorCache = new Dictionary<int, Color>();
+
+		private void Cleanup() { 
+			Scene.OnAfterMapCreated -= new EventHandler(this.AfterMapCreated);
+		}
+
+		/// <summary>
+		/// This subscribes to the static map-created event, which keeps the instance reachable
+		/// until Dispose unsubscribes it.
+		/// </summary>
+		private PlayerManager() { 
+			Scene.OnAfterMapCreated += new EventHandler(this.AfterMapCreated);
+			this.m_lstColors.Add(Color.Red);
+			this.m_lstColors.Add(Color.Blue);
+			this.m_lstColors.Add(Color.Green);
+			this.m_lstColors.Add(Color.Aqua);
+			this.m_lstColors.Add(Color.Yellow);
+			this.m_lstColors.Add(Color.Orange);
+			this.m_lstColors.Add(Color.Purple);
+			this.m_lstColors.Add(Color.Fuchsia);
+			this.m_lstColors.Add(Color.Black);
+			this.m_lstColors.Add(Color.White);
+		}
+
+		public void  Init()
+		{
+		}
+
+		public void  DeInit()
+		{
+		}
+
+		/// <summary>
+		/// Disposes every player and clears the local player. The neutral and hostile players are
+		/// left as they are.
+		/// </summary>
+		public void  Reset()
+		{
+			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				Player current = enumerator.Current;
+				if (current != null)
+				{
+					current.Dispose();
+				}
+			}
+			this.m_lstPlayers.Clear();
+			this.m_pLocalPlayer = null;
+		}
+
+		public Player GetLocalPlayer()
+		{
+			return this.m_pLocalPlayer;
+		}
+
+		public Player GetNeutralPlayer()
+		{
+			return this.m_pNeutralPlayer;
+		}
+
+		public Player GetHostilePlayer()
+		{
+			return this.m_pHostilePlayer;
+		}
+
+		public bool AreThereComputerPlayers()
+		{
+			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				if (enumerator.Current.Control == PlayerControl_e.PlayerControl_Computer)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public unsafe Player GetPlayerByID(uint uID)
+		{
+			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				Player current = enumerator.Current;
+				if (uID == current.NativeInstance->GetID())
+				{
+					return current;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The default player is the one whose native ID is 1; the result is null if no such player
+		/// exists.
+		/// </summary>
+		public Player GetDefaultPlayer()
+		{
+			return this.GetPlayerByID(1);
+		}
+
+		/// <summary>
+		/// Returns a boxed List&lt;Player&gt;.Enumerator. Adding or removing players ends its use.
+		/// </summary>
+		public ValueType GetPlayerList()
+		{
+			return this.m_lstPlayers.GetEnumerator();
+		}
+
+		public ValueType GetColorList()
+		{
+			return this.m_lstColors.GetEnumerator();
+		}
+
+		/// <summary>
+		/// Resolves through GetKnownColor, so an unmatched colour yields the name of a fully
+		/// transparent black colour.
+		/// </summary>
+		public string GetKnownColorName(int r, int g, int b)
+		{
+			Color knownColor = this.GetKnownColor(r, g, b);
+			return knownColor.Name;
+		}
+
+		public string GetKnownColorName(Color c)
+		{
+			Color knownColor = this.GetKnownColor((int)c.R, (int)c.G, (int)c.B);
+			return knownColor.Name;
+		}
+
+		/// <summary>
+		/// Returns the first non-system named colour with the same RGB, or transparent black (all
+		/// channels 0) when none matches. Shared names resolve to whichever comes first in
+		/// KnownColor, so 0,255,255 gives Aqua rather than Cyan. Values outside 0..255 make
+		/// Color.FromArgb throw.
+		/// </summary>
+		public Color GetKnownColor(int r, int g, int b)
+		{
+			// Alpha is forced to 255, so the cache key depends on RGB only.
+			Color color = Color.FromArgb(r, g, b);
+			int hashCode = color.ToArgb();
+			// Only hits are cached; a colour with no name scans the whole KnownColor list on every
+			// call.
+			if (PlayerManager.sm_lstColorCache.ContainsKey(hashCode))
+			{
+				return PlayerManager.sm_lstColorCache[hashCode];
+			}
+			Color result;
+			string[] names = Enum.GetNames(typeof(KnownColor));
+			for (int i = 0; i < names.Length; i++)
+			{
+				Color color2 = Color.FromName(names[i]);
+				// System colours are skipped because their values follow the user's desktop theme.
+				if (!color2.IsSystemColor)
+				{
+					int num = color2.ToArgb();
+					if (num == hashCode)
+					{
+						PlayerManager.sm_lstColorCache.Add(hashCode, color2);
+						result = color2;
+						return result;
+					}
+				}
+			}
+			result = Color.FromArgb(0, 0, 0, 0);
+			return result;
+		}
+
+		public Color GetKnownColor(Color c)
+		{
+			return this.GetKnownColor((int)c.R, (int)c.G, (int)c.B);
+		}
+
+		public void SerializeData(SerializationInfo info, StreamingContext ctxt)
+		{
+			// Players are written as PlayerCount followed by keys Player0 to
+			// Player(PlayerCount-1), so a reader must use the same count and numbering.
+			info.AddValue("PlayerManager_Version", (short)3);
+			info.AddValue("PlayerCount", this.m_lstPlayers.Count);
+			int num = 0;
+			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				Player current = enumerator.Current;
+				info.AddValue("Player" + num, current);
+				num++;
+			}
+			// The local, neutral and hostile players are stored under their own keys, apart from
+			// the numbered list.
+			info.AddValue("LocalPlayer", this.m_pLocalPlayer);
+			info.AddValue("NeutralPlayer", this.m_pNeutralPlayer);
+			info.AddValue("HostilePlayer", this.m_pHostilePlayer);
+		}
+
+		/// <summary>
+		/// Keeps only the first 8 players. Extra ones are taken off the end and disposed only after
+		/// the list is trimmed.
+		/// </summary>
+		public void OnAfterDeserialization()
+		{
+			List<Player> list = new List<Player>();
+			if (this.m_lstPlayers.Count > 8)
+			{
+				do
+				{
+					Player player = this.m_lstPlayers[this.m_lstPlayers.Count - 1];
+					this.m_lstPlayers.Remove(player);
+					list.Add(player);
+				}
+				while (this.m_lstPlayers.Count > 8);
+			}
+			for (int i = 0; i < list.Count; i++)
+			{
+				Player player2 = list[i];
+				if (player2 != null)
+				{
+					player2.Dispose();
+				}
+			}
+		}
+
+		public void AfterMapCreated(object pObject, EventArgs args)
+		{
+			this.CreatePlayers();
+		}
+
+		public static PlayerManager Instance()
+		{
+			if (PlayerManager.sm_singleton == null)
+			{
+				PlayerManager.sm_singleton = new PlayerManager();
+			}
+			return PlayerManager.sm_singleton;
+		}
+
+		protected virtual void Dispose(bool b)
+		{
+			if (b)
+			{
+				this.Cleanup();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System.Drawing;
+
+namespace MapEditor.Scenario
+{
+    public class MissionBriefing
+    {
+        public MissionBriefing()
+        {
+            m_pSnapshotBitmap = null;
+            m_pArtBitmap = null;
+        }
+
+
+        #region Member Functions
+
+        /// <summary>
+        /// Only the bitmap references are dropped; they are not disposed, and Description stays
+        /// unchanged.
+        /// </summary>
+        public void Reset()
+        {
+            m_pSnapshotBitmap = null;
+            m_pArtBitmap = null;
+        }
+
+        #endregion
+
+        #region Accessors and Mutators
+
+        public string Description
+        {
+            get { return m_xDescription; }
+            set { m_xDescription = value; }
+        }
+
+        public Bitmap SnapshotBitmap
+        {
+            get { return m_pSnapshotBitmap; }
+            set { m_pSnapshotBitmap = value; }
+        }
+
+        public Bitmap ArtBitmap
+        {
+            get { return m_pArtBitmap; }
+            set { m_pArtBitmap = value; }
+        }
+        #endregion
+
+        private string m_xDescription;
+        private Bitmap m_pSnapshotBitmap;
+        private Bitmap m_pArtBitmap;
+    }
+}

@@ -1,0 +1,4 @@
+namespace MapEditor
+{
+    public delegate void ShaderPropertiesEventHandler();
+}

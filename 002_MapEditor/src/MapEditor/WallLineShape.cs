@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using EditorBase;
+using std;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace MapEditor
+{
+  [Serializable]
+  internal partial class WallLineShape : Shape
+  {
+    public unsafe WallLineShape(StrongholdBase.RenderableWallLine* pLine, Estate pEstate)
+    {
+      try
+      {
+        m_strShapeName = "WallLineShape";
+        WallLineSmartPtr* pInstance = (WallLineSmartPtr*)NativeBridge.VBaseAlloc_rel(4u);
+        if (pInstance != null)
+        {
+          *(StrongholdBase.RenderableWallLine**)pInstance = null;
+        }
+        m_spNativeInstance = pInstance;
+        // The wall line is assigned only after the pointer cell has been set to null.
+        NativeBridge.AssignWallLine(m_spNativeInstance, pLine);
+        // The box starts inverted, with min at MaxValue and max at MinValue, so the first point
+        // added sets both corners.
+        VisBoundingBox_cl* pBox = (VisBoundingBox_cl*)NativeBridge.VBaseAlloc_rel(32u);
+        if (pBox != null)
+        {
+          float* pCorners = (float*)pBox;
+          pCorners[0] = float.MaxValue;
+          pCorners[1] = float.MaxValue;
+          pCorners[2] = float.MaxValue;
+          pCorners[3] = 1f;
+          pCorners[4] = float.MinValue;
+          pCorners[5] = float.MinValue;
+          pCorners[6] = float.MinValue;
+          pCorners[7] = 1f;
+        }
+        m_pBoundingBox = pBox;
+        this.m_pEstate = pEstate;
+        return;
+      }
+      catch
+      {
+        base.Dispose(true);
+        throw;
+      }
+    }
+
+    public unsafe WallLineShape()
+    {
+      try
+      {
+        this.m_bFinalized = true;
+        m_strShapeName = "WallLineShape";
+        VisBoundingBox_cl* pBox = (VisBoundingBox_cl*)NativeBridge.VBaseAlloc_rel(32u);
+        if (pBox != null)
+        {
+          float* pCorners = (float*)pBox;
+          pCorners[0] = float.MaxValue;
+          pCorners[1] = float.MaxValue;
+          pCorners[2] = float.MaxValue;
+          pCorners[3] = 1f;
+          pCorners[4] = float.MinValue;
+          pCorners[5] = float.MinValue;
+          pCorners[6] = float.MinValue;
+          pCorners[7] = 1f;
+        }
+        m_pBoundingBox = pBox;
+        WallLineSmartPtr* pInstance = (WallLineSmartPtr*)NativeBridge.VBaseAlloc_rel(4u);
+        if (pInstance != null)
+        {
+          *(StrongholdBase.RenderableWallLine**)pInstance = null;
+        }
+        m_spNativeInstance = pInstance;
+        return;
+      }
+      catch
+      {
+        base.Dispose(true);
+        throw;
+      }
+    }
+
+    public override unsafe void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+    {
+      base.GetObjectData(info, ctxt);
+      info.AddValue("WallLineShape_Version", (short)5);
+      // The ID and both connecting point IDs are read from the same offset 32 of their native
+      // records.
+      info.AddValue("ID", *(long*)((byte*)NativeBridge.GetWallLineData(NativeInstance) + 32));
+      info.AddValue("ConnectingPointID1", *(long*)((byte*)NativeBridge.GetConnectingPoint(NativeBridge.GetWallLineData(NativeInstance), 0) + 32));
+      info.AddValue("ConnectingPointID2", *(long*)((byte*)NativeBridge.GetConnectingPoint(NativeBridge.GetWallLineData(NativeInstance), 1) + 32));
+      std.NativeString* pDefinitionName = (std.NativeString*)((byte*)NativeBridge.GetWallLineDefinition(NativeInstance) + 24);
+      sbyte* value;
+      // The definition name is a native string: at a capacity of 16 or more the text lives on the
+      // heap behind a pointer, otherwise it is stored inline.
+      if (16u <= *(uint*)((byte*)pDefinitionName + 20))
+      {
+        value = *(sbyte**)pDefinitionName;
+      }
+      else
+      {
+        value = (sbyte*)pDefinitionName;
+      }
+      info.AddValue("DefinitionName", new string(value));
+      info.AddValue("ClampedToHeight", NativeBridge.IsClampedToHeight(NativeBridge.GetWallLineData(NativeInstance)));
+      // Only the estate reference is written here; after loading, OnDeserialization swaps it for
+      // the manager's estate with the same EstateID.
+      info.AddValue("Estate", m_pEstate);
+      info.AddValue("Finalized", NativeBridge.IsFinalized(NativeBridge.GetWallLineData(NativeInstance)));
+      StrongholdBase.WallLineData* ptr = NativeBridge.GetWallLineData(NativeInstance);
+      // AutoDelete is read from byte 58 of the wall line data, the same byte CanSelect reads.
+      info.AddValue("AutoDelete", *((byte*)ptr + 58) != 0);
+    }
+
+    public unsafe override void OnDeserialization(object sender)
+    {
+      base.OnDeserialization(sender);
+      // Shapes marked for deletion are recycled right after loading and skip the estate lookup.
+      if (this.m_bDeleteAfterSerialization)
+      {
+        EditorBase.ShapeManager.Instance().Remove(this, ShapeRemovalMethod_e.RecycleIntoLimbo);
+        return;
+      }
+      Estate estate = this.m_pEstate;
+      Estate estateFromID;
+      if (estate != null)
+      {
+        // GetEstateFromID must return an estate for this ID, because its result is used without a
+        // null check.
+        estateFromID = EstateManager.Instance().GetEstateFromID(estate.EstateID);
+        this.m_pEstate = estateFromID;
+        estateFromID.TEMP_FIX_ResetNativeInstance();
+        return;
+      }
+    }
+
+    public override void Init()
+    {
+    }
+
+    [Browsable(false)]
+    public bool CanExport { get; set; }
+
+    [Browsable(false)]
+    public string ShapeName { get; set; }
+
+    [Browsable(false)]
+    public unsafe StrongholdBase.RenderableWallLine* NativeInstance
+    {
+      get
+      {
+        return *(StrongholdBase.RenderableWallLine**)m_spNativeInstance;
+      }
+    }
+
+    public unsafe Estate EstatePtr
+    {
+      get
+      {
+        return m_pEstate;
+      }
+      set
+      {
+        this.m_pEstate = value;
+        // value must not be null, because its native instance is read right away.
+        NativeBridge.SetWallLineEstate(NativeInstance, value.NativeInstance);
+        return;
+      }
+    }
+
+    [Browsable(false)]
+    public override bool DisplayInTreeView
+    {
+      get
+      {
+        return true;
+      }
+    }
+
+    [Browsable(false)]
+    public virtual bool DeleteAfterSerialization
+    {
+      get
+      {
+        return m_bDeleteAfterSerialization;
+      }
+    }
+
+    [Browsable(false)]
+    public override string TreeViewCategory
+    {
+      get
+      {
+        return "Walls";
+      }
+    }
+
+    [Browsable(false)]
+    public override unsafe bool CanSelect
+    {
+      get
+      {
+        StrongholdBase.RenderableWallLine* native = NativeInstance;
+        // Returns false when either the native line or its data is missing, so selection never
+        // follows a null pointer.
+        if (native != null && NativeBridge.GetWallLineData(native) != null)
+        {
+          return *((byte*)NativeBridge.GetWallLineData(NativeInstance) + 58) != 0;
+        }
+        return false;
+      }
+      set
+      {
+        base.CanSelect = value;
+      }
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+    {
+      if (b)
+      {
+        try
+        {
+          UnsafeDispose();
+          return;
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      base.Dispose(false);
+    }
+  }
+}
