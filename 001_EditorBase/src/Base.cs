@@ -51,6 +51,10 @@ namespace EditorBase
 		}
 		public unsafe Vector3f Position
 		{
+			get
+			{
+				return new Vector3f(&this.m_pNativeInstance->m_vPosition);
+			}
 			set
 			{
 				Module1.NativeOrientedBox_SetPosition(this.m_pNativeInstance, value.NativeInstance);
@@ -58,6 +62,10 @@ namespace EditorBase
 		}
 		public unsafe Vector3f Extents
 		{
+			get
+			{
+				return new Vector3f(&this.m_pNativeInstance->m_vExtents);
+			}
 			set
 			{
 				Module1.NativeOrientedBox_SetExtents(this.m_pNativeInstance, value.NativeInstance);
@@ -177,7 +185,7 @@ namespace EditorBase
 		protected Shape m_pParent;
 		protected ArrayList m_pChildren;
 		protected ShapeGroup m_pShapeGroup;
-		protected string m_strShapeName;
+		protected internal string m_strShapeName;
 		protected Vector3f m_vPosition;
 		protected Vector3f m_vEulerAngles;
 		protected Matrix3x3 m_mRotation;
@@ -188,7 +196,7 @@ namespace EditorBase
 		protected bool m_bCanEdit;
 		protected bool m_bIsDragging;
 		protected bool m_bCanSave;
-		protected bool m_bCanExport;
+		protected internal bool m_bCanExport;
 		protected bool m_bCanManuallyDelete;
 		protected bool m_bCanRender;
 		protected short m_iGizmoOptions;
@@ -217,6 +225,41 @@ namespace EditorBase
 			this.m_mRotation = new Matrix3x3();
 			this.m_vScale = new Vector3f(1f, 1f, 1f);
 			this.m_pChildren = new ArrayList();
+			this.m_vPosition.PropertyChanged += new PropertyChangedEventHandler(this.OnPositionChanged);
+			this.m_mRotation.PropertyChanged += new PropertyChangedEventHandler(this.OnRotationChanged);
+			this.m_vScale.PropertyChanged += new PropertyChangedEventHandler(this.OnScaleChanged);
+		}
+		/// <summary>
+		/// Reads what GetObjectData writes (version 6); the flags it does not write get the
+		/// defaults of the parameterless constructor. The children are restored from their
+		/// Shape_Child entries.
+		/// </summary>
+		protected Shape(SerializationInfo info, StreamingContext ctxt)
+		{
+			// Parent, group and children refer back to this shape. Those still being restored are
+			// recorded without their type, so they are read as object: asking for their own type
+			// would make the formatter try to convert them.
+			this.m_pParent = (Shape)info.GetValue("m_pParent", typeof(object));
+			this.m_strShapeName = info.GetString("m_strShapeName");
+			this.m_vPosition = (Vector3f)info.GetValue("m_vPosition", typeof(Vector3f));
+			this.m_mRotation = (Matrix3x3)info.GetValue("m_mRotation", typeof(Matrix3x3));
+			this.m_vScale = (Vector3f)info.GetValue("m_vScale", typeof(Vector3f));
+			this.m_pShapeGroup = (ShapeGroup)info.GetValue("m_pShapeGroup", typeof(object));
+			this.m_bCanEdit = info.GetBoolean("m_bCanEdit");
+			this.m_bCanSelect = info.GetBoolean("m_bCanSelect");
+			this.m_bCanExport = info.GetBoolean("m_bCanExport");
+			this.m_bCanRender = info.GetBoolean("m_bCanRender");
+			this.m_pChildren = new ArrayList();
+			short num = info.GetInt16("Shape_ChildCount");
+			for (short i = 1; i <= num; i++)
+			{
+				this.m_pChildren.Add(info.GetValue("Shape_Child" + Convert.ToString(i), typeof(object)));
+			}
+			this.m_bVisible = true;
+			this.m_bCanSave = true;
+			this.m_bCanManuallyDelete = true;
+			this.m_iGizmoOptions = 511;
+			this.m_strTreeViewCategory = "Miscellaneous";
 			this.m_vPosition.PropertyChanged += new PropertyChangedEventHandler(this.OnPositionChanged);
 			this.m_mRotation.PropertyChanged += new PropertyChangedEventHandler(this.OnRotationChanged);
 			this.m_vScale.PropertyChanged += new PropertyChangedEventHandler(this.OnScaleChanged);
@@ -716,7 +759,7 @@ namespace EditorBase
 					}
 				}
 				Vector3f curScale = this.m_vScale;
-				if (!curScale.IsEqualTo(value))
+				if (curScale.IsEqualTo(value) == 0)
 				{
 					// Copies into the existing vector instead of replacing it, so the
 					// PropertyChanged subscription made in the constructor keeps working.
@@ -749,6 +792,17 @@ namespace EditorBase
 			get
 			{
 				return this.m_vPosition;
+			}
+			set
+			{
+				// Copied into the existing vector like Scale, so the constructor's subscription
+				// keeps working; an unchanged value writes and raises nothing.
+				Vector3f curPosition = this.m_vPosition;
+				if (curPosition.IsEqualTo(value) == 0)
+				{
+					curPosition.CopyFrom(value);
+					this.NotifyPropertyChanged("Position");
+				}
 			}
 		}
 		[Browsable(false)]
@@ -867,6 +921,62 @@ namespace EditorBase
 		{
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
+		}
+	}
+	public partial class OrientedBoundingBox
+	{
+		public OrientedBoundingBox(Vector3f vPosition, Vector3f vExtents) : this()
+		{
+			this.Position = vPosition;
+			this.Extents = vExtents;
+		}
+
+		public OrientedBoundingBox(SerializationInfo info, StreamingContext ctxt) : this()
+		{
+			this.Position = (Vector3f)info.GetValue("Position", typeof(Vector3f));
+			this.Extents = (Vector3f)info.GetValue("Extents", typeof(Vector3f));
+			this.RotationMatrix = (Matrix3x3)info.GetValue("RotationMatrix", typeof(Matrix3x3));
+		}
+
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+		{
+			info.AddValue("OrientedBoundingBox_Version", (short)1);
+			info.AddValue("Position", this.Position, typeof(Vector3f));
+			info.AddValue("Extents", this.Extents, typeof(Vector3f));
+			info.AddValue("RotationMatrix", this.RotationMatrix, typeof(Matrix3x3));
+		}
+
+		public unsafe Matrix3x3 RotationMatrix
+		{
+			get
+			{
+				return new Matrix3x3(true).op_Assign(&this.m_pNativeInstance->m_mRotation);
+			}
+			set
+			{
+				VisMatrix3x3_cl mRotation;
+				for (int i = 0; i < 9; i++)
+				{
+					mRotation.m[i] = value[i];
+				}
+				this.m_pNativeInstance->SetRotation(&mRotation);
+			}
+		}
+
+		/// <summary>
+		/// Writes position, extents and rotation as child elements of pParent.
+		/// </summary>
+		public void Export(XmlDocument pDocument, XmlElement pParent)
+		{
+			XmlElement pPosition = pDocument.CreateElement("position");
+			this.Position.Export(pDocument, pPosition);
+			pParent.AppendChild(pPosition);
+			XmlElement pExtents = pDocument.CreateElement("extents");
+			this.Extents.Export(pDocument, pExtents);
+			pParent.AppendChild(pExtents);
+			XmlElement pRotation = pDocument.CreateElement("rotation");
+			this.RotationMatrix.Export(pDocument, pRotation);
+			pParent.AppendChild(pRotation);
 		}
 	}
 }

@@ -305,4 +305,34 @@ namespace EditorBase
             base.Dispose(false);
         }
     }
+
+    public unsafe partial class DecorationPointShape
+    {
+        /// <summary>
+        /// Starts the style list; the styles and their decorations come from the game's decoration
+        /// data, which the editor does not hold.
+        /// </summary>
+        private void InitStyles()
+        {
+            m_aryStyles = new List<StyleType>();
+        }
+
+        /// <summary>
+        /// Replaces the preview entity by one of the chosen decoration, placed at the point; "None"
+        /// or no name shows none.
+        /// </summary>
+        private void UpdatePreview()
+        {
+            if (m_pPreviewEntity != null)
+            {
+                GameEntity.Destroy(m_pPreviewEntity);
+                m_pPreviewEntity = null;
+            }
+            if (!string.IsNullOrEmpty(m_strPreviewEntity) && m_strPreviewEntity != "None")
+            {
+                m_pPreviewEntity = GameEntity.Create(m_strPreviewEntity);
+                Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pPreviewEntity, this.Position.NativeInstance);
+            }
+        }
+    }
 }

@@ -44,6 +44,23 @@ namespace EditorBase
 
         protected FootprintShape m_pFootprintShape;
 
+        public EditableGameEntityShape()
+        {
+        }
+
+        public EditableGameEntityShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+        {
+            m_strClass = info.GetString("m_strClass");
+            m_strScript = info.GetString("m_strScript");
+            m_strModel = info.GetString("m_strModel");
+            m_strHullFilename = info.GetString("m_strHullFilename");
+            m_strRagdollFilename = info.GetString("m_strRagdollFilename");
+            m_strTypeGroups = info.GetString("m_strTypeGroups");
+            m_bThinkFunctionEnabled = info.GetBoolean("m_bThinkFunctionEnabled");
+            m_wallSnap = (WallSnap_t)info.GetValue("m_wallSnap", typeof(WallSnap_t));
+            m_strAutoAnimation = info.GetString("m_strAutoAnimation");
+        }
+
         private void Cleanup()
         {
         }
@@ -123,7 +140,7 @@ namespace EditorBase
         [Category("General")]
         [Description("Sets the model of the entity.")]
         [TypeConverter(typeof(ModelConverter))]
-        public string Model => m_strModel;
+        public string Model { get => m_strModel; set => m_strModel = value; }
 
         [DisplayName("Auto Animation")]
         [Description("Sets the default animation to play.")]
@@ -335,12 +352,12 @@ namespace EditorBase
                 }
                 finally
                 {
-                    base.Dispose(disposing: true);
+                    base.Dispose(true);
                 }
             }
             else
             {
-                base.Dispose(disposing: false);
+                base.Dispose(false);
             }
         }
     }

@@ -225,4 +225,70 @@ namespace EditorBase
 	  }
     }
   }
+
+  public partial class EnginePanel
+  {
+    /// <summary>
+    /// Called once the panel sits in its form: creates the undo stack, takes the size and hooks
+    /// the form's activation. Nothing is rendered, so there is no engine to start.
+    /// </summary>
+    public void Init()
+    {
+      m_pUndoStack = new EditorActionStack();
+      m_sWidth = (short)ClientSize.Width;
+      m_sHeight = (short)ClientSize.Height;
+
+      Form pForm = FindForm();
+      if (pForm != null)
+        pForm.Activated += new EventHandler(OnParentFormActivated);
+
+      m_bIsInitialized = true;
+    }
+
+    public void DeInit()
+    {
+      m_bIsInitialized = false;
+      Application.Idle -= new EventHandler(EnginePanel_Idle);
+
+      Form pForm = FindForm();
+      if (pForm != null)
+        pForm.Activated -= new EventHandler(OnParentFormActivated);
+
+      m_pUndoStack.Dispose();
+      m_pUndoStack = null;
+    }
+
+    /// <summary>
+    /// One frame: raises OnTick, updates and renders the shapes and the interaction context,
+    /// unless paused. The panel itself only clears its background when it needs it.
+    /// </summary>
+    private void EnginePanel_Paint(object sender, PaintEventArgs e)
+    {
+      if (m_bBackgroundNeedsRepaint)
+      {
+        e.Graphics.Clear(SystemColors.ControlDark);
+        m_bBackgroundNeedsRepaint = false;
+      }
+
+      if (!m_bIsInitialized || m_bPause)
+        return;
+
+      EventHandler pTick = OnTick;
+      if (pTick != null)
+        pTick(this, EventArgs.Empty);
+
+      ShapeManager.Instance().Update();
+      ShapeManager.Instance().Render();
+
+      if (m_pInteractionContext != null)
+        m_pInteractionContext.Render();
+    }
+
+    private void EnginePanel_Resize(object sender, EventArgs e)
+    {
+      m_sWidth = (short)ClientSize.Width;
+      m_sHeight = (short)ClientSize.Height;
+      m_bBackgroundNeedsRepaint = true;
+    }
+  }
 }

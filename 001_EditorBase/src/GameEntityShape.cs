@@ -183,7 +183,7 @@ namespace EditorBase
 			}
 		}
 
-		public string
+		public virtual string
 		DefinitionName
 		{
 			get{return m_strDefinitionName;}
@@ -232,6 +232,123 @@ namespace EditorBase
 				base.Dispose(bDisposing);
 			}
 
+		}
+	}
+
+	public partial class GameEntityShape
+	{
+		/// <summary>
+		/// Reads what GetObjectData writes and creates the native entity with its saved GUID.
+		/// </summary>
+		public unsafe
+		GameEntityShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+			: base(info, ctxt)
+		{
+			m_bAABBOutOfDate = true;
+			m_pxAABB = (VisBoundingBox_cl*)VisionBase.VBaseAlloc_rel(32u);
+			*m_pxAABB = new VisBoundingBox_cl(float.MaxValue, float.MaxValue, float.MaxValue, 1.0f,
+				float.MinValue, float.MinValue, float.MinValue, 1.0f);
+			ApplyDefinition(info.GetString("m_strDefinitionName"));
+			GUID = info.GetInt64("GUID");
+		}
+
+		public override void
+		GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+		{
+			base.GetObjectData(info, ctxt);
+			info.AddValue("m_strDefinitionName", m_strDefinitionName);
+			info.AddValue("GUID", GUID);
+		}
+
+		/// <summary>
+		/// Creates the native entity of the named definition in place of the current one; the
+		/// entity keeps the shape's GUID and takes its place in the world. No name, no entity.
+		/// </summary>
+		private unsafe void
+		ApplyDefinition(string strDefinition)
+		{
+			StrongholdBase.GameEntity* pOld = m_pInstance;
+			m_strDefinitionName = strDefinition;
+			m_pInstance = strDefinition != null ? StrongholdBase.GameEntity.Create(strDefinition) : null;
+			if (pOld != null)
+			{
+				GUID = pOld->GetUniqueID();
+				StrongholdBase.GameEntity.Destroy(pOld);
+			}
+			AddToWorld(null);
+		}
+
+		/// <summary>
+		/// Puts the native entity where the shape is, shown or hidden as the shape is; the stand-in
+		/// keeps a single world, so pWorld names none.
+		/// </summary>
+		public virtual unsafe void
+		AddToWorld(object pWorld)
+		{
+			if (m_pInstance != null)
+			{
+				m_pInstance->SetVisibleFlags(m_bVisible ? 0xFFFFFFFFu : 0u);
+				m_pInstance->SetPosition(Position.X, Position.Y, Position.Z);
+			}
+			m_bAABBOutOfDate = true;
+		}
+
+		/// <summary>
+		/// Entities attached to this one are the entity shapes below it; after a load they are put
+		/// back into the world with it.
+		/// </summary>
+		private void
+		AddDeserializedAttachments()
+		{
+			foreach (Shape pChild in m_pChildren)
+			{
+				GameEntityShape pAttachment = pChild as GameEntityShape;
+				if (pAttachment != null)
+				{
+					pAttachment.AddToWorld(null);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The selection box is the native entity's world box (empty without an entity).
+		/// </summary>
+		private unsafe void
+		CalculateBoundingBox()
+		{
+			if (m_pInstance != null)
+			{
+				*m_pxAABB = m_pInstance->m_vBoundingBox;
+			}
+		}
+
+		/// <summary>
+		/// Adds the entity and, depth first, the entities of the entity shapes attached below it.
+		/// </summary>
+		private unsafe void
+		CollectEntitiesHierarchically(StrongholdBase.GameEntity* pEntity, std.EntityVector* vecEntities)
+		{
+			vecEntities->push_back(pEntity);
+			foreach (Shape pChild in m_pChildren)
+			{
+				GameEntityShape pAttachment = pChild as GameEntityShape;
+				if (pAttachment != null && pAttachment.m_pInstance != null)
+				{
+					pAttachment.CollectEntitiesHierarchically(pAttachment.m_pInstance, vecEntities);
+				}
+			}
+		}
+
+		private unsafe void
+		ReleaseNativeData()
+		{
+			if (m_pInstance != null)
+			{
+				StrongholdBase.GameEntity.Destroy(m_pInstance);
+				m_pInstance = null;
+			}
+			VisionBase.VBaseDealloc_rel(m_pxAABB);
+			m_pxAABB = null;
 		}
 	}
 }

@@ -60,6 +60,43 @@ namespace EditorBase
 			m_pInstance = val;
 		}
 
+		/// <summary>
+		/// Reads the nine entries GetObjectData writes; data of another version stays the
+		/// identity.
+		/// </summary>
+		public Matrix3x3(SerializationInfo info, StreamingContext ctxt) : this()
+		{
+			if (info.GetInt16("Matrix3x3_Version") == 1)
+			{
+				float* values = (float*)m_pInstance;
+				int index = 0;
+				for (int row = 1; row <= 3; row++)
+				{
+					for (int column = 1; column <= 3; column++)
+					{
+						values[index] = (float)info.GetDouble("m" + Convert.ToString(row) + Convert.ToString(column));
+						index++;
+					}
+				}
+			}
+		}
+
+		public Matrix3x3(Matrix3x3 other) : this()
+		{
+			op_Assign(other);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool IsEqualTo(Matrix3x3 other)
+		{
+			return op_Equality(other);
+		}
+
+		public void CopyFrom(Matrix3x3 other)
+		{
+			op_Assign(other);
+		}
+
 		private void ReleaseInstance()
 		{
 			Module1.VBaseDealloc_rel(m_pInstance);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

@@ -22,8 +22,29 @@ namespace EditorBase
 		private GameEntity* m_pNativeInstance;
 		private NodeGroup m_pNodeGroup;
 
+		public NodeShape()
+		{
+		}
+
+		/// <summary>
+		/// Reads what GetObjectData writes; the reference entity is created again at the node.
+		/// </summary>
+		public NodeShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+		{
+			m_strReferenceModel = info.GetString("m_strReferenceModel");
+			m_strReferenceAnimation = info.GetString("m_strReferenceAnimation");
+			m_pNodeGroup = (NodeGroup)info.GetValue("NodeGroup", typeof(object));
+			m_bLoopReferenceAnimation = info.GetBoolean("m_bLoopReferenceAnimation");
+			Init();
+			Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pNativeInstance, m_vPosition.NativeInstance);
+		}
+
+		/// <summary>
+		/// Creates the native entity showing the reference model.
+		/// </summary>
 		public override void Init()
 		{
+			m_pNativeInstance = GameEntity.Create(m_strReferenceModel);
 		}
 
 		private new void DeInit()

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -8,6 +9,7 @@ namespace EditorBase
 	/// Editor shape for one obstacle edge between two points, with an open or closed state and a
 	/// native selection box spanning the points.
 	/// </summary>
+	[Serializable]
 	public class ObstacleEdgeShape : Shape
 	{
 		private Vector3f m_vStart;
@@ -72,6 +74,24 @@ namespace EditorBase
 		public ObstacleEdgeShape()
 		{
 			m_bIsOpen = false;
+		}
+
+		public unsafe ObstacleEdgeShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+			: base(info, ctxt)
+		{
+			m_vStart = (Vector3f)info.GetValue("m_vStart", typeof(Vector3f));
+			m_vEnd = (Vector3f)info.GetValue("m_vEnd", typeof(Vector3f));
+			m_bIsOpen = info.GetBoolean("m_bIsOpen");
+			m_pBoundingBox = Module1.mz((VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u), m_vStart.NativeInstance, m_vEnd.NativeInstance);
+			Module1.nb(m_pBoundingBox, 50f);
+		}
+
+		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+		{
+			base.GetObjectData(info, ctxt);
+			info.AddValue("m_vStart", m_vStart, typeof(Vector3f));
+			info.AddValue("m_vEnd", m_vEnd, typeof(Vector3f));
+			info.AddValue("m_bIsOpen", m_bIsOpen);
 		}
 
 		private unsafe void ReleaseBoundingBox()

@@ -365,4 +365,38 @@ namespace EditorBase
 			}
 		}
 	}
+
+	public partial class ObstacleShape
+	{
+		/// <summary>
+		/// Rebuilds the obstacle from its oriented box: the native hull becomes the convex outline
+		/// of the box's corners on the ground, the selection box the box's hull. A shape loaded
+		/// from a file gets its native hull and box here.
+		/// </summary>
+		private unsafe void UpdateObstacle()
+		{
+			if (m_pNativeInstance == null)
+			{
+				m_pNativeInstance = Module1.yf((StrongholdBase.ConvexHull2D*)Module1.VBaseAlloc_rel(48u));
+			}
+			if (m_pBoundingBox == null)
+			{
+				m_pBoundingBox = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
+			}
+			RalvoBex.OrientedBoundingBox* pBox = m_pOBB.GetNativeObject();
+			*m_pBoundingBox = *pBox->GetEntityHull();
+			VisVector_cl* pCorners = stackalloc VisVector_cl[8];
+			for (int i = 0; i < 8; i++)
+			{
+				float fX, fY, fZ;
+				pBox->m_mRotation.Transform(((i & 1) != 0 ? 0.5f : -0.5f) * pBox->m_vExtents.x,
+					((i & 2) != 0 ? 0.5f : -0.5f) * pBox->m_vExtents.y,
+					((i & 4) != 0 ? 0.5f : -0.5f) * pBox->m_vExtents.z, out fX, out fY, out fZ);
+				pCorners[i].x = pBox->m_vPosition.x + fX;
+				pCorners[i].y = pBox->m_vPosition.y + fY;
+			}
+			m_pNativeInstance->Build(pCorners, 8);
+			m_bIsValid = m_pNativeInstance->GetNumPoints() >= 3;
+		}
+	}
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using EditorManaged;
+using static EditorBase.Module1;
 
 namespace EditorBase
 {

@@ -43,6 +43,28 @@ namespace EditorBase
             }
 		}
 
+		/// <summary>
+		/// Reads what GetObjectData writes; the native node is created again and takes the
+		/// tangent types.
+		/// </summary>
+		public unsafe PathNodeShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+		{
+			m_pNativeInstance = (VisPathNode_cl*)VisionBase.VBaseAlloc_rel(sizeof(VisPathNode_cl));
+			InType = (VectorType_e)info.GetInt16("InType");
+			OutType = (VectorType_e)info.GetInt16("OutType");
+			m_eTransitionType = (PathNodeTransitionTypes_e)info.GetInt16("TransitionType");
+			m_eTransitionDimension = (PathNodeTransitionDimensions_e)info.GetInt16("TransitionDimension");
+			m_bIgnoreRotation = info.GetBoolean("IgnoreRotation");
+		}
+
+		/// <summary>
+		/// Creates the native node the path holds; it belongs to the path, so DeInit only drops it.
+		/// </summary>
+		public override unsafe void Init()
+		{
+			m_pNativeInstance = (VisPathNode_cl*)VisionBase.VBaseAlloc_rel(sizeof(VisPathNode_cl));
+		}
+
 		private unsafe void
 		DestroyBoundingBox()
 		{
@@ -59,7 +81,7 @@ namespace EditorBase
 				m_pSelectionBoundingBox = null;
 			}
 
-			PathShape pParentPath = this.Parent;
+			PathShape pParentPath = (PathShape)this.Parent;
 			// The node detaches itself from its path; the false argument is passed on unchanged.
 			if (pParentPath != null) pParentPath.RemoveNode(this,false);
 
@@ -176,16 +198,16 @@ namespace EditorBase
 					return null;
 				// The box is reset to inverted bounds on every read and rebuilt from the current
 				// position, so it never goes stale.
-				m_pSelectionBoundingBox->minPos.X = float.MaxValue;
-				m_pSelectionBoundingBox->minPos.Y = float.MaxValue;
-				m_pSelectionBoundingBox->minPos.Z = float.MaxValue;
-				m_pSelectionBoundingBox->maxPos.X = float.MinValue;
-				m_pSelectionBoundingBox->maxPos.Y = float.MinValue;
-				m_pSelectionBoundingBox->maxPos.Z = float.MinValue;
+				m_pSelectionBoundingBox->m_vMin.x = float.MaxValue;
+				m_pSelectionBoundingBox->m_vMin.y = float.MaxValue;
+				m_pSelectionBoundingBox->m_vMin.z = float.MaxValue;
+				m_pSelectionBoundingBox->m_vMax.x = float.MinValue;
+				m_pSelectionBoundingBox->m_vMax.y = float.MinValue;
+				m_pSelectionBoundingBox->m_vMax.z = float.MinValue;
 
 				VisVector_cl* pPosition = Position.NativeInstance;
-				(&m_pSelectionBoundingBox->minPos)->SetMin(pPosition);
-				(&m_pSelectionBoundingBox->maxPos)->SetMax(pPosition);
+				(&m_pSelectionBoundingBox->m_vMin)->SetMin(pPosition);
+				(&m_pSelectionBoundingBox->m_vMax)->SetMax(pPosition);
 
 				// The box is a single point widened by 25 units in each direction, e.g. a node at
 				// (0,0,0) gives (-25,-25,-25) to (25,25,25).

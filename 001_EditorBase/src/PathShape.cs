@@ -32,6 +32,21 @@ namespace EditorBase
             }
         }
 
+        /// <summary>
+        /// Restores the node list and creates an empty native path; the nodes join it in
+        /// OnDeserialization, once they are restored themselves (they refer back to the path).
+        /// </summary>
+        public unsafe PathShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+        {
+            m_arrNodes = new ArrayList();
+            m_pNativeInstance = NativeMethods.VisPath_cl_Construct((VisPath_cl*)NativeMethods.VBaseAlloc_rel(360u), 2, 0, 0);
+            short iCount = info.GetInt16("PathNodeCount");
+            for (int i = 0; i < iCount; i++)
+            {
+                m_arrNodes.Add(info.GetValue("PathNode" + i, typeof(object)));
+            }
+        }
+
         public override unsafe void Init()
         {
             VisBoundingBox_cl* visBoundingBox_cl = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
@@ -120,6 +135,10 @@ namespace EditorBase
                 throw;
             }
             m_pSelectionBoundingBox = visBoundingBox_cl;
+            foreach (PathNodeShape pathNodeShape in m_arrNodes)
+            {
+                NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pathNodeShape.NativeInstance);
+            }
             Position = Position;
         }
 
@@ -178,6 +197,20 @@ namespace EditorBase
             pathNodeShape.Position = vPosition;
             NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pathNodeShape.NativeInstance);
             UpdateNodeLocks();
+        }
+
+        /// <summary>
+        /// Takes the node off the path; bDestroyShape also removes the node shape from the scene.
+        /// </summary>
+        public unsafe void RemoveNode(PathNodeShape pNode, bool bDestroyShape)
+        {
+            m_arrNodes.Remove(pNode);
+            m_pNativeInstance->RemovePathNode(pNode.NativeInstance);
+            UpdateNodeLocks();
+            if (bDestroyShape)
+            {
+                ShapeManager.Instance().Remove(pNode, ShapeRemovalMethod_e.DESTROY_NOW);
+            }
         }
 
         private void UpdateNodeLocks()

@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Xml;
 
 using EditorManaged;
+using static EditorBase.Module1;
 
 namespace EditorBase
 {

@@ -55,6 +55,7 @@ namespace EditorBase
   /// <summary>
   /// Portal Shape
   /// </summary>
+  [Serializable]
   public class PortalShape : PlaneShape
   {
     /// <summary>

@@ -142,4 +142,30 @@ namespace EditorBase
             }
         }
     }
+
+    public partial class SelectionBoundingBoxShape
+    {
+        /// <summary>
+        /// A box of scale 1 (extents 100) at the origin.
+        /// </summary>
+        public SelectionBoundingBoxShape()
+        {
+            m_pOBB = new OrientedBoundingBox(new Vector3f(), new Vector3f(100f, 100f, 100f));
+        }
+
+        /// <summary>
+        /// Context-menu handler: the box takes the parent entity's box, keeping its rotation.
+        /// </summary>
+        private unsafe void SetToDefault(object sender, EventArgs e)
+        {
+            VisBoundingBox_cl* pParentBox = Parent != null ? Parent.SelectionBoundingBox : null;
+            if (pParentBox != null)
+            {
+                m_pOBB.SetFromBoundingBoxAndRotation(pParentBox, &m_pOBB.GetNativeObject()->m_mRotation);
+                base.Position = m_pOBB.Position;
+                Vector3f vExtents = m_pOBB.Extents;
+                base.Scale = new Vector3f(vExtents.X / 100f, vExtents.Y / 100f, vExtents.Z / 100f);
+            }
+        }
+    }
 }

@@ -256,7 +256,7 @@ namespace EditorBase
 		///</summary> 
 		public
 		void
-		Remove(Shape pShape,ShapeRemovalMethod_e eRemovalMethod)
+		Remove(Shape pShape,ShapeRemovalMethod_e eRemovalMethod = ShapeRemovalMethod_e.DESTROY_NOW)
 		{
 			// A shape already queued for destruction is ignored, so repeated calls neither raise
 			// ShapeRemoved twice nor queue the shape twice.
@@ -285,7 +285,7 @@ namespace EditorBase
 		///</summary> 
 		public unsafe
 		void
-		RemoveShapesOfType(Type pType, ShapeRemovalMethod_e eRemovalMethod)
+		RemoveShapesOfType(Type pType, ShapeRemovalMethod_e eRemovalMethod = ShapeRemovalMethod_e.DESTROY_NOW)
 		{
 			Shape pCurrent;
 			int i = 0;
@@ -428,6 +428,57 @@ namespace EditorBase
 					MessageBox.Show(exception.ToString());
 				}
 			}
+		}
+
+		/// <summary>
+		/// Loads a shape graph saved by Save. Every loaded shape adds itself to the manager when
+		/// deserialization completes (Shape.OnDeserialization); old type names are mapped by
+		/// DeserializationBinder. Errors are shown like Save's and give null.
+		///</summary>
+		public
+		Shape
+		Load(string strFilename, SerializationType_e eSerializationType)
+		{
+			Shape pShape = null;
+			try
+			{
+				IFormatter pFormatter;
+				if (eSerializationType == SerializationType_e.XML)
+				{
+					pFormatter = new SoapFormatter();
+					((SoapFormatter)pFormatter).AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+					((SoapFormatter)pFormatter).TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.TypesWhenNeeded;
+				}
+				else
+				{
+					pFormatter = new BinaryFormatter();
+				}
+				pFormatter.Binder = new DeserializationBinder();
+
+				System.EventHandler e = BeforeShapeLoaded;
+				if(e!=null) e(this, EventArgs.Empty);
+
+				using (FileStream pStream = new FileStream(strFilename, FileMode.Open, FileAccess.Read))
+				{
+					m_bDeserializationInProgress = true;
+					try
+					{
+						pShape = (Shape)pFormatter.Deserialize(pStream);
+					}
+					finally
+					{
+						m_bDeserializationInProgress = false;
+					}
+				}
+
+				ShapeEventHandler e2 = AfterShapeLoaded;
+				if(e2!=null) e2(pShape);
+			}
+			catch (Exception exception)
+			{
+				MessageBox.Show(exception.ToString());
+			}
+			return pShape;
 		}
 
 		public void

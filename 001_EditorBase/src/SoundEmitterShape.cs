@@ -57,6 +57,14 @@ namespace EditorBase
       }
     }
 
+    /// <summary>
+    /// A new emitter starts active; its sound is chosen through SoundEventName.
+    /// </summary>
+    public SoundEmitterShape()
+    {
+      m_bIsActive = true;
+    }
+
     private void SetGizmoOptions()
     {
       m_iGizmoOptions = 207;
@@ -177,6 +185,7 @@ namespace EditorBase
     public string SoundEventName
     {
       get { return m_strSoundEventName; }
+      set { m_strSoundEventName = value; }
     }
 
     /// <summary>

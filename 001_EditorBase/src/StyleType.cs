@@ -1,4 +1,4 @@
-using EditorBase.Utils;
+using static EditorBase.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

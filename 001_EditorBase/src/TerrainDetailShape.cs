@@ -296,4 +296,52 @@ namespace EditorBase
     unsafe private VTextureObject* m_pNormalsTexture;
     unsafe private VTextureObject* m_pAlphaMask;
   }
+
+  public partial class TerrainDetailShape
+  {
+    [Category("Textures"), DisplayName("Diffuse Texture")]
+    [Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public string DiffuseTextureFilename
+    {
+      get { return m_strDiffuseTextureFilename; }
+      set { m_strDiffuseTextureFilename = value; }
+    }
+
+    [Category("Textures"), DisplayName("Normals Texture")]
+    [Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public string NormalsTextureFilename
+    {
+      get { return m_strNormalsTextureFilename; }
+      set { m_strNormalsTextureFilename = value; }
+    }
+
+    [Category("Textures"), DisplayName("Alpha Mask")]
+    [Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public string AlphaMaskFilename
+    {
+      get { return m_strAlphaMaskFilename; }
+      set { m_strAlphaMaskFilename = value; }
+    }
+
+    /// <summary>
+    /// Hands the detail its textures again, loaded from the current file names.
+    /// </summary>
+    unsafe void UpdateDetail()
+    {
+      ReplaceTexture(ref m_pDiffuseTexture, m_strDiffuseTextureFilename);
+      ReplaceTexture(ref m_pNormalsTexture, m_strNormalsTextureFilename);
+      ReplaceTexture(ref m_pAlphaMask, m_strAlphaMaskFilename);
+    }
+
+    static unsafe void ReplaceTexture(ref VTextureObject* pTexture, string strFilename)
+    {
+      if (pTexture != null)
+        pTexture->Release();
+      pTexture = VTextureObject.Load2DTexture(strFilename);
+    }
+
+    string m_strDiffuseTextureFilename;
+    string m_strNormalsTextureFilename;
+    string m_strAlphaMaskFilename;
+  }
 }

@@ -376,6 +376,18 @@ namespace EditorBase
 			return this;
 		}
 
+		public float this[int iIndex]
+		{
+			get
+			{
+				return *op_Subscript((short)iIndex);
+			}
+			set
+			{
+				*op_Subscript((short)iIndex) = value;
+			}
+		}
+
 		[SpecialName]
 		public float* op_Subscript(short iIndex)
 		{

@@ -23,6 +23,7 @@ namespace EditorBase
 	{
 		unsafe VolumetricCone_cl *m_pInstance;
 		string m_pTextureName;
+		Color m_Color = Color.White;
 
 		#region Constructors, Destructor, Initializing
 
@@ -47,8 +48,26 @@ namespace EditorBase
 			}
 		}
 		
+		public VolumetricConeShape()
+		{
+		}
+
+		/// <summary>
+		/// Restores the shape; the cone itself is created again with default settings, at the
+		/// shape's position.
+		/// </summary>
+		public unsafe VolumetricConeShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
+		{
+			Init();
+			Module1.tq((VisObject3D_cl*)m_pInstance, m_vPosition.NativeInstance);
+		}
+
 		public override void Init() 
 		{
+			unsafe
+			{
+				m_pInstance = (VolumetricCone_cl*)Module1.VBaseAlloc_rel(sizeof(VolumetricCone_cl));
+			}
 		}
 
 		#endregion
@@ -122,6 +141,14 @@ namespace EditorBase
 				if(!value) { flag = ~flag; }
 				pInst->m_uiEditorTagFlags = (uint)flag;
 			}
+		}
+
+		[Category("Appearance")]
+		[Description("Sets the colour of the cone.")]
+		public Color Color
+		{
+			get { return m_Color; }
+			set { m_Color = value; }
 		}
 
 		[Category("General"), DisplayName("Cone Angle X")]

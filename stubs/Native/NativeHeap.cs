@@ -1,6 +1,7 @@
 // Stand-in for the engine's native allocator (VBaseAlloc_rel / VBaseDealloc_rel): not the engine's code.
 // The editor keeps native pointers in 4-byte fields (*(int*)), so every block is handed out from one
-// region mapped below 2 GiB, zeroed, on 64-bit Mono as on 32-bit.
+// region mapped below 2 GiB, zeroed, on 64-bit Mono as on 32-bit. The size word sits in the last 8 bytes of
+// each block's 16-byte header, so a pointer-sized store just past a block's end does not hit it.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -65,7 +66,7 @@ public static unsafe class NativeHeap
                 p = s_pBase + s_lUsed + HEADER;
                 s_lUsed += lRounded + HEADER;
             }
-            *(long*)(p - HEADER) = lRounded;
+            *(long*)(p - 8) = lRounded;
             for (long i = 0; i < lRounded; i += 8)
                 *(long*)(p + i) = 0;
             return p;
@@ -81,10 +82,10 @@ public static unsafe class NativeHeap
             byte* p = (byte*)pBlock;
             if (s_pBase == null || p < s_pBase || p >= s_pBase + REGION_SIZE)
                 return;
-            long lRounded = *(long*)(p - HEADER);
+            long lRounded = *(long*)(p - 8);
             if (lRounded <= 0)
                 return;
-            *(long*)(p - HEADER) = 0;
+            *(long*)(p - 8) = 0;
             Stack<long> free;
             if (!s_mapFree.TryGetValue(lRounded, out free))
                 s_mapFree[lRounded] = free = new Stack<long>();

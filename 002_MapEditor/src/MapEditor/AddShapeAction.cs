@@ -3,7 +3,7 @@ using EditorBase;
 namespace MapEditor {
 	public class AddShapeAction : EditorAction {
 		/// <summary>
-		/// A static hook shared by every instance; it is not raised in this class.
+		/// A static hook shared by every instance; Do raises it for each shape it adds.
 		/// </summary>
 		public static ShapeEventHandler OnShapeAdded;
 		private string m_strDefinition;
@@ -18,6 +18,28 @@ namespace MapEditor {
 			this.m_strDefinition = strDefinition;
 			this.m_vPosition = vPosition;
 			this.m_mRotation = mRotation;
+		}
+		/// <summary>
+		/// Places an entity of the definition for the estate at the stored position and rotation. A
+		/// redo gives the new shape the GUID the first one had, so Undo and later actions find it.
+		/// </summary>
+		public override void Do()
+		{
+			InstancedGameEntityShape pShape = new InstancedGameEntityShape();
+			pShape.DefinitionName = this.m_strDefinition;
+			pShape.Estate = this.m_pEstate;
+			pShape.Position = this.m_vPosition;
+			pShape.Rotation = this.m_mRotation;
+			if (this.m_iGUID != -1L)
+			{
+				pShape.GUID = this.m_iGUID;
+			}
+			this.m_iGUID = pShape.GUID;
+			ShapeManager.Instance().Add(pShape);
+			if (OnShapeAdded != null)
+			{
+				OnShapeAdded(pShape);
+			}
 		}
 		public override void Undo() 
 		{

@@ -15,6 +15,7 @@ namespace MapEditor
     {
         private System.Windows.Forms.TrackBar trbStrength;
         private System.ComponentModel.Container components = null;
+        private TerrainShape m_pTerrainObject;
 
         #region === Constructor ===
         public BrushIntensitySlider()

@@ -18,6 +18,21 @@ namespace MapEditor {
 		private static unsafe TerrainBrush* s_pBrushList;
 		private static int s_iBrushListRefCount;
 		private int m_iActiveBrush;
+		private TerrainShape m_pTerrainObject;
+		/// <summary>
+		/// Localisation keys of the brushes, in the order of the native brush list: round, square and
+		/// diamond outlines, each soft, medium and hard.
+		/// </summary>
+		private static readonly string[] s_astrBrushTags = new string[] {
+			"PANEL_GENERIC_BRUSH_ROUND_SOFT", "PANEL_GENERIC_BRUSH_ROUND_MEDIUM", "PANEL_GENERIC_BRUSH_ROUND_HARD",
+			"PANEL_GENERIC_BRUSH_SQUARE_SOFT", "PANEL_GENERIC_BRUSH_SQUARE_MEDIUM", "PANEL_GENERIC_BRUSH_SQUARE_HARD",
+			"PANEL_GENERIC_BRUSH_DIAMOND_SOFT", "PANEL_GENERIC_BRUSH_DIAMOND_MEDIUM", "PANEL_GENERIC_BRUSH_DIAMOND_HARD"
+		};
+		private static readonly string[] s_astrBrushNames = new string[] {
+			"Round Soft", "Round Medium", "Round Hard",
+			"Square Soft", "Square Medium", "Square Hard",
+			"Diamond Soft", "Diamond Medium", "Diamond Hard"
+		};
 		public BrushListView() {
 			this.m_iActiveBrush = -1;
 			bool flag = false;
@@ -110,6 +125,32 @@ namespace MapEditor {
 				result = null;
 			}
 			return result;
+		}
+		/// <summary>
+		/// The first list to get a terrain loads the shared brushes. The items are built once and the
+		/// first brush is selected; a later terrain takes over the current selection.
+		/// </summary>
+		private unsafe void Setup() {
+			if( !BrushListView.IsBrushLoaded() ) {
+				BrushListView.s_pBrushList = TerrainBrush.LoadBrushList();
+			}
+			if( this.Items.Count == 0 ) {
+				for( int i = 0; i < TerrainBrush.BRUSH_COUNT; i++ ) {
+					ListViewItem listViewItem = new ListViewItem( BrushListView.s_astrBrushNames[i] );
+					listViewItem.Tag = BrushListView.s_astrBrushTags[i];
+					this.Items.Add( listViewItem );
+				}
+				this.UpdateLocalisationTags();
+				this.Select( 0 );
+			} else {
+				this.UpdateSelection();
+			}
+		}
+		private static unsafe void UnloadBrushes() {
+			if( BrushListView.IsBrushLoaded() ) {
+				TerrainBrush.UnloadBrushList( BrushListView.s_pBrushList );
+				BrushListView.s_pBrushList = null;
+			}
 		}
 		private void ReleaseResources() {
 			BrushListView.s_iBrushListRefCount--;

@@ -118,6 +118,7 @@ namespace MapEditor
         #region === Instance Variables ===
         private System.ComponentModel.Container components = null;        
         private GenericTrackBarControl m_pTrackBarControl;
+        private TerrainShape m_pTerrainObject;
         #endregion
     }
 }

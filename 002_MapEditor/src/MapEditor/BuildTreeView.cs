@@ -152,5 +152,35 @@ namespace MapEditor
 				UpdateLocalisationTagRecursive(pLocManager, pChildNode);
 			}
 		}
+
+		/// <summary>
+		/// Makes the entity of a node the placing shape, owned by the estate the picker gives.
+		/// Group nodes have no entity definition and place nothing.
+		/// </summary>
+		public void BuildFromTagObject(TagObject pTagObject)
+		{
+			m_pLastUsedTagObject = pTagObject;
+			if (pTagObject != null && pTagObject.m_pDefinitionName != null)
+			{
+				InstancedGameEntityShape pShape = new InstancedGameEntityShape();
+				pShape.DefinitionName = pTagObject.m_pDefinitionName;
+				pShape.Estate = m_pEstatePickerObject.PickEstate(pTagObject);
+				ShapeManager.Instance().Add(pShape);
+				MainForm.Instance().SetPlacingShape(pShape);
+			}
+		}
+
+		/// <summary>
+		/// The picker now gives another estate, so the entity being placed from this tree is given
+		/// that estate.
+		/// </summary>
+		public void OnEstateChanged()
+		{
+			InstancedGameEntityShape pShape = MainForm.Instance().GetPlacingShape() as InstancedGameEntityShape;
+			if (pShape != null && m_pLastUsedTagObject != null && pShape.DefinitionName == m_pLastUsedTagObject.m_pDefinitionName)
+			{
+				pShape.Estate = m_pEstatePickerObject.PickEstate(m_pLastUsedTagObject);
+			}
+		}
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using EditorBase;
+using Editor.Helper;
 
 namespace MapEditor
 {
@@ -215,6 +217,148 @@ namespace MapEditor
                 base.Dispose(disposing);
             }
         }
+
+		///////////////////////////////////////////////////////////////////////////
+
+		public unsafe void OnSceneUnloading()
+		{
+			// Camera nodes belong to the map being closed.
+			CameraSystem* pCameraSystem = MainForm.Instance().GetCameraSystem();
+			pCameraSystem->Nodes.Clear();
+			pCameraSystem->m_iStartupNode = -1;
+			listViewCameraNodes.Items.Clear();
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		/// <summary>
+		/// Rebuilds the list from the camera system's nodes, numbered from 1; the startup node has
+		/// its own icon. CURRENT keeps the selected index, or the last node when it is gone.
+		/// </summary>
+		private unsafe void RefreshNodeList(ESelectionMode eSelectionMode)
+		{
+			int iSelected = (listViewCameraNodes.SelectedIndices.Count > 0) ? listViewCameraNodes.SelectedIndices[0] : 0;
+			listViewCameraNodes.Items.Clear();
+
+			CameraSystem* pCameraSystem = MainForm.Instance().GetCameraSystem();
+			int iNodeCount = pCameraSystem->Nodes.Count;
+			for (int i = 0; i < iNodeCount; i++)
+			{
+				listViewCameraNodes.Items.Add((i + 1).ToString(), (i == pCameraSystem->m_iStartupNode) ? 1 : 0);
+			}
+
+			if (eSelectionMode == ESelectionMode.FIRST)
+			{
+				iSelected = 0;
+			}
+			else if (eSelectionMode == ESelectionMode.LAST)
+			{
+				iSelected = iNodeCount - 1;
+			}
+			iSelected = Math.Min(iSelected, iNodeCount - 1);
+
+			if (iSelected >= 0)
+			{
+				listViewCameraNodes.Items[iSelected].Selected = true;
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		/// <summary>
+		/// The camera controller of the loaded scene; IsNull when no scene is loaded.
+		/// </summary>
+		private ScrollingCamController GetCameraController()
+		{
+			IntPtr pController = IntPtr.Zero;
+			if (MainForm.Instance().IsSceneLoaded())
+			{
+				pController = Marshal.ReadIntPtr(MainForm.Instance().BaseScene.NativePointer + 380);
+			}
+			return pController.AsNative<ScrollingCamController>();
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		private unsafe void OnAddCameraNodeClicked(object sender, EventArgs e)
+		{
+			// The node keeps the view as it is now.
+			ScrollingCamController pController = GetCameraController();
+			if (!pController.IsNull)
+			{
+				CameraSystem.Node pNode = new CameraSystem.Node();
+				pNode.X = pController.Target->x;
+				pNode.Y = pController.Target->y;
+				pNode.Z = pController.Target->z;
+				pNode.Distance = pController.Distance;
+				pNode.Yaw = pController.Yaw;
+				pNode.Pitch = pController.Pitch;
+				MainForm.Instance().GetCameraSystem()->Nodes.Add(pNode);
+
+				RefreshNodeList(ESelectionMode.LAST);
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		private unsafe void OnListViewDoubleClicked(object sender, EventArgs e)
+		{
+			// The view jumps to the double-clicked node.
+			ScrollingCamController pController = GetCameraController();
+			if (!pController.IsNull && listViewCameraNodes.SelectedIndices.Count > 0)
+			{
+				CameraSystem.Node pNode = MainForm.Instance().GetCameraSystem()->Nodes[listViewCameraNodes.SelectedIndices[0]];
+				pController.Target->x = pNode.X;
+				pController.Target->y = pNode.Y;
+				pController.Target->z = pNode.Z;
+				pController.Distance = pNode.Distance;
+				// The controller only turns by an angle, so it is turned by the difference.
+				pController.RotateCamera(pNode.Yaw - pController.Yaw);
+				pController.RotateTarget(pNode.Pitch - pController.Pitch);
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		private unsafe void OnRemoveCameraNodeClicked(object sender, EventArgs e)
+		{
+			if (listViewCameraNodes.SelectedIndices.Count > 0)
+			{
+				int iIndex = listViewCameraNodes.SelectedIndices[0];
+				CameraSystem* pCameraSystem = MainForm.Instance().GetCameraSystem();
+				pCameraSystem->Nodes.RemoveAt(iIndex);
+
+				// The startup node stays on the same node, or becomes none when that node is gone.
+				if (pCameraSystem->m_iStartupNode == iIndex)
+				{
+					pCameraSystem->m_iStartupNode = -1;
+				}
+				else if (pCameraSystem->m_iStartupNode > iIndex)
+				{
+					pCameraSystem->m_iStartupNode--;
+				}
+
+				RefreshNodeList(ESelectionMode.CURRENT);
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		private unsafe void OnSetAsStartupNodeClicked(object sender, EventArgs e)
+		{
+			if (listViewCameraNodes.SelectedIndices.Count > 0)
+			{
+				MainForm.Instance().GetCameraSystem()->m_iStartupNode = listViewCameraNodes.SelectedIndices[0];
+				RefreshNodeList(ESelectionMode.CURRENT);
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////
+
+		private void OnSetCameraPositionButtonClicked(object sender, EventArgs e)
+		{
+			MainForm.Instance().ResetCameraPosition();
+		}
 
 		///////////////////////////////////////////////////////////////////////////
 	}

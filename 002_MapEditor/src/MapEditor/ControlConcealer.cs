@@ -403,5 +403,49 @@ namespace MapEditor
         }
 
         ///////////////////////////////////////////////////////////////////////////
+
+        private const float SLIDE_SPEED = 800.0f;               //  Pixels per second
+        private const float MAX_TICK_SECONDS = 0.05f;           //  Longest time one tick may cover
+
+        /// <summary>
+        /// Moves the panel one step towards the end point of the current slide, and ends the slide
+        /// there. Runs on the timer's thread, so the panel is moved through Invoke.
+        /// </summary>
+        private void Update(DateTime xCurrentTime)
+        {
+            if (!m_bIsMotionEnabled)
+            {
+                return;
+            }
+
+            //  The first tick after a pause would otherwise cover the whole pause
+            float fElapsedSeconds = Math.Min((float)(xCurrentTime - m_xPrevUpdateTime).TotalSeconds, MAX_TICK_SECONDS);
+            m_xPrevUpdateTime = xCurrentTime;
+
+            Point xTarget = IsShowing() ? m_xShowingLocation : m_xHidingLocation;
+            Point xLocation = m_pPanel.Location;
+
+            //  What is left of the slide, and how much of it this tick covers
+            m_fTravelX = xTarget.X - xLocation.X;
+            m_fTravelY = xTarget.Y - xLocation.Y;
+            float fDistance = (float)Math.Sqrt(m_fTravelX * m_fTravelX + m_fTravelY * m_fTravelY);
+            float fStep = SLIDE_SPEED * fElapsedSeconds;
+
+            if (fDistance <= fStep)
+            {
+                xLocation = xTarget;
+                m_eState = IsShowing() ? EState.SHOWN : EState.HIDDEN;
+                EnableMotion(false);
+            }
+            else
+            {
+                xLocation.X += (int)(m_fTravelX * fStep / fDistance);
+                xLocation.Y += (int)(m_fTravelY * fStep / fDistance);
+            }
+
+            m_pPanel.Invoke(new MyDelegate(m_pPanel.UpdateLocation), xLocation);
+        }
+
+        ///////////////////////////////////////////////////////////////////////////
     }
 }

@@ -27,6 +27,40 @@ namespace MapEditor
         private readonly GloballyUniqueID m_xGUID;
 
         /// <summary>
+        /// A texture from its definition. It takes over pProps (allocated with Module1.VBaseAlloc_rel) and
+        /// builds its channel at once when a terrain is loaded.
+        /// </summary>
+        public unsafe DetailTexture(GloballyUniqueID xGUID, VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps, string pNameTag, [MarshalAs(UnmanagedType.U1)] bool bIsWalkable, string pPreviewImageName)
+        {
+            this.m_xGUID = new GloballyUniqueID(xGUID);
+            this.m_pProps = pProps;
+            this.LocalisationNameTag = pNameTag;
+            this.m_bIsWalkable = bIsWalkable;
+            this.PreviewImageName = pPreviewImageName;
+            this.GenerateWeightmapChannelFromSavedData();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes into the saved settings; the channel is built later by
+        /// GenerateWeightmapChannelFromSavedData. The preview image is not saved.
+        /// </summary>
+        public unsafe DetailTexture(SerializationInfo info, StreamingContext ctxt)
+        {
+            info.GetInt16("DetailTexture_Version");
+            this.m_pProps = (VTextureWeightmapChannelResource.DetailTextureProperties_t*) Module1.VBaseAlloc_rel(sizeof(VTextureWeightmapChannelResource.DetailTextureProperties_t));
+            this.m_pProps->iSortingKey = info.GetInt16("SortingKey");
+            this.m_pProps->iTextureID = info.GetInt16("TextureID");
+            VTextureWeightmapChannelResource.DetailTextureProperties_t.SetPaths(this.m_pProps, info.GetString("DiffuseTexture"), info.GetString("NormalsTexture"), info.GetString("SpecularTexture"));
+            this.m_pProps->fXTiling = info.GetSingle("XTiling");
+            this.m_pProps->fYTiling = info.GetSingle("YTiling");
+            this.m_pProps->fXOffset = info.GetSingle("XOffset");
+            this.m_pProps->fYOffset = info.GetSingle("YOffset");
+            this.m_bIsWalkable = info.GetBoolean("Walkable");
+            this.m_pLocalisationNameTag = info.GetString("Name");
+            this.m_xGUID = (GloballyUniqueID) info.GetValue("GUID", typeof(GloballyUniqueID));
+        }
+
+        /// <summary>
         /// The pointer is nulled after freeing, so a second call does nothing.
         /// </summary>
         private unsafe void ReleaseProps()

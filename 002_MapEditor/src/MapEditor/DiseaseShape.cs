@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using EditorBase;
 using System.ComponentModel;
 using System.Windows.Forms;
-using MapEditor.Shortcuts;
 using System.Drawing.Design;
 
 namespace MapEditor
@@ -158,5 +157,25 @@ namespace MapEditor
 				}
 			}
 
+		}
+
+		public partial class DiseaseShape
+		{
+			/// <summary>
+			/// Records the size the definition gives and shows it in the shape name.
+			/// </summary>
+			private void SetSize(EDiseaseSize eSize)
+			{
+				m_eSize = eSize;
+				UpdateShapeName();
+			}
+
+			/// <summary>
+			/// For example: TypeName "Disease" and size MEDIUM give "Disease.MEDIUM".
+			/// </summary>
+			private void UpdateShapeName()
+			{
+				ShapeName = TypeName + "." + m_eSize;
+			}
 		}
 }

@@ -234,4 +234,65 @@ namespace MapEditor
 		}
 		//----------------------------------------------------------------
 	}
+
+	public partial class Estate
+	{
+		/// <summary>
+		/// A new estate with the given ID; 0 takes the ID after the highest one listed by the
+		/// estate manager.
+		/// </summary>
+		public unsafe Estate(int iID)
+		{
+			uint uID = (uint)iID;
+			if (uID == 0)
+			{
+				foreach (Estate pEstate in EstateManager.Instance().GetEstateArray())
+				{
+					uID = Math.Max(uID, pEstate.EstateID);
+				}
+				uID++;
+			}
+			this.m_pNativeInstance = StrongholdBase.Estate.Create(uID);
+		}
+
+		/// <summary>
+		/// The owning player read here may not be built yet; the player registers its estates with
+		/// the native side after loading.
+		/// </summary>
+		public unsafe Estate(SerializationInfo info, StreamingContext ctxt)
+		{
+			info.GetInt32("Estate_Version");
+			this.m_pNativeInstance = StrongholdBase.Estate.Create(info.GetUInt32("EstateID"));
+			this.m_pOwningPlayer = (Player)info.GetValue("OwningPlayer", typeof(Player));
+		}
+
+		public unsafe void DestroyNativeInstance()
+		{
+			if (this.m_pNativeInstance != null)
+			{
+				Module1.VBaseDealloc_rel(this.m_pNativeInstance);
+				this.m_pNativeInstance = null;
+			}
+		}
+
+		/// <summary>
+		/// Gives the native estate the owner the managed estate has, registering it with that
+		/// player's native instance.
+		/// </summary>
+		public unsafe void TEMP_FIX_ResetNativeInstance()
+		{
+			if (this.m_pOwningPlayer != null && this.m_pNativeInstance != null)
+			{
+				this.m_pOwningPlayer.NativeInstance->AddEstate(this.m_pNativeInstance);
+			}
+		}
+
+		/// <summary>
+		/// The name estates are listed and looked up by, e.g. "Estate 3".
+		/// </summary>
+		public override string ToString()
+		{
+			return "Estate " + this.EstateID;
+		}
+	}
 }

@@ -249,4 +249,84 @@ namespace MapEditor
 		}
 		//----------------------------------------------------------------
 	}
+
+	public partial class EstateManager
+	{
+		/// <summary>
+		/// Runs after the players of the new map exist (this manager subscribes after the panels):
+		/// the default estate becomes the working estate.
+		/// </summary>
+		private void AfterMapCreated(object pSender, EventArgs pArgs)
+		{
+			this.SetWorkingEstate(this.GetDefaultEstate());
+		}
+
+		/// <summary>
+		/// Gives every entity and wall whose estate is no longer listed the default estate, and
+		/// hands each wall's estate to its native wall again.
+		/// </summary>
+		public void ResetEstatesForAllShapes()
+		{
+			Estate pDefaultEstate = this.GetDefaultEstate();
+			System.Collections.IEnumerator itShapes = EditorBase.ShapeManager.Instance().Shapes;
+			while (itShapes.MoveNext())
+			{
+				InstancedGameEntityShape pEntity = itShapes.Current as InstancedGameEntityShape;
+				if (pEntity != null && !this.IsEstateAdded(pEntity.Estate))
+				{
+					pEntity.Estate = pDefaultEstate;
+				}
+				WallLineShape pWallLine = itShapes.Current as WallLineShape;
+				if (pWallLine != null)
+				{
+					Estate pEstate = this.IsEstateAdded(pWallLine.EstatePtr) ? pWallLine.EstatePtr : pDefaultEstate;
+					if (pEstate != null)
+					{
+						pWallLine.EstatePtr = pEstate;
+					}
+				}
+				WallPointShape pWallPoint = itShapes.Current as WallPointShape;
+				if (pWallPoint != null)
+				{
+					Estate pEstate = this.IsEstateAdded(pWallPoint.EstatePtr) ? pWallPoint.EstatePtr : pDefaultEstate;
+					if (pEstate != null)
+					{
+						pWallPoint.EstatePtr = pEstate;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Makes the neutral and the hostile player the owners of their primary estates again, in
+		/// the managed and the native estate.
+		/// </summary>
+		public unsafe void ResetNeutralAndHostileEstates()
+		{
+			Player[] pPlayers = new Player[] { PlayerManager.Instance().GetNeutralPlayer(), PlayerManager.Instance().GetHostilePlayer() };
+			foreach (Player pPlayer in pPlayers)
+			{
+				if (pPlayer != null && pPlayer.PrimaryEstate != null)
+				{
+					Estate pEstate = pPlayer.PrimaryEstate;
+					pEstate.OwningPlayer = pPlayer;
+					NativeEstate.SetOwningPlayer(pEstate.NativeInstance, pPlayer.NativeInstance);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads back what SerializeData writes, replacing the estates held now.
+		/// </summary>
+		public void DeserializeData(SerializationInfo info, StreamingContext ctxt)
+		{
+			this.Reset();
+			info.GetInt16("EstateManager_Version");
+			int iEstateCount = info.GetInt32("EstateCount");
+			for (int i = 0; i < iEstateCount; i++)
+			{
+				this.m_lstEstates.Add((Estate)info.GetValue("Estate" + i, typeof(Estate)));
+			}
+		}
+	}
 }

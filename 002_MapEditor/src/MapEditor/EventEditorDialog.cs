@@ -649,6 +649,90 @@ namespace MapEditor
 		}
 		#endregion
 
+		/// <summary>
+		/// Fills the condition and action combos with the templates meant to be seen in the editor,
+		/// in the templates file's order, and selects the first of each.
+		/// </summary>
+		private void PopulateWithTemplates()
+		{
+			comboBoxTriggerTemplates.Items.Clear();
+			List<Scenario.EventUnitTemplate>.Enumerator xTriggerTemplateIter = (List<Scenario.EventUnitTemplate>.Enumerator)Scenario.ScenarioEditor.Instance().GetTriggerTemplateEnum();
+			while (xTriggerTemplateIter.MoveNext())
+			{
+				if (xTriggerTemplateIter.Current.VisibleInEditor)
+				{
+					comboBoxTriggerTemplates.Items.Add(xTriggerTemplateIter.Current);
+				}
+			}
+			if (comboBoxTriggerTemplates.Items.Count > 0)
+			{
+				comboBoxTriggerTemplates.SelectedIndex = 0;
+			}
+
+			comboBoxActionTemplates.Items.Clear();
+			List<Scenario.EventUnitTemplate>.Enumerator xActionTemplateIter = (List<Scenario.EventUnitTemplate>.Enumerator)Scenario.ScenarioEditor.Instance().GetActionTemplateEnum();
+			while (xActionTemplateIter.MoveNext())
+			{
+				if (xActionTemplateIter.Current.VisibleInEditor)
+				{
+					comboBoxActionTemplates.Items.Add(xActionTemplateIter.Current);
+				}
+			}
+			if (comboBoxActionTemplates.Items.Count > 0)
+			{
+				comboBoxActionTemplates.SelectedIndex = 0;
+			}
+		}
+
+		/// <summary>
+		/// Lists the event's triggers and actions; nothing is selected, so no parameters show yet.
+		/// </summary>
+		private void PopulateWithTriggersAndActions()
+		{
+			listBoxTriggers.Items.Clear();
+			listBoxActions.Items.Clear();
+
+			if (m_pEvent != null)
+			{
+				List<Scenario.Trigger>.Enumerator xTriggerIter = (List<Scenario.Trigger>.Enumerator)m_pEvent.GetTriggerEnumerator();
+				while (xTriggerIter.MoveNext())
+				{
+					listBoxTriggers.Items.Add(new EventUnitWrapper(xTriggerIter.Current));
+				}
+
+				List<Scenario.Action>.Enumerator xActionIter = (List<Scenario.Action>.Enumerator)m_pEvent.GetActionEnumerator();
+				while (xActionIter.MoveNext())
+				{
+					listBoxActions.Items.Add(new EventUnitWrapper(xActionIter.Current));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Replaces the parameter boxes with one box per parameter of the unit whose dependencies are
+		/// met, the first parameter at the top.
+		/// </summary>
+		private void CreateParameterBoxes(Scenario.EventUnit pEventUnit)
+		{
+			panelParameters.SuspendLayout();
+			panelParameters.Controls.Clear();
+
+			List<Scenario.Parameter>.Enumerator xParamIter = (List<Scenario.Parameter>.Enumerator)pEventUnit.ParamList;
+			while (xParamIter.MoveNext())
+			{
+				if (xParamIter.Current.DoDependenciesPass())
+				{
+					Control pParamBox = Scenario.ParameterSetupControl.CreateNewParameterControl(xParamIter.Current, m_pParamChangeHandler);
+					panelParameters.Controls.Add(pParamBox);
+					// Top-docked boxes stack from the back of the z-order, so each new box goes to
+					// the front to sit below the ones before it.
+					pParamBox.BringToFront();
+				}
+			}
+
+			panelParameters.ResumeLayout();
+		}
+
 		private void UpdateDayEnableState()
 		{
 			// disable the day number num control if "Always" selected

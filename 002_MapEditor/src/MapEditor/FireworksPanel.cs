@@ -1,10 +1,8 @@
-using LocalisationDialog;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using SceneObjectsRegister;
 
 namespace MapEditor
 {
@@ -491,6 +489,77 @@ namespace MapEditor
       GenerateVerticalTextForControl(buttonProjectileTarget);
       GenerateVerticalTextForControl(buttonNone);
       GenerateVerticalTextForControl(buttonExplosion);
+    }
+
+    //---------------------------------------------------------------------------
+
+    private void UpdateProjectilesTable()
+    {
+      // Each row shows the fireworks settings of the marker of the selected colour with that
+      // number; a row whose marker does not exist, or any row while no scene is loaded, shows
+      // no fire and no explosion. The flag keeps the handlers from writing the values back.
+      m_bIsUpdatingMarkerTable = true;
+
+      for (int iMarkerNumber = 0; iMarkerNumber < 8; iMarkerNumber++)
+      {
+        StrongholdBase.FireworksMarkerState_e eState = StrongholdBase.FireworksMarkerState_e.FIREWORKS_MARKER_STATE_NONE;
+        bool bExplosion = false;
+
+        MapMarkerShape pMarker = m_bIsPanelActive ? MapMarkerPanelGeneric.GetMarkerShape((int)GetSelectedColour(), iMarkerNumber) : null;
+        if (pMarker != null)
+        {
+          unsafe
+          {
+            eState = pMarker.NativeInstance->m_eFireworksState;
+            bExplosion = pMarker.NativeInstance->m_bFireworksExplosion;
+          }
+        }
+
+        GetProjectileTypeSetterRadioButton(iMarkerNumber, eState).Checked = true;
+        GetExplosionSetterCheckBox(iMarkerNumber).Checked = bExplosion;
+      }
+
+      m_bIsUpdatingMarkerTable = false;
+    }
+
+    //---------------------------------------------------------------------------
+
+    private void OnMarkerProjectileSettingChanged(object sender, EventArgs e)
+    {
+      // Only the button being checked is stored, as the one being cleared raises this too.
+      RadioButton pRadioButton = (RadioButton)sender;
+      if (m_bIsUpdatingMarkerTable || !m_bIsPanelActive || !pRadioButton.Checked)
+      {
+        return;
+      }
+
+      MapMarkerShape pMarker = MapMarkerPanelGeneric.GetMarkerShape((int)GetSelectedColour(), GetMarkerNumberFromRadioButton(pRadioButton));
+      if (pMarker != null)
+      {
+        unsafe
+        {
+          pMarker.NativeInstance->m_eFireworksState = GetMarkerStateFromRadioButton(pRadioButton);
+        }
+      }
+    }
+
+    //---------------------------------------------------------------------------
+
+    private void UpdateExplosionSettingFromCheckBox(CheckBox pCheckBox)
+    {
+      if (m_bIsUpdatingMarkerTable || !m_bIsPanelActive)
+      {
+        return;
+      }
+
+      MapMarkerShape pMarker = MapMarkerPanelGeneric.GetMarkerShape((int)GetSelectedColour(), GetMarkerNumberFromExplosionCheckBox(pCheckBox));
+      if (pMarker != null)
+      {
+        unsafe
+        {
+          pMarker.NativeInstance->m_bFireworksExplosion = pCheckBox.Checked;
+        }
+      }
     }
 
     //---------------------------------------------------------------------------

@@ -231,4 +231,38 @@ namespace MapEditor
 			GC.SuppressFinalize(this);
 		}
 	}
+
+	public partial class GloballyUniqueID
+	{
+		/// <summary>
+		/// Reads the four parts from 32 hex digits, eight per part, as in
+		/// "0A1B2C3D-4E5F-6071-8293-A4B5C6D7E8F9"; braces and hyphens are skipped. Returns false,
+		/// leaving the parts as they were, for any other text.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool SetFromString(string pString)
+		{
+			if (pString == null)
+			{
+				return false;
+			}
+			string strDigits = pString.Replace("{", "").Replace("}", "").Replace("-", "");
+			if (strDigits.Length != 8 * uPART_COUNT)
+			{
+				return false;
+			}
+			int[] piParts = new int[uPART_COUNT];
+			for (uint u = 0; u < uPART_COUNT; u++)
+			{
+				uint uPart;
+				if (!uint.TryParse(strDigits.Substring((int)u * 8, 8), System.Globalization.NumberStyles.AllowHexSpecifier, null, out uPart))
+				{
+					return false;
+				}
+				piParts[u] = (int)uPart;
+			}
+			m_piParts = piParts;
+			return true;
+		}
+	}
 }

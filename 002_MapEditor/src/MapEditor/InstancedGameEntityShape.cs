@@ -90,6 +90,10 @@ namespace MapEditor
 			{
 				return m_pEstate;
 			}
+			set
+			{
+				m_pEstate = value;
+			}
 		}
 
         [Browsable(false)]
@@ -172,6 +176,104 @@ namespace MapEditor
 			if (m_pEstate == pEstate)
 			{
 				m_pEstate = EstateManager.Instance().GetDefaultEstate();
+			}
+		}
+	}
+
+	public partial class InstancedGameEntityShape
+	{
+		private string[] m_pLoadedPropertyNames;
+		private object[] m_pLoadedPropertyValues;
+
+		public InstancedGameEntityShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+			: base(info, ctxt)
+		{
+			bool constructorSucceeded = false;
+			try
+			{
+				EstateManager.Instance().EstateBeingDestroyed += new EstateEventHandler(OnEstateBeingDestroyed);
+				info.GetInt16("InstancedGameEntityShape_Version");
+				m_pEstate = (Estate)info.GetValue("Estate", typeof(Estate));
+				m_pLoadedPropertyNames = (string[])info.GetValue("ExtraPropertyNames", typeof(string[]));
+				m_pLoadedPropertyValues = (object[])info.GetValue("ExtraPropertyValues", typeof(object[]));
+				constructorSucceeded = true;
+			}
+			finally
+			{
+				if (!constructorSucceeded)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Adds the estate and the entity specific settings: their names and, at the same index,
+		/// their values.
+		/// </summary>
+		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+		{
+			base.GetObjectData(info, ctxt);
+			info.AddValue("InstancedGameEntityShape_Version", (short)0);
+			info.AddValue("Estate", m_pEstate);
+			int iCount = (m_pPropertyTable != null) ? m_pPropertyTable.Properties.Count : 0;
+			string[] pNames = new string[iCount];
+			object[] pValues = new object[iCount];
+			for (int i = 0; i < iCount; i++)
+			{
+				pNames[i] = ((PropertySpec)m_pPropertyTable.Properties[i]).Name;
+				pValues[i] = m_pPropertyTable[pNames[i]];
+			}
+			info.AddValue("ExtraPropertyNames", pNames);
+			info.AddValue("ExtraPropertyValues", pValues);
+		}
+
+		/// <summary>
+		/// The definition applied again by the base rebuilds the property table with its defaults;
+		/// the loaded values then replace them and go to the entity.
+		/// </summary>
+		public override void OnDeserialization(object sender)
+		{
+			base.OnDeserialization(sender);
+			if (m_pLoadedPropertyNames != null && m_pPropertyTable != null)
+			{
+				for (int i = 0; i < m_pLoadedPropertyNames.Length; i++)
+				{
+					m_pPropertyTable[m_pLoadedPropertyNames[i]] = m_pLoadedPropertyValues[i];
+				}
+				ApplyPropertyTable();
+			}
+			m_pLoadedPropertyNames = null;
+			m_pLoadedPropertyValues = null;
+		}
+
+		/// <summary>
+		/// Hands every value of the property table to the native entity under its dynamic property
+		/// name, replacing what the entity held.
+		/// </summary>
+		private unsafe void ApplyPropertyTable()
+		{
+			if (m_pInstance != null && m_pPropertyTable != null)
+			{
+				m_pInstance->ClearDynamicProperties();
+				foreach (PropertySpec pSpec in m_pPropertyTable.Properties)
+				{
+					EntityDynamicPropertyTemplate pTemplate = (EntityDynamicPropertyTemplate)m_pPropertyTable.GetTag(pSpec);
+					m_pInstance->SetDynamicProperty(pTemplate.DynamicPropertyName, m_pPropertyTable[pSpec.Name]);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Registers the entity for terrain changes the first time a definition is applied, so it
+		/// stays on the ground when the terrain under it changes.
+		/// </summary>
+		private unsafe void UpdateTerrainHandling()
+		{
+			if (m_pTerrainCallbackHandler == null)
+			{
+				TerrainHelper.TerrainCallbackHandler* pMem = (TerrainHelper.TerrainCallbackHandler*)Module1.VBaseAlloc_rel(sizeof(TerrainHelper.TerrainCallbackHandler));
+				m_pTerrainCallbackHandler = TerrainHelper.TerrainCallbackHandler.Construct(pMem, this);
 			}
 		}
 	}

@@ -119,4 +119,11 @@ namespace MapEditor
             NativeMethods.VBaseDealloc((void*)m_pBoundingBox);
         }
     }
+
+    internal partial class InstancedWallBuildingConnectionShape
+    {
+        private unsafe VisBoundingBox_cl* m_pBoundingBox;
+        private unsafe WallConnection* m_pNativeInstance;
+        private long m_iOwnerGUID;
+    }
 }

@@ -4,6 +4,7 @@ namespace MapEditor
     using System.Collections;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Drawing.Imaging;
     using System.Resources;
     using System.Runtime.ExceptionServices;
     using System.Runtime.InteropServices;
@@ -344,6 +345,58 @@ namespace MapEditor
                     disposable.Dispose();
                 }
             }
+        }
+    }
+
+    public partial class KeepRankPickerDialog
+    {
+        private Image[] m_pColourImages;
+        private Image[] m_pGreyImages;
+
+        /// <summary>
+        /// The dialog starts on the given rank, so closing it without a pick keeps that rank.
+        /// </summary>
+        public KeepRankPickerDialog(int iKeepRank)
+        {
+            this.m_iSelectedKeepRank = iKeepRank;
+            this.m_bIsActive = false;
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The keep picture of a rank (1 to 10) in colour, or greyed. Both sets are made once from
+        /// the buttons' resource images.
+        /// </summary>
+        private Image GetImageForRank(int iRank, bool bInColour)
+        {
+            if (this.m_pColourImages == null)
+            {
+                ComponentResourceManager resources = new ComponentResourceManager(typeof(KeepRankPickerDialog));
+                ColorMatrix xGreyMatrix = new ColorMatrix(new float[][] {
+                    new float[] { 0.3f, 0.3f, 0.3f, 0f, 0f },
+                    new float[] { 0.59f, 0.59f, 0.59f, 0f, 0f },
+                    new float[] { 0.11f, 0.11f, 0.11f, 0f, 0f },
+                    new float[] { 0f, 0f, 0f, 1f, 0f },
+                    new float[] { 0f, 0f, 0f, 0f, 1f } });
+                ImageAttributes xGreyAttributes = new ImageAttributes();
+                xGreyAttributes.SetColorMatrix(xGreyMatrix);
+
+                this.m_pColourImages = new Image[10];
+                this.m_pGreyImages = new Image[10];
+                for (int i = 0; i < 10; ++i)
+                {
+                    Image pImage = (Image)resources.GetObject("radioButtonKeep" + (i + 1) + ".Image");
+                    Bitmap pGrey = new Bitmap(pImage.Width, pImage.Height);
+                    using (Graphics g = Graphics.FromImage(pGrey))
+                    {
+                        g.DrawImage(pImage, new Rectangle(0, 0, pImage.Width, pImage.Height), 0, 0, pImage.Width, pImage.Height, GraphicsUnit.Pixel, xGreyAttributes);
+                    }
+                    this.m_pColourImages[i] = pImage;
+                    this.m_pGreyImages[i] = pGrey;
+                }
+            }
+
+            return bInColour ? this.m_pColourImages[iRank - 1] : this.m_pGreyImages[iRank - 1];
         }
     }
 }

@@ -61,5 +61,39 @@ namespace MapEditor
 			// Prevents a finalizer from running later on an object that is already de-initialised.
 			GC.SuppressFinalize(this);
 		}
+
+		private MoatShape[,] m_pxExcavationGrid;
+
+		/// <summary>
+		/// Starts following the moat layer of a map of iMapSize x iMapSize tiles.
+		/// </summary>
+		public unsafe void Init(int iMapSize)
+		{
+			m_pxExcavationGrid = new MoatShape[iMapSize, iMapSize];
+			m_pLayerCallbackHandler = LayerHelper.LayerCallbackHandler.Create(this);
+			m_bInitialised = true;
+		}
+
+		public unsafe void DeInit()
+		{
+			if (m_bInitialised)
+			{
+				LayerHelper.LayerCallbackHandler.Destroy(m_pLayerCallbackHandler);
+				m_pLayerCallbackHandler = null;
+				m_pxExcavationGrid = null;
+				m_bInitialised = false;
+			}
+		}
+
+		/// <summary>
+		/// Tiles that gained the moat bit join a neighbouring moat (or a new one), tiles that lost it leave theirs.
+		/// </summary>
+		public unsafe void OnAreaChanged(StrongholdBase.Area* area)
+		{
+			if (!m_bIgnoreLayerChanges)
+			{
+				LayerHelper.ExcavationHelper.ApplyAreaChange(area, 128u, m_pxExcavationGrid, (pShape, lstNodes) => pShape.AttachNodeList(lstNodes), (pShape, pNode) => pShape.DetachNode(pNode));
+			}
+		}
 	}
 }

@@ -35,5 +35,26 @@ namespace MapEditor
         {
             UpdateView();
         }
+
+        /// <summary>
+        /// While the panel is visible the checked layer is drawn over the terrain, otherwise none
+        /// is. A layer is named by its button's TabIndex; -1 means none.
+        /// </summary>
+        private void UpdateView()
+        {
+            int iLayer = -1;
+            if (Visible)
+            {
+                foreach (RadioButton pButton in groupBoxLayers.Controls)
+                {
+                    if (pButton.Checked)
+                    {
+                        iLayer = pButton.TabIndex;
+                    }
+                }
+            }
+
+            NativeBridge.ShowLogicLayer(iLayer);
+        }
     }
 }

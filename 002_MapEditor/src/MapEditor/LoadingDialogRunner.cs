@@ -9,6 +9,7 @@ namespace MapEditor
         private static MainLoadingDialog s_pMainLoadingDialog = null;
         private static string s_pLogText = "";
         private static bool s_bIsRunning = false;
+        private static readonly AutoResetEvent s_pDialogShown = new AutoResetEvent(false);
 
         public static void Start()
         {
@@ -20,6 +21,9 @@ namespace MapEditor
                 thread.IsBackground = true;
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
+                // Returning only once the dialog is up means Stop and AppendTextToLog always find
+                // it, so the splash cannot be left open.
+                LoadingDialogRunner.s_pDialogShown.WaitOne();
             }
         }
 
@@ -62,6 +66,7 @@ namespace MapEditor
             LoadingDialogRunner.CloseLoadingDialog();
             LoadingDialogRunner.s_pMainLoadingDialog = new MainLoadingDialog();
             LoadingDialogRunner.s_pMainLoadingDialog.SetText(LoadingDialogRunner.s_pLogText);
+            LoadingDialogRunner.s_pMainLoadingDialog.Shown += delegate { LoadingDialogRunner.s_pDialogShown.Set(); };
             LoadingDialogRunner.s_bIsRunning = true;
             Application.Run(LoadingDialogRunner.s_pMainLoadingDialog);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Resources;
+using System.Globalization;
 
 namespace MapEditor
 {
@@ -95,6 +96,58 @@ namespace MapEditor
             MainForm.Instance().UpdateLocalisationTags();
         }
 
+        /// <summary>
+        /// Starts in English. The windows are re-labelled by the caller once its panels exist.
+        /// </summary>
+        public void Init()
+        {
+            SetStringTable((int)ELanguages.LANGUAGE_INDEX_ENGLISH);
+            m_bIsInitialised = true;
+        }
+
+        /// <summary>
+        /// Switches to the table of an ELanguages index and re-labels every window.
+        /// </summary>
+        public void LoadLanguage(int iLanguage)
+        {
+            SetStringTable(iLanguage);
+            UpdateLocalisationTags();
+        }
+
+        /// <summary>
+        /// The text of a tag in the current language; null when the table has no such tag, or
+        /// before Init when panels built early ask for theirs.
+        /// </summary>
+        public string GetString(string pTag)
+        {
+            return (m_pCurrentStringTable != null) ? m_pCurrentStringTable.GetString(pTag) : null;
+        }
+
+        private void SetStringTable(int iLanguage)
+        {
+            m_pCurrentStringTable = new StringTable(NativeGlobals.ResolveDataPath("localisation/" + sm_arrStringTableNames[iLanguage] + ".resx"));
+            m_iCurrentLanguage = iLanguage;
+        }
+
+        /// <summary>
+        /// One language's strings, read from its .resx table in the data folder. The language is
+        /// picked by the file, so every culture gets the same table.
+        /// </summary>
+        private class StringTable : ResourceManager
+        {
+            private readonly ResourceSet m_pStrings;
+
+            public StringTable(string pFileName)
+            {
+                m_pStrings = new ResXResourceSet(pFileName);
+            }
+
+            protected override ResourceSet InternalGetResourceSet(CultureInfo xCulture, bool bCreateIfNotExists, bool bTryParents)
+            {
+                return m_pStrings;
+            }
+        }
+
         private LocalisationManager()
         {
             m_bIsInitialised = false;
@@ -110,6 +163,9 @@ namespace MapEditor
         static LocalisationManager sm_pSingleton;
 
         ResourceManager m_pCurrentStringTable;
+
+        // Table file names in ELanguages order.
+        static readonly string[] sm_arrStringTableNames = { "czech", "german", "english", "spanish", "french", "italian", "polish", "russian" };
         #endregion
 
         #region IDisposable Members

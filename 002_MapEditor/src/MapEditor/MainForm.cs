@@ -13,6 +13,11 @@ using System.Runtime.InteropServices;
 using MapEditor.Scenario;
 using Ionic.Zip;
 using MapEditor.GenericHelper;
+using System.Collections;
+using System.Drawing.Imaging;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters;
+using Editor.Helper;
 
 namespace MapEditor
 {
@@ -1894,6 +1899,7 @@ namespace MapEditor
 
             // *** WINFORMS Docking controls ***
             m_pDockPanel = new DockPanel();
+            m_pDockPanel.Theme = new PlainDockTheme();
             m_pDockPanel.Dock = DockStyle.Fill;
             m_pDockPanel.DocumentTabStripLocation = DocumentTabStripLocation.Top;
 
@@ -2127,6 +2133,255 @@ namespace MapEditor
             else
             {
                 base.Dispose(false);
+            }
+        }
+
+        // The map file, inside a .shmap, that holds the serialized scene.
+        private const string SCENE_FILE_NAME = "scene.xml";
+
+        /// <summary>
+        /// The engine works from the program's folder, so relative file names resolve there.
+        /// </summary>
+        private void InitVisionPath()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        /// <summary>
+        /// Puts the view back where a new map starts: the scene gets a fresh camera controller.
+        /// </summary>
+        public void ResetCameraPosition()
+        {
+            if (IsSceneLoaded())
+            {
+                IntPtr pCamControllerSlot = m_pBaseScene.NativePointer + 380;
+                NativeHeap.Free((void*)Marshal.ReadIntPtr(pCamControllerSlot));
+                Marshal.WriteIntPtr(pCamControllerSlot, ScrollingCamController.Create());
+            }
+        }
+
+        /// <summary>
+        /// Turns the view onto the shape: the camera keeps its distance and angles and looks at the
+        /// shape's position. Without a shape (callers pass null when none matches) the view stays.
+        /// </summary>
+        public void FocusCameraOnShape(Shape pShape)
+        {
+            if (pShape != null && IsSceneLoaded())
+            {
+                ScrollingCamController camController = Marshal.ReadIntPtr(m_pBaseScene.NativePointer + 380).AsNative<ScrollingCamController>();
+                VisVector_cl* pTarget = camController.Target;
+                pTarget->x = pShape.Position.X;
+                pTarget->y = pShape.Position.Y;
+                pTarget->z = pShape.Position.Z;
+            }
+        }
+
+        /// <summary>
+        /// Hands a newly created or opened scene to every panel that shows scene data.
+        /// </summary>
+        private void OnSceneLoaded()
+        {
+            m_pTerrainPaintingPanel.OnSceneLoaded(m_pBaseScene);
+            m_pCameraPanel.OnSceneLoaded();
+            m_pFactionsPanel.OnSceneLoaded(m_pBaseScene);
+            m_pMarkersPanel.OnSceneLoaded(m_pBaseScene);
+            m_pSoundPanel.OnSceneLoaded();
+            m_pTerrainEditorPanel.OnSceneLoaded(m_pBaseScene);
+            m_pFireworksPanel.OnSceneLoaded();
+            m_pAtmospherePanel.OnSceneLoaded();
+            m_pUnitPanel.OnSceneLoaded();
+            m_pLayerViewPanel.OnSceneLoaded();
+
+            UpdateLODScaling();
+            UpdateMapLockButton();
+        }
+
+        /// <summary>
+        /// Leaving a tab drops the shape its panel was placing, so a shape picked in one tab is
+        /// never put down from another.
+        /// </summary>
+        private void UpdateTabSettings()
+        {
+            if (tabControlTools.SelectedTab != m_pPreviousSelectedTab)
+            {
+                RemovePlacingShapeFromScene();
+                m_pPreviousSelectedTab = tabControlTools.SelectedTab;
+            }
+        }
+
+        /// <summary>
+        /// Applies the map's time of day to the world's lighting.
+        /// </summary>
+        public void UpdateTimeOfDay(bool bBlend)
+        {
+            NativeMethods.SetTimeOfDay(ScenarioEditor.Instance().GetMapSettings().TimeOfDay, bBlend);
+        }
+
+        /// <summary>
+        /// Applies the map's weather to the world.
+        /// </summary>
+        public void UpdateWeatherCondition()
+        {
+            NativeMethods.SetWeatherCondition(ScenarioEditor.Instance().GetMapSettings().WeatherCondition);
+        }
+
+        public void OnAnnouncementIssued(RalvoBex.AnnouncementCallbackData* pAnnouncementData)
+        {
+            MessageBox.Show(pAnnouncementData->GetText());
+        }
+
+        private void OnMenuWireFrameModeClicked(object sender, EventArgs e)
+        {
+            NativeMethods.SetWireframeMode(toolStripMenuItemWireframeMode.Checked);
+        }
+
+        /// <summary>
+        /// Reads the resource definitions again, so edits to their file take effect without a
+        /// restart.
+        /// </summary>
+        private void OnMenuReloadResourcesClicked(object sender, EventArgs e)
+        {
+            ResourceShapeManager.Instance().DeInit();
+            ResourceShapeManager.Instance().Init();
+        }
+
+        private void OnMenuOpenClicked(object sender, EventArgs e)
+        {
+            if (!ConfirmLoseChanges())
+            {
+                return;
+            }
+
+            openSceneDialog.InitialDirectory = NativeMethods.GetUserDataDirectory() + "/Maps/";
+            if (openSceneDialog.ShowDialog() == DialogResult.OK)
+            {
+                CloseScene();
+                try
+                {
+                    string strMapDirectory = PrepareMapDirectory(openSceneDialog.FileName);
+                    Module1.ExtractZip(openSceneDialog.FileName, strMapDirectory);
+
+                    using (FileStream stream = new FileStream(strMapDirectory + SCENE_FILE_NAME, FileMode.Open))
+                    {
+                        BaseScene = (Scene)CreateMapFormatter(strMapDirectory).Deserialize(stream);
+                    }
+                    BaseScene.Init();
+                    BaseScene.ImportFromGameData(strMapDirectory);
+
+                    EstateManager.Instance().OnAfterDeserialization();
+                    PlayerManager.Instance().OnAfterDeserialization();
+                    TeamManager.Instance().OnAfterDeserialization();
+                    ScenarioEditor.Instance().OnAfterDeserialization();
+
+                    if (IsForbiddenToViewMap())
+                    {
+                        CloseScene();
+                        MessageBox.Show("This map is locked.");
+                        return;
+                    }
+
+                    MapPath = openSceneDialog.FileName;
+                    OnSceneLoaded();
+
+                    SceneDirty = false;
+
+                    ChangeTransformModeTo(Gizmo.Type_e.GIZMO_MOVE);
+                    EnableWorkspace(true);
+
+                    m_pEnginePanel.IsPaused = false;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the scene to MapPath. The map's files are gathered in its folder and zipped into
+        /// the .shmap while the save log reports each step.
+        /// </summary>
+        private void Save()
+        {
+            SavingDialogRunner.Start();
+            SavingDialogRunner.AppendText("Saving " + MapPath, true, SavingDialog.ETextContext.NEUTRAL);
+            try
+            {
+                string strMapDirectory = PrepareMapDirectory(MapPath);
+                m_pBaseScene.SceneName = Path.GetFileNameWithoutExtension(MapPath);
+
+                using (FileStream stream = new FileStream(strMapDirectory + SCENE_FILE_NAME, FileMode.Create))
+                {
+                    CreateMapFormatter(strMapDirectory).Serialize(stream, m_pBaseScene);
+                }
+                SavingDialogRunner.AppendText("Scene saved", true, SavingDialog.ETextContext.GOOD);
+
+                // The briefing files are the ones Scene.ImportFromGameData reads back.
+                MissionBriefing pBriefing = ScenarioEditor.Instance().GetMissionBriefing();
+                if (pBriefing.SnapshotBitmap != null)
+                {
+                    pBriefing.SnapshotBitmap.Save(strMapDirectory + "briefing_screenshot.jpg", ImageFormat.Jpeg);
+                }
+                if (pBriefing.ArtBitmap != null)
+                {
+                    pBriefing.ArtBitmap.Save(strMapDirectory + "briefing_art.jpg", ImageFormat.Jpeg);
+                }
+                File.WriteAllText(strMapDirectory + "briefing_text.dat", pBriefing.Description);
+                SavingDialogRunner.AppendText("Mission briefing saved", true, SavingDialog.ETextContext.GOOD);
+
+                ArrayList arrFiles = new ArrayList();
+                Module1.BuildFileList(strMapDirectory, arrFiles);
+                Module1.AddFilesToZip(MapPath, arrFiles, strMapDirectory, (int)Ionic.Zlib.CompressionLevel.BestCompression);
+                SavingDialogRunner.AppendText("Map file written", true, SavingDialog.ETextContext.GOOD);
+
+                SceneDirty = false;
+            }
+            catch (Exception ex)
+            {
+                SavingDialogRunner.AppendText(ex.ToString(), true, SavingDialog.ETextContext.BAD);
+            }
+
+            SavingDialogRunner.SetState(SavingDialog.EState.PREPARING_REPORT);
+            SavingDialogRunner.AppendText("Decorations: " + SaveHelper.Reports.GetTotalDecorationCount(), true, SavingDialog.ETextContext.NEUTRAL);
+            SavingDialogRunner.SetState(SavingDialog.EState.FINISHED);
+        }
+
+        /// <summary>
+        /// An empty folder for the files of the map, which are zipped into or unpacked from its
+        /// .shmap.
+        /// </summary>
+        private static string PrepareMapDirectory(string strMapPath)
+        {
+            string strMapDirectory = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(strMapPath)) + Path.DirectorySeparatorChar;
+            if (Directory.Exists(strMapDirectory))
+            {
+                Directory.Delete(strMapDirectory, true);
+            }
+            Directory.CreateDirectory(strMapDirectory);
+            return strMapDirectory;
+        }
+
+        /// <summary>
+        /// The formatter of the scene file, set up like the scenario's. Its context carries the map
+        /// folder, for anything serialized that keeps files beside the scene.
+        /// </summary>
+        private static SoapFormatter CreateMapFormatter(string strMapDirectory)
+        {
+            SoapFormatter formatter = new SoapFormatter(null, new StreamingContext(StreamingContextStates.File, strMapDirectory));
+            formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            formatter.TypeFormat = FormatterTypeStyle.TypesWhenNeeded;
+            formatter.Binder = new EditorBase.DeserializationBinder();
+            return formatter;
+        }
+
+        private void ReleaseResources()
+        {
+            if (m_pAnnouncementCallbackHandler != null)
+            {
+                // The handler holds this form through a GCHandle; freeing it lets the form go.
+                GCHandle.FromIntPtr((IntPtr)m_pAnnouncementCallbackHandler->m_hHandler).Free();
+                NativeMethods.VBaseDealloc_rel(m_pAnnouncementCallbackHandler);
+                m_pAnnouncementCallbackHandler = null;
             }
         }
     }

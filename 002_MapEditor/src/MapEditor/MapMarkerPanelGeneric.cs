@@ -315,12 +315,12 @@ namespace MapEditor
         /// <param name="iColour">The colour to find.</param>
         /// <param name="iNumber">The number to find.</param>
         /// <returns>MapMarkerShape, the shape found.</returns>
-        private MapMarkerShape GetMarkerShape(int iColour, int iNumber)
+        internal static MapMarkerShape GetMarkerShape(int iColour, int iNumber)
         {
-            IEnumerator<Shape> pShapeEnumerator = ShapeManager.Instance().Shapes;
+            System.Collections.IEnumerator pShapeEnumerator = ShapeManager.Instance().Shapes;
             while (pShapeEnumerator.MoveNext())
             {
-                Shape pShape = pShapeEnumerator.Current;
+                Shape pShape = (Shape)pShapeEnumerator.Current;
                 // The type must match exactly, so subclasses of MapMarkerShape are never returned;
                 // when several markers share a colour and number, the first in enumeration order
                 // wins.

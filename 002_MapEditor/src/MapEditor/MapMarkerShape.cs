@@ -183,4 +183,70 @@ namespace MapEditor
         }
         #endregion
     }
+
+    public partial class MapMarkerShape
+    {
+        private unsafe StrongholdBase.MapMarker* m_pMarker;
+        private unsafe VisObject3D_cl* m_pPinEntity;
+        private int m_iColour;
+        private int m_iNumber;
+        private string m_strTag;
+
+        /// <summary>
+        /// A marker of the given colour (0 blue, 1 green, 2 red, 3 yellow) and number (0 to 7), as
+        /// the markers panel creates it.
+        /// </summary>
+        public MapMarkerShape(int iColour, int iNumber)
+        {
+            m_iColour = iColour;
+            m_iNumber = iNumber;
+            m_strTag = "";
+            CreateNativeInstance();
+            UpdateShapeName();
+        }
+
+        public MapMarkerShape(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext ctxt)
+            : base(info, ctxt)
+        {
+            info.GetInt16("MapMarker_Version");
+            m_iColour = info.GetInt32("MarkerColour");
+            m_iNumber = info.GetInt32("MarkerNumber");
+            m_strTag = info.GetString("MarkerTag");
+            CreateNativeInstance();
+            // The loaded position is handed on to the pin and the native marker.
+            Position = new EditorBase.Vector3f(Position);
+            UpdateShapeName();
+        }
+
+        /// <summary>
+        /// Creates the native marker and its visible pin, and lets the markers panel follow the
+        /// marker's selection and destruction.
+        /// </summary>
+        private unsafe void CreateNativeInstance()
+        {
+            m_pMarker = (StrongholdBase.MapMarker*)Module1.VBaseAlloc_rel(sizeof(StrongholdBase.MapMarker));
+            m_pMarker->m_iColour = m_iColour;
+            m_pMarker->m_iNumber = m_iNumber;
+            // The pin's visibility word sits at 0x1C0, past the plain object header.
+            m_pPinEntity = (VisObject3D_cl*)Module1.VBaseAlloc_rel(0x1C4);
+            Visible = true;
+
+            MapMarkerPanelGeneric pPanel = MainForm.Instance().MarkerPanelGeneric;
+            if (pPanel != null)
+            {
+                OnShapeSelected += new EventHandler(pPanel.OnMarkerShapeSelected);
+                OnMarkerShapeDestroyed += new MarkerShapeEventHandler(pPanel.OnMarkerShapeDestroyed);
+            }
+        }
+
+        /// <summary>
+        /// The colour initial and the number as shown on the picker, e.g. "R3" for red number 3.
+        /// </summary>
+        public string GetMarkerAbbreviation()
+        {
+            return "BGRY".Substring(m_iColour, 1) + (m_iNumber + 1);
+        }
+    }
+
+    public delegate void MarkerShapeEventHandler(MapMarkerShape pMarkerShape);
 }

@@ -17,7 +17,7 @@ namespace MapEditor
         {
             foreach (LocationNode pNode in m_pNodeList)
             {
-                da.Instance().SetExcavationGrid(pNode, this);
+                LayerChangeHelper.Instance().SetExcavationGrid(pNode, this);
             }
         }
         public List<LocationNode> GetNodeList() { return m_pNodeList; }
@@ -29,7 +29,7 @@ namespace MapEditor
             
             foreach (LocationNode pNode in pNodeList)
             {
-                da.Instance().SetExcavationGrid(pNode, this);
+                LayerChangeHelper.Instance().SetExcavationGrid(pNode, this);
             }
                 
             // Sorting must happen before any BinarySearch in DetachNode, since a binary search on
@@ -64,7 +64,7 @@ namespace MapEditor
 
                 foreach (LocationNode pNode in pNodeList)
                 {
-                    da.Instance().SetExcavationGrid(pNode, this);
+                    LayerChangeHelper.Instance().SetExcavationGrid(pNode, this);
                 }
 
                 m_bHasNodeListExpanded = true;
@@ -94,7 +94,7 @@ namespace MapEditor
             DigTiles(l, false);
             
             m_pNodeList.RemoveAt(iIndex);
-            da.Instance().SetExcavationGrid(pNode, null);
+            LayerChangeHelper.Instance().SetExcavationGrid(pNode, null);
 
             // The moat is not split here; Update checks connectivity on its next pass.
             m_bHasNodeListShrunk = true;
@@ -145,7 +145,7 @@ namespace MapEditor
                 m_bHasNodeListShrunk = false;
                 m_bHasNodeListExpanded = false;
             }
-            if (m_bNeedsToUpdateGrid && da.Instance().Initialised)
+            if (m_bNeedsToUpdateGrid && LayerChangeHelper.Instance().Initialised)
             {
                 UpdateMoatGrid();
                 m_bNeedsToUpdateGrid = false;
@@ -364,5 +364,55 @@ namespace MapEditor
             }
         }
         #endregion
+
+        private List<LocationNode> m_pNodeList;
+        private bool m_bHasHeightChanged;
+        private bool m_bHasNodeListExpanded;
+        private bool m_bHasNodeListShrunk;
+        private bool m_bNeedsToUpdateGrid;
+        private float m_fMoatHeight;
+        private unsafe void* m_pNativeInstance;
+
+        public unsafe MoatShape()
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(128u);
+            UpdateShapeName();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes. The terrain was saved dug, so nothing is dug here; the mesh
+        /// is built and the tiles are registered in the moat grid on the next Update.
+        /// </summary>
+        public unsafe MoatShape(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(128u);
+            info.GetInt16("MoatShape_Version");
+            m_pNodeList = ExcavationHelper.ReadNodeList(info);
+            m_fMoatHeight = info.GetSingle("MoatHeight");
+            m_bHasNodeListExpanded = true;
+            m_bNeedsToUpdateGrid = true;
+        }
+
+        /// <summary>
+        /// Covers the moat's tiles with a new water mesh.
+        /// </summary>
+        private unsafe void UpdateNativeMoatMesh()
+        {
+            ResetNativeMoatMesh();
+            NativeBridge.AddTiledMeshTiles(m_pNativeInstance, m_pNodeList);
+        }
+
+        /// <summary>
+        /// Puts the water surface at the mesh height.
+        /// </summary>
+        private unsafe void UpdateShader()
+        {
+            NativeBridge.SetTiledMeshHeight(m_pNativeInstance, GetMeshHeight());
+        }
+
+        /// <summary>
+        /// Raised when the moat is disposed.
+        /// </summary>
+        public event Action<MoatShape> OnMoatShapeDestroyed;
     }
 }

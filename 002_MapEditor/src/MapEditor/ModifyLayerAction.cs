@@ -65,10 +65,44 @@ namespace MapEditor
                 ClearData();
             }
         }
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+        /// <summary>
+        /// Records a change already made to the layer's tiles: pvecOrigData holds the tiles before it
+        /// (the action takes it over); the tiles as they are now are copied.
+        /// </summary>
+        public unsafe ModifyLayerAction( Layer* pLayer, std.DataVector* pvecOrigData )
+        {
+            m_pLayer = pLayer;
+            m_pvecOrigData = pvecOrigData;
+            m_pvecCurrentData = std.DataVector.CopyOf( pLayer );
+            m_bFirstTime = true;
+        }
+        public override unsafe void Do()
+        {
+            // The first Do only records the change, which is on the layer already.
+            if( m_bFirstTime )
+            {
+                m_bFirstTime = false;
+                return;
+            }
+            ApplyData( m_pvecCurrentData );
+        }
+        public override unsafe void Undo()
+        {
+            ApplyData( m_pvecOrigData );
+        }
+        /// <summary>
+        /// Puts the saved tiles on the layer and tells the excavation managers, which dig or fill the
+        /// tiles whose bits changed.
+        /// </summary>
+        unsafe void ApplyData( std.DataVector* pvecData )
+        {
+            std.DataVector.CopyTo( pvecData, m_pLayer );
+            LayerHelper.LayerCallbackHandler.NotifyAreaChanged( m_pLayer, 8u | 16u | 128u, 0, 0, m_pLayer->m_iWidth - 1, m_pLayer->m_iHeight - 1 );
         }
     }
 }

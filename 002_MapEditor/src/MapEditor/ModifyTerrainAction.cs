@@ -61,10 +61,25 @@ namespace MapEditor
         {
         }
 
-        public sealed override void Dispose()
+        public void Dispose()
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        TerrainShape m_pTerrainShape;
+
+        /// <summary>
+        /// Tells the terrain that the heights of the action's sectors changed, so what stands on them
+        /// follows.
+        /// </summary>
+        private unsafe void UpdateSectorRange()
+        {
+            VUndoableSectorActionCollection* pActions = m_pSectorActions;
+            if (pActions->m_iCount > 0)
+            {
+                VEditableTerrain.MarkSectorRangeModified(m_pTerrainShape.NativeTerrain, pActions->m_iMinSectorX, pActions->m_iMinSectorY, pActions->m_iMaxSectorX, pActions->m_iMaxSectorY);
+            }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace MapEditor
     static partial class Module1
     {
         [STAThread]
-        static int main(string[] args)
+        static int Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -33,7 +33,7 @@ namespace MapEditor
             return 0;
         }
 
-        static void ExtractZip(String strZipFilename, String strOutDirectory)
+        internal static void ExtractZip(String strZipFilename, String strOutDirectory)
         {
             Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(strZipFilename);
             zip.ExtractAll(strOutDirectory, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
@@ -42,10 +42,10 @@ namespace MapEditor
         static String ResolvedRelativePath(String strRootDirectory, String strAbsFilePath)
         {
             char fsep = System.IO.Path.DirectorySeparatorChar;
-            // Both paths are normalised to backslashes and split on the platform separator, so on
-            // Windows "C:/a/b" and "C:\a\b\" both give {"C:","a","b"}.
-            String[] res_root = strRootDirectory.Replace("/", @"\").Trim(fsep).Split(fsep);
-            String[] res_file = strAbsFilePath.Replace("/", @"\").Trim(fsep).Split(fsep);
+            // Both paths are normalised to the platform separator and split on it, so on Windows
+            // "C:/a/b" and "C:\a\b\" both give {"C:","a","b"}.
+            String[] res_root = strRootDirectory.Replace('/', '\\').Replace('\\', fsep).Trim(fsep).Split(fsep);
+            String[] res_file = strAbsFilePath.Replace('/', '\\').Replace('\\', fsep).Trim(fsep).Split(fsep);
             
             int iMatches = 0;
 
@@ -82,7 +82,7 @@ namespace MapEditor
             return szRes;
         }
 
-        static void BuildFileList(String strDirectory, ArrayList arrFiles)
+        internal static void BuildFileList(String strDirectory, ArrayList arrFiles)
         {
             String[] arrFilesNew = Directory.GetFiles(strDirectory);
             for (int i = 0; i < arrFilesNew.Length; i++)
@@ -104,7 +104,7 @@ namespace MapEditor
             }
         }
 
-        static void AddFilesToZip(String strZipFilename, ArrayList arrFiles, String strRootDirectory, int iCompressionLevel)
+        internal static void AddFilesToZip(String strZipFilename, ArrayList arrFiles, String strRootDirectory, int iCompressionLevel)
         {
             Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile();
 

@@ -8,7 +8,7 @@ using Editor.Helper;
 using EditorBase;
 using RalvoBex;
 
-public class NavigationContext(MainForm parent, ContextType eType) : EditorBase.InteractionContext(parent, eType), IDisposable
+public class NavigationContext : EditorBase.InteractionContext, IDisposable
 {
     enum DragMode_e
     {
@@ -153,6 +153,26 @@ public class NavigationContext(MainForm parent, ContextType eType) : EditorBase.
         }
     }
 
+    /// <summary>
+    /// A left press off the gizmo pans the camera. The press point is where the drag measures its
+    /// moves from.
+    /// </summary>
+    protected void StartDraggingCamera(int iMouseX, int iMouseY)
+    {
+        this.m_sMouseX = (short)iMouseX;
+        this.m_sMouseY = (short)iMouseY;
+        this.m_bIsCameraMovementAllowed = true;
+    }
+
+    /// <summary>
+    /// Orbiting uses the same drag start; the right button held (IsRightMouseButtonPressed) is what
+    /// makes the moves rotate instead of pan.
+    /// </summary>
+    protected void StartRotatingCamera(int iMouseX, int iMouseY)
+    {
+        this.StartDraggingCamera(iMouseX, iMouseY);
+    }
+
     protected void RotateCamera(float fMouseDeltaX, float fMouseDeltaY)
     {
         var camController = Marshal.ReadIntPtr(MainForm.Instance().BaseScene.NativePointer + 380).AsNative<ScrollingCamController>();
@@ -250,7 +270,7 @@ public class NavigationContext(MainForm parent, ContextType eType) : EditorBase.
         }
     }
 
-    public override sealed void Dispose()
+    public void Dispose()
     {
         this.Dispose(true);
         GC.SuppressFinalize(this);

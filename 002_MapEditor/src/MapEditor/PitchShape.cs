@@ -18,7 +18,7 @@ namespace MapEditor
         {
             foreach (LayerHelper.LocationNode node in m_pNodeList)
             {
-                PitchGrid.Instance().SetExcavationGrid(node, this);
+                PitchLayerManager.Instance().SetExcavationGrid(node, this);
             }
         }
 
@@ -34,7 +34,7 @@ namespace MapEditor
             // Add the new shape in the pitch grid
             foreach (LayerHelper.LocationNode node in pNodeList)
             {
-                PitchGrid.Instance().SetExcavationGrid(node, this);
+                PitchLayerManager.Instance().SetExcavationGrid(node, this);
             }
 
             // Sorting after the grid loop keeps later binary searches in DetachNode valid.
@@ -72,7 +72,7 @@ namespace MapEditor
                 // Update the client pitch grid with the additional node.
                 foreach (LayerHelper.LocationNode node in pNodeList)
                 {
-                    PitchGrid.Instance().SetExcavationGrid(node, this);
+                    PitchLayerManager.Instance().SetExcavationGrid(node, this);
                 }
 
                 m_bHasNodeListExpanded = true;
@@ -108,7 +108,7 @@ namespace MapEditor
 
             m_pNodeList.RemoveAt(position);
             // Make sure the pitch grid no longer has this node
-            PitchGrid.Instance().SetExcavationGrid(pNode, null);
+            PitchLayerManager.Instance().SetExcavationGrid(pNode, null);
 
             m_bHasNodeListShrunk = true;
         }
@@ -167,7 +167,7 @@ namespace MapEditor
 
             // The grid update waits until the grid is initialised; the flag stays set, so the
             // update retries on a later frame.
-            if (m_bNeedsToUpdateGrid && (PitchGrid.Instance().Initialised))
+            if (m_bNeedsToUpdateGrid && (PitchLayerManager.Instance().Initialised))
             {
                 UpdatePitchGrid();
                 m_bNeedsToUpdateGrid = false;
@@ -394,5 +394,62 @@ namespace MapEditor
             }
         }
         #endregion Dispose
+
+        private List<LayerHelper.LocationNode> m_pNodeList;
+        private bool m_bHasHeightChanged;
+        private bool m_bHasNodeListExpanded;
+        private bool m_bHasNodeListShrunk;
+        private bool m_bNeedsToUpdateGrid;
+        private float m_fPitchHeight;
+        private unsafe void* m_pNativeInstance;
+
+        public unsafe PitchShape()
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(8u);
+            UpdateShapeName();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes. The terrain was saved dug, so nothing is dug here; the mesh
+        /// is built and the tiles are registered in the pitch grid on the next Update.
+        /// </summary>
+        public unsafe PitchShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(8u);
+            info.GetInt16("PitchShape_Version");
+            m_pNodeList = LayerHelper.ExcavationHelper.ReadNodeList(info);
+            m_fPitchHeight = info.GetSingle("PitchHeight");
+            m_bHasNodeListExpanded = true;
+            m_bNeedsToUpdateGrid = true;
+        }
+
+        /// <summary>
+        /// Covers the pitch's tiles with a new water mesh.
+        /// </summary>
+        private unsafe void UpdateNativePitchMesh()
+        {
+            ResetNativePitchMesh();
+            NativeBridge.AddTiledMeshTiles(m_pNativeInstance, m_pNodeList);
+        }
+
+        /// <summary>
+        /// Puts the water surface at the mesh height.
+        /// </summary>
+        private unsafe void UpdateShader()
+        {
+            NativeBridge.SetTiledMeshHeight(m_pNativeInstance, GetMeshHeight());
+        }
+
+        /// <summary>
+        /// Frees the native mesh.
+        /// </summary>
+        private unsafe void UnsafeDispose()
+        {
+            if (m_pNativeInstance != null)
+            {
+                NativeBridge.DestroyTiledMesh(m_pNativeInstance);
+                m_pNativeInstance = null;
+            }
+        }
     }
 }

@@ -99,6 +99,7 @@ namespace MapEditor {
 
 		public virtual void OnDeserialization(object sender)
 		{
+			this.RestoreNativeEstates();
 			// Invalid estates must be dropped first, because doing so may clear the primary
 			// estate, which the following check then replaces.
 			this.RemoveInvalidEstates();
@@ -144,6 +145,9 @@ namespace MapEditor {
 			get { 
 				return this.m_pLordDefinition;
 			}
+			set {
+				this.m_pLordDefinition = value;
+			}
 		}
 
 		private unsafe void RemoveInvalidEstates()
@@ -174,6 +178,112 @@ namespace MapEditor {
 		{
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
+		}
+	}
+
+	public partial class Player
+	{
+		private string m_pName;
+
+		private Color m_xColor;
+
+		/// <summary>
+		/// A player with the given ID, in-game index, name and colour, given a new primary estate of
+		/// its own.
+		/// </summary>
+		public unsafe Player(uint uID, uint uIndex, string pName, Color xColor)
+		{
+			this.m_pNativeInstance = StrongholdBase.Player.Create(uID, uIndex);
+			this.m_pName = pName;
+			this.m_xColor = xColor;
+			this.m_pPrimaryEstate = EstateManager.Instance().CreateNewEstate(this);
+		}
+
+		/// <summary>
+		/// The estates read here may not be built yet, so they are only recorded; OnDeserialization
+		/// registers them with the native player.
+		/// </summary>
+		public unsafe Player(SerializationInfo info, StreamingContext ctxt)
+		{
+			info.GetInt16("Player_Version");
+			this.m_pNativeInstance = StrongholdBase.Player.Create(info.GetUInt32("ID"), info.GetUInt32("Index"));
+			this.m_pName = info.GetString("Name");
+			this.m_xColor = (Color)info.GetValue("Color", typeof(Color));
+			this.Control = (PlayerControl_e)info.GetInt32("Control");
+			this.m_pLordDefinition = info.GetString("LordDefinition");
+			this.m_pPrimaryEstate = (Estate)info.GetValue("PrimaryEstate", typeof(Estate));
+			int iEstateCount = info.GetInt32("EstateCount");
+			for (int i = 0; i < iEstateCount; i++)
+			{
+				this.m_lstEstates.Add((Estate)info.GetValue("Estate" + i, typeof(Estate)));
+			}
+		}
+
+		public virtual unsafe void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+		{
+			info.AddValue("Player_Version", (short)0);
+			info.AddValue("ID", this.m_pNativeInstance->GetID());
+			info.AddValue("Index", this.m_pNativeInstance->m_uIndex);
+			info.AddValue("Name", this.m_pName);
+			info.AddValue("Color", this.m_xColor);
+			info.AddValue("Control", (int)this.Control);
+			info.AddValue("LordDefinition", this.m_pLordDefinition);
+			info.AddValue("PrimaryEstate", this.m_pPrimaryEstate);
+			// Keys Estate0 to Estate{count-1}, in list order.
+			info.AddValue("EstateCount", this.m_lstEstates.Count);
+			for (int i = 0; i < this.m_lstEstates.Count; i++)
+			{
+				info.AddValue("Estate" + i, this.m_lstEstates[i]);
+			}
+		}
+
+		public string Name
+		{
+			get {
+				return this.m_pName;
+			}
+		}
+
+		public Color Color
+		{
+			get {
+				return this.m_xColor;
+			}
+			set {
+				this.m_xColor = value;
+			}
+		}
+
+		/// <summary>
+		/// The profile silhouette in this player's colour.
+		/// </summary>
+		public Bitmap GenerateColouredProfileBitmap()
+		{
+			return Player.GenerateColouredProfileBitmap(this.m_xColor);
+		}
+
+		/// <summary>
+		/// Registers the loaded estates that have a native instance with the native player, which
+		/// makes it their native owner again.
+		/// </summary>
+		private unsafe void RestoreNativeEstates()
+		{
+			foreach (Estate pEstate in this.m_lstEstates)
+			{
+				if (pEstate != null && pEstate.NativeInstance != null)
+				{
+					this.m_pNativeInstance->AddEstate(pEstate.NativeInstance);
+				}
+			}
+		}
+
+		private unsafe void Cleanup()
+		{
+			if (this.m_pNativeInstance != null)
+			{
+				StrongholdBase.Player.Destroy(this.m_pNativeInstance);
+				this.m_pNativeInstance = null;
+			}
 		}
 	}
 }

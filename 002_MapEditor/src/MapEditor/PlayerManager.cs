@@ -264,4 +264,64 @@ namespace MapEditor {
 			GC.SuppressFinalize(this);
 		}
 	}
+
+	public partial class PlayerManager
+	{
+		/// <summary>
+		/// Creates the players of a new map: iMAX_PLAYER_COUNT players with IDs from 1 and the
+		/// colours of the colour list, the first one human and local, and new neutral and hostile
+		/// players. Each gets a primary estate.
+		/// </summary>
+		public void CreatePlayers()
+		{
+			this.DisposeNeutralAndHostilePlayers();
+			for (int i = 0; i < PlayerManager.iMAX_PLAYER_COUNT; i++)
+			{
+				Player pPlayer = new Player((uint)(i + 1), (uint)i, "Player " + (i + 1), this.m_lstColors[i]);
+				pPlayer.Control = (i == 0) ? PlayerControl_e.HUMAN : PlayerControl_e.COMPUTER;
+				this.m_lstPlayers.Add(pPlayer);
+			}
+			this.m_pLocalPlayer = this.m_lstPlayers[0];
+			this.m_pNeutralPlayer = new Player(0u, (uint)PlayerManager.iMAX_PLAYER_COUNT, "Neutral", Color.White);
+			this.m_pNeutralPlayer.Control = PlayerControl_e.COMPUTER;
+			this.m_pHostilePlayer = new Player((uint)PlayerManager.iMAX_PLAYER_COUNT + 1, (uint)PlayerManager.iMAX_PLAYER_COUNT + 1, "Hostile", Color.Black);
+			this.m_pHostilePlayer.Control = PlayerControl_e.COMPUTER;
+		}
+
+		/// <summary>
+		/// Reads back what SerializeData writes, replacing the players held now.
+		/// </summary>
+		public void DeserializeData(SerializationInfo info, StreamingContext ctxt)
+		{
+			this.Reset();
+			this.DisposeNeutralAndHostilePlayers();
+			info.GetInt16("PlayerManager_Version");
+			int iPlayerCount = info.GetInt32("PlayerCount");
+			for (int i = 0; i < iPlayerCount; i++)
+			{
+				this.m_lstPlayers.Add((Player)info.GetValue("Player" + i, typeof(Player)));
+			}
+			this.m_pLocalPlayer = (Player)info.GetValue("LocalPlayer", typeof(Player));
+			this.m_pNeutralPlayer = (Player)info.GetValue("NeutralPlayer", typeof(Player));
+			this.m_pHostilePlayer = (Player)info.GetValue("HostilePlayer", typeof(Player));
+		}
+
+		/// <summary>
+		/// The neutral and hostile players outlive Reset; they are disposed only when new ones
+		/// replace them.
+		/// </summary>
+		private void DisposeNeutralAndHostilePlayers()
+		{
+			if (this.m_pNeutralPlayer != null)
+			{
+				this.m_pNeutralPlayer.Dispose();
+				this.m_pNeutralPlayer = null;
+			}
+			if (this.m_pHostilePlayer != null)
+			{
+				this.m_pHostilePlayer.Dispose();
+				this.m_pHostilePlayer = null;
+			}
+		}
+	}
 }

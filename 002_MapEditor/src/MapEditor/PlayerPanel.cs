@@ -373,6 +373,60 @@ namespace MapEditor
             listViewPlayers.Items.Clear();
         }
 
+        // Fills the colour combo box with the colours a player can take.
+        private void PopulateColourList()
+        {
+            ClearColourList();
+            List<Color>.Enumerator itColor = (List<Color>.Enumerator)PlayerManager.Instance().GetColorList();
+            while (itColor.MoveNext())
+            {
+                comboBoxColor.Items.Add(itColor.Current);
+            }
+        }
+
+        // Rebuilds the players list with one slot per player, each tracking its Player in the Tag.
+        // The selected slot stays selected.
+        private void PopulatePlayerList()
+        {
+            int iSelectedSlot = (listViewPlayers.SelectedIndices.Count > 0) ? listViewPlayers.SelectedIndices[0] : 0;
+            ClearPlayerList();
+
+            List<Player>.Enumerator itPlayer = (List<Player>.Enumerator)PlayerManager.Instance().GetPlayerList();
+            while (itPlayer.MoveNext())
+            {
+                ListViewItem item = listViewPlayers.Items.Add("");
+                item.Tag = itPlayer.Current;
+            }
+
+            UpdateAllPlayerSlots();
+            SelectPlayerSlot(iSelectedSlot);
+        }
+
+        // Draws a colour entry as a swatch followed by the colour's name.
+        private void OnColorDrawItem(object sender, DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                // Entries are Colors or colour names, as in OnColorSelectionChanged.
+                object pItem = comboBoxColor.Items[e.Index];
+                Color cColor = (pItem is Color) ? (Color)pItem : Color.FromName(pItem.ToString());
+
+                Rectangle rSwatch = new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 20, e.Bounds.Height - 5);
+                using (SolidBrush pSwatchBrush = new SolidBrush(cColor))
+                {
+                    e.Graphics.FillRectangle(pSwatchBrush, rSwatch);
+                }
+                e.Graphics.DrawRectangle(Pens.Black, rSwatch);
+
+                using (SolidBrush pTextBrush = new SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.DrawString(cColor.Name, e.Font, pTextBrush, rSwatch.Right + 4, e.Bounds.Top + 1);
+                }
+            }
+            e.DrawFocusRectangle();
+        }
+
         // Forces the selection of a specific player slot.
         private void SelectPlayerSlot(int iSlot)
         {

@@ -79,6 +79,21 @@ namespace MapEditor {
 				}
 			}
 		}
+		/// <summary>
+		/// Lists the players of the map that this dialog's list type shows, and selects the first.
+		/// </summary>
+		private void CreatePlayerList() {
+			this.m_lstPlayers.Clear();
+			List<Player>.Enumerator playerEnumerator = (List<Player>.Enumerator)PlayerManager.Instance().GetPlayerList();
+			while( playerEnumerator.MoveNext() ) {
+				if( this.CanDisplayPlayer( playerEnumerator.Current ) ) {
+					this.m_lstPlayers.Add( playerEnumerator.Current );
+				}
+			}
+			if( this.m_lstPlayers.Count > 0 ) {
+				this.m_pSelectedPlayer = this.m_lstPlayers[0];
+			}
+		}
 		private void OnFormLoading( object sender, EventArgs e ) {
 			this.CreateButtons();
 		}

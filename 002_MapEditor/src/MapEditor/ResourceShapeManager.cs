@@ -20,7 +20,7 @@ namespace MapEditor
         /// </summary>
         public void Init()
         {
-            m_bInitialised = ReadResourceDefinitionsFromXMLFile("editor_data/resources.xml");
+            m_bInitialised = ReadResourceDefinitionsFromXMLFile(NativeGlobals.ResolveDataPath("editor_data/resources.xml"));
             if (!m_bInitialised)
             {
                 System.Windows.Forms.MessageBox.Show("Could not setup the resource manager.");
@@ -91,6 +91,32 @@ namespace MapEditor
             }
             // Null means no model could be chosen, and callers must handle that.
             return null;
+        }
+
+        /// <summary>
+        /// The names of the loaded resource definitions, lower case and in sorted order.
+        /// </summary>
+        public IList<string> GetResourceNames()
+        {
+            return m_mapResourceDefinitions.Keys;
+        }
+
+        /// <summary>
+        /// Creates a shape of the given resource with one of its models chosen at random and a
+        /// random scale within the resource's range. Returns null when no model can be chosen.
+        /// </summary>
+        public Shape CreateShape(string pResourceName)
+        {
+            string pModel = GetRandomModelForResourceType(pResourceName);
+            if (pModel == null)
+            {
+                return null;
+            }
+            ResourceDefinition pDefinition = m_mapResourceDefinitions[pResourceName.ToLower()];
+            float fScale = pDefinition.m_fMinScale + (pDefinition.m_fMaxScale - pDefinition.m_fMinScale) * (Module1.rand() % 1000) / 999f;
+            Shape pShape = ShapeManager.Instance().Create(typeof(ResourceShape), new object[] { pResourceName.ToLower(), pModel }, false);
+            pShape.Scale = new Vector3f(fScale, fScale, fScale);
+            return pShape;
         }
 
 

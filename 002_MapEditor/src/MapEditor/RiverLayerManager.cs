@@ -47,5 +47,39 @@ namespace MapEditor {
 				this.m_pxExcavationGrid[( int )pNode.X, ( int )pNode.Y] = pExcavationShape;
 			}
 		}
+
+		private RiverShape[,] m_pxExcavationGrid;
+
+		/// <summary>
+		/// Starts following the river layer of a map of iMapSize x iMapSize tiles.
+		/// </summary>
+		public unsafe void Init(int iMapSize)
+		{
+			m_pxExcavationGrid = new RiverShape[iMapSize, iMapSize];
+			m_pLayerCallbackHandler = LayerCallbackHandler.Create(this);
+			m_bInitialised = true;
+		}
+
+		public unsafe void DeInit()
+		{
+			if (m_bInitialised)
+			{
+				LayerCallbackHandler.Destroy(m_pLayerCallbackHandler);
+				m_pLayerCallbackHandler = null;
+				m_pxExcavationGrid = null;
+				m_bInitialised = false;
+			}
+		}
+
+		/// <summary>
+		/// Tiles that gained the river bit join a neighbouring river (or a new one), tiles that lost it leave theirs.
+		/// </summary>
+		public unsafe void OnAreaChanged(StrongholdBase.Area* area)
+		{
+			if (!m_bIgnoreLayerChanges)
+			{
+				ExcavationHelper.ApplyAreaChange(area, 16u, m_pxExcavationGrid, (pShape, lstNodes) => pShape.AttachNodeList(lstNodes), (pShape, pNode) => pShape.DetachNode(pNode));
+			}
+		}
 	}
 }

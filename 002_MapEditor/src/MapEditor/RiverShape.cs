@@ -18,7 +18,7 @@ namespace MapEditor
         {
             foreach (LayerHelper.LocationNode node in m_pNodeList)
             {
-                RiverGrid.Instance().SetExcavationGrid(node, this);
+                RiverLayerManager.Instance().SetExcavationGrid(node, this);
             }
         }
 
@@ -34,7 +34,7 @@ namespace MapEditor
             // Add the new shape in the river grid
             foreach (LayerHelper.LocationNode node in pNodeList)
             {
-                RiverGrid.Instance().SetExcavationGrid(node, this);
+                RiverLayerManager.Instance().SetExcavationGrid(node, this);
             }
 
             // Sorting after the grid loop keeps later binary searches in DetachNode valid; the
@@ -75,7 +75,7 @@ namespace MapEditor
                 // Update the client river grid with the additional node.
                 foreach (LayerHelper.LocationNode node in pNodeList)
                 {
-                    RiverGrid.Instance().SetExcavationGrid(node, this);
+                    RiverLayerManager.Instance().SetExcavationGrid(node, this);
                 }
 
                 m_bHasNodeListExpanded = true;
@@ -113,7 +113,7 @@ namespace MapEditor
             // the terrain and the list unchanged.
             m_pNodeList.RemoveAt(position);
             // Make sure the river grid no longer has this node
-            RiverGrid.Instance().SetExcavationGrid(pNode, null);
+            RiverLayerManager.Instance().SetExcavationGrid(pNode, null);
 
             m_bHasNodeListShrunk = true;
         }
@@ -174,7 +174,7 @@ namespace MapEditor
 
             // The grid update waits until the grid is initialised; the flag stays set, so the
             // update retries on a later frame.
-            if (m_bNeedsToUpdateGrid && (RiverGrid.Instance().Initialised))
+            if (m_bNeedsToUpdateGrid && (RiverLayerManager.Instance().Initialised))
             {
                 UpdateRiverGrid();
                 m_bNeedsToUpdateGrid = false;
@@ -401,5 +401,62 @@ namespace MapEditor
             }
         }
         #endregion Dispose
+
+        private List<LayerHelper.LocationNode> m_pNodeList;
+        private bool m_bHasHeightChanged;
+        private bool m_bHasNodeListExpanded;
+        private bool m_bHasNodeListShrunk;
+        private bool m_bNeedsToUpdateGrid;
+        private float m_fRiverHeight;
+        private unsafe void* m_pNativeInstance;
+
+        public unsafe RiverShape()
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(16u);
+            UpdateShapeName();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes. The terrain was saved dug, so nothing is dug here; the mesh
+        /// is built and the tiles are registered in the river grid on the next Update.
+        /// </summary>
+        public unsafe RiverShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
+        {
+            m_pNativeInstance = NativeBridge.CreateTiledMesh(16u);
+            info.GetInt16("RiverShape_Version");
+            m_pNodeList = LayerHelper.ExcavationHelper.ReadNodeList(info);
+            m_fRiverHeight = info.GetSingle("RiverHeight");
+            m_bHasNodeListExpanded = true;
+            m_bNeedsToUpdateGrid = true;
+        }
+
+        /// <summary>
+        /// Covers the river's tiles with a new water mesh.
+        /// </summary>
+        private unsafe void UpdateNativeRiverMesh()
+        {
+            ResetNativeRiverMesh();
+            NativeBridge.AddTiledMeshTiles(m_pNativeInstance, m_pNodeList);
+        }
+
+        /// <summary>
+        /// Puts the water surface at the mesh height.
+        /// </summary>
+        private unsafe void UpdateShader()
+        {
+            NativeBridge.SetTiledMeshHeight(m_pNativeInstance, GetMeshHeight());
+        }
+
+        /// <summary>
+        /// Frees the native mesh.
+        /// </summary>
+        private unsafe void UnsafeDispose()
+        {
+            if (m_pNativeInstance != null)
+            {
+                NativeBridge.DestroyTiledMesh(m_pNativeInstance);
+                m_pNativeInstance = null;
+            }
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevIL;
 using EditorBase;
 using MapEditor.Scenario;
-using MapEditor.Shortcuts;
 
 namespace MapEditor
 {

@@ -19,6 +19,7 @@ namespace MapEditor
 		
 		static readonly private List<TextData>	sm_xTextDataList	= new List<TextData>();
 		static private bool						s_bIsRunning		= false;			
+		static readonly private AutoResetEvent	sm_xDialogShown		= new AutoResetEvent(false);
 
 		static public void Start()
 		{
@@ -29,6 +30,9 @@ namespace MapEditor
 			thread.IsBackground = false;
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
+			// Returning only once the dialog is up means SetState always finds it, so a quick save
+			// cannot leave the dialog without its finished state and its OK button disabled.
+			sm_xDialogShown.WaitOne();
 		}
 
 		static public void AppendText(string pText, bool bAddNewLine, SavingDialog.ETextContext eContext)
@@ -78,6 +82,7 @@ namespace MapEditor
 		static private void ShowSavingDialog()
 		{
 			SavingDialog pSavingDialog = new SavingDialog();
+			pSavingDialog.Shown += delegate { sm_xDialogShown.Set(); };
 			foreach (TextData pTextData in sm_xTextDataList)
 			{
 				pSavingDialog.AppendText(pTextData.m_pText, pTextData.m_eContext);

@@ -838,6 +838,7 @@ public partial class ScenarioDialog : Form
 		this.columnDay.DefaultCellStyle = dataGridViewCellStyle5;
 		this.columnDay.HeaderText = "Day";
 		this.columnDay.Name = "columnDay";
+		this.columnDay.Tag = "DIALOG_EVENT_DAY";
 		this.columnDay.ReadOnly = true;
 		this.columnDay.Resizable = System.Windows.Forms.DataGridViewTriState.False;
 		this.columnDay.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
@@ -847,6 +848,7 @@ public partial class ScenarioDialog : Form
 		// 
 		this.columnObjective.HeaderText = "Objective";
 		this.columnObjective.Name = "columnObjective";
+		this.columnObjective.Tag = "DIALOG_EVENT_OBJECTIVE_TYPE";
 		this.columnObjective.ReadOnly = true;
 		this.columnObjective.Resizable = System.Windows.Forms.DataGridViewTriState.False;
 		this.columnObjective.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
@@ -856,6 +858,7 @@ public partial class ScenarioDialog : Form
 		// 
 		this.columnTriggers.HeaderText = "Triggers";
 		this.columnTriggers.Name = "columnTriggers";
+		this.columnTriggers.Tag = "DIALOG_EVENT_CONDITIONS";
 		this.columnTriggers.ReadOnly = true;
 		this.columnTriggers.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 		this.columnTriggers.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
@@ -866,6 +869,7 @@ public partial class ScenarioDialog : Form
 		this.columnActions.HeaderText = "Actions";
 		this.columnActions.MinimumWidth = 100;
 		this.columnActions.Name = "columnActions";
+		this.columnActions.Tag = "DIALOG_EVENT_ACTIONS";
 		this.columnActions.ReadOnly = true;
 		this.columnActions.Resizable = System.Windows.Forms.DataGridViewTriState.False;
 		this.columnActions.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;

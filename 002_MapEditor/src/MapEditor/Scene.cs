@@ -1,11 +1,16 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;     // custom serialization interface
 using System.Windows.Forms;
 using System.Drawing;
+using Editor.Helper;
 using EditorBase;
 using MapEditor.Scenario;
+using MapEditor.TerrainHelper;
 
 
 namespace MapEditor
@@ -14,7 +19,7 @@ namespace MapEditor
 	/// Represents a scene
 	/// </summary>
 	[Serializable]
-	public partial class Scene : ISerializable, IDisposable
+	public partial class Scene : ISerializable, IDisposable, IDeserializationCallback
 	{
         private bool m_bSceneLoaded = false;            // indicates whether a scene is currently loaded
 
@@ -178,6 +183,280 @@ namespace MapEditor
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private TerrainShape m_pTerrain;
+        private IntPtr m_pNativeScene = IntPtr.Zero;
+        private Stopwatch m_xTickWatch = new Stopwatch();
+
+        /// <summary>
+        /// Gets the native scene; at +380 it holds the camera controller of the 3D view
+        /// </summary>
+        public IntPtr NativePointer
+        {
+            get { return m_pNativeScene; }
+        }
+
+        /// <summary>
+        /// Builds a new map: a flat terrain of the chosen size, the camera over its middle and the
+        /// excavation managers; then tells the listeners of OnAfterMapCreated
+        /// </summary>
+        public void CreateFromParams(SceneConstructionParams pParams, EnginePanel pEnginePanel)
+        {
+            m_pEnginePanel = pEnginePanel;
+
+            // Tiny maps are 128 tiles a side; each size up adds 32.
+            int iMapSize = 128 + 32 * (int)pParams.m_eMapSize;
+            m_pTerrain = (TerrainShape)ShapeManager.Instance().Create(typeof(TerrainShape), new object[] { iMapSize }, false);
+
+            CreateNativeScene();
+            InitLayerManagers();
+
+            if (OnAfterMapCreated != null)
+            {
+                OnAfterMapCreated(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Reads a scene written by GetObjectData; the context names the map folder that holds the
+        /// terrain's file. Like a new scene, it still needs Init.
+        /// </summary>
+        protected Scene(SerializationInfo info, StreamingContext ctxt)
+        {
+            info.GetInt16("Scene_Version");
+            m_strSceneName = info.GetString("SceneName");
+            m_pTerrain = (TerrainShape)info.GetValue("Terrain", typeof(TerrainShape));
+
+            // The shapes put themselves into the shape manager once they are complete.
+            int iShapeCount = info.GetInt32("ShapeCount");
+            for (int i = 0; i < iShapeCount; ++i)
+            {
+                info.GetValue("Shape" + i, typeof(Shape));
+            }
+
+            EstateManager.Instance().DeserializeData(info, ctxt);
+            PlayerManager.Instance().DeserializeData(info, ctxt);
+            TeamManager.Instance().DeserializeData(info, ctxt);
+            ScenarioEditor.Instance().DeserializeData(info, ctxt);
+
+            m_pEnginePanel = MainForm.Instance().m_pEnginePanel;
+        }
+
+        /// <summary>
+        /// Writes the terrain, every saveable top-level shape and the managers' data; the terrain writes
+        /// its own file into the map folder the context names
+        /// </summary>
+        public void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+        {
+            info.AddValue("Scene_Version", (short)1);
+            info.AddValue("SceneName", m_strSceneName);
+            info.AddValue("Terrain", m_pTerrain);
+
+            // Children are written by their parents.
+            ArrayList lstShapes = new ArrayList();
+            IEnumerator enumerator = ShapeManager.Instance().Shapes;
+            while (enumerator.MoveNext())
+            {
+                Shape pShape = (Shape)enumerator.Current;
+                if (pShape != m_pTerrain && pShape.CanSave && pShape.Parent == null)
+                {
+                    lstShapes.Add(pShape);
+                }
+            }
+            info.AddValue("ShapeCount", lstShapes.Count);
+            for (int i = 0; i < lstShapes.Count; ++i)
+            {
+                info.AddValue("Shape" + i, lstShapes[i]);
+            }
+
+            EstateManager.Instance().SerializeData(info, ctxt);
+            PlayerManager.Instance().SerializeData(info, ctxt);
+            TeamManager.Instance().SerializeData(info, ctxt);
+            ScenarioEditor.Instance().SerializeData(info, ctxt);
+        }
+
+        /// <summary>
+        /// Runs once the whole map is read: the managers finish their data, and the view and the
+        /// excavation managers are set up for the terrain
+        /// </summary>
+        public void OnDeserialization(object sender)
+        {
+            EstateManager.Instance().OnAfterDeserialization();
+            PlayerManager.Instance().OnAfterDeserialization();
+            TeamManager.Instance().OnAfterDeserialization();
+            ScenarioEditor.Instance().OnAfterDeserialization();
+
+            CreateNativeScene();
+            InitLayerManagers();
+        }
+
+        /// <summary>
+        /// Stops the scene: no more ticks, the excavation managers and every shape are gone, the native
+        /// scene is freed
+        /// </summary>
+        public void DeInit()
+        {
+            EditorBase.EnginePanel.OnTick -= m_pTickEventHandler;
+            AddShapeAction.OnShapeAdded -= new ShapeEventHandler(this.ShapeAdded);
+
+            LayerChangeHelper.Instance().DeInit();
+            PitchLayerManager.Instance().DeInit();
+            RiverLayerManager.Instance().DeInit();
+
+            ShapeManager.Instance().DeInit();
+
+            if (m_pNativeScene != IntPtr.Zero)
+            {
+                unsafe
+                {
+                    NativeHeap.Free((void*)Marshal.ReadIntPtr(m_pNativeScene + 380));
+                    NativeHeap.Free((void*)m_pNativeScene);
+                }
+                m_pNativeScene = IntPtr.Zero;
+            }
+            m_xTickWatch.Reset();
+            m_bSceneLoaded = false;
+        }
+
+        /// <summary>
+        /// One engine tick: moves the brush cursor, applies or ends the brush stroke, and tells what
+        /// stands on the terrain that the ground under it changed
+        /// </summary>
+        public unsafe void Update(object sender, EventArgs e)
+        {
+            // Strokes run in real time whatever the frame rate; a long pause counts as a tenth of a second.
+            float fSeconds = Math.Min((float)m_xTickWatch.Elapsed.TotalSeconds, 0.1f);
+            m_xTickWatch.Reset();
+            m_xTickWatch.Start();
+
+            if (m_pTerrain == null)
+            {
+                return;
+            }
+
+            m_pTerrain.UpdateCursor();
+            if (m_bPainting)
+            {
+                m_pTerrain.ApplyBrush(fSeconds);
+            }
+            else
+            {
+                m_pTerrain.EndBrushStroke();
+            }
+            TerrainCallbackHandler.DispatchTerrainChanges(m_pTerrain.NativeTerrain);
+        }
+
+        /// <summary>
+        /// A shape added to the scene is put onto the ground (or the sea) under it
+        /// </summary>
+        public unsafe void ShapeAdded(Shape pShape)
+        {
+            Vector3f vPosition = pShape.Position;
+            vPosition.Z = SimInterface.getTerrainHeightOrWater(SimInterface.getRoot(), vPosition.NativeInstance, 0);
+            pShape.Position = vPosition;
+        }
+
+        /// <summary>
+        /// Works out the logic layer's blocked and water bits from the terrain: a tile is blocked where
+        /// its main detail texture is not walkable, and water where the sea lies above its ground
+        /// </summary>
+        public unsafe void UpdateLogicLayer()
+        {
+            VEditableTerrain* pTerrain = m_pTerrain.NativeTerrain;
+            StrongholdBase.Layer* pLayer = VEditableTerrain.GetLogicLayer(pTerrain);
+
+            Dictionary<int, bool> mapWalkable = new Dictionary<int, bool>();
+            IEnumerator<DetailTexture> itTextures = (IEnumerator<DetailTexture>)m_pTerrain.DetailTextureEnumerator;
+            while (itTextures.MoveNext())
+            {
+                mapWalkable[itTextures.Current.TextureID] = itTextures.Current.Walkable;
+            }
+
+            for (int iY = 0; iY < pLayer->m_iHeight; ++iY)
+            {
+                for (int iX = 0; iX < pLayer->m_iWidth; ++iX)
+                {
+                    bool bWalkable;
+                    bool bBlocked = mapWalkable.TryGetValue(VEditableTerrain.GetDominantTexture(pTerrain, iX, iY), out bWalkable) && !bWalkable;
+                    StrongholdBase.Layer.SetTileBits(pLayer, iX, iY, VEditableTerrain.LAYER_BLOCKED, bBlocked);
+
+                    VisVector_cl vCentre;
+                    vCentre.x = (iX + 0.5f) * TerrainShape.TILE_SIZE;
+                    vCentre.y = (iY + 0.5f) * TerrainShape.TILE_SIZE;
+                    vCentre.z = 0.0f;
+                    vCentre.w = 1.0f;
+                    bool bWater = SimInterface.getTerrainHeightOrWater(pTerrain, &vCentre, 0) > VEditableTerrain.GetHeightAt(pTerrain, vCentre.x, vCentre.y);
+                    StrongholdBase.Layer.SetTileBits(pLayer, iX, iY, VEditableTerrain.LAYER_WATER, bWater);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the logic layer's pitch, river and moat bits from the pitch, river and moat shapes, and
+        /// registers their tiles in the managers' grids again
+        /// </summary>
+        public unsafe void UpdateLogicLayerFromExcavations()
+        {
+            StrongholdBase.Layer* pLayer = VEditableTerrain.GetLogicLayer(m_pTerrain.NativeTerrain);
+            for (int iY = 0; iY < pLayer->m_iHeight; ++iY)
+            {
+                for (int iX = 0; iX < pLayer->m_iWidth; ++iX)
+                {
+                    StrongholdBase.Layer.SetTileBits(pLayer, iX, iY, VEditableTerrain.LAYER_EXCAVATIONS, false);
+                }
+            }
+
+            IEnumerator enumerator = ShapeManager.Instance().Shapes;
+            while (enumerator.MoveNext())
+            {
+                MoatShape pMoat = enumerator.Current as MoatShape;
+                PitchShape pPitch = enumerator.Current as PitchShape;
+                RiverShape pRiver = enumerator.Current as RiverShape;
+                if (pMoat != null && pMoat.GetNodeList() != null)
+                {
+                    SetLayerBits(pLayer, pMoat.GetNodeList(), 128);
+                    pMoat.UpdateMoatGrid();
+                }
+                else if (pPitch != null && pPitch.GetNodeList() != null)
+                {
+                    SetLayerBits(pLayer, pPitch.GetNodeList(), 8);
+                    pPitch.UpdatePitchGrid();
+                }
+                else if (pRiver != null && pRiver.GetNodeList() != null)
+                {
+                    SetLayerBits(pLayer, pRiver.GetNodeList(), 16);
+                    pRiver.UpdateRiverGrid();
+                }
+            }
+        }
+
+        private static unsafe void SetLayerBits(StrongholdBase.Layer* pLayer, List<LayerHelper.LocationNode> lstNodes, byte uBits)
+        {
+            foreach (LayerHelper.LocationNode pNode in lstNodes)
+            {
+                StrongholdBase.Layer.SetTileBits(pLayer, pNode.X, pNode.Y, uBits, true);
+            }
+        }
+
+        /// <summary>
+        /// The native scene with the 3D view's camera controller at +380, looking at the middle of the map
+        /// </summary>
+        private unsafe void CreateNativeScene()
+        {
+            m_pNativeScene = (IntPtr)NativeHeap.Alloc(388);
+            IntPtr pCamController = ScrollingCamController.Create();
+            Marshal.WriteIntPtr(m_pNativeScene + 380, pCamController);
+
+            VisVector_cl* pTarget = pCamController.AsNative<ScrollingCamController>().Target;
+            pTarget->x = pTarget->y = m_pTerrain.MapSize * TerrainShape.TILE_SIZE * 0.5f;
+        }
+
+        private void InitLayerManagers()
+        {
+            LayerChangeHelper.Instance().Init(m_pTerrain.MapSize);
+            PitchLayerManager.Instance().Init(m_pTerrain.MapSize);
+            RiverLayerManager.Instance().Init(m_pTerrain.MapSize);
         }
 	}
 }

@@ -232,5 +232,58 @@ namespace MapEditor
 		{
 			return m_pPlanarWater;
 		}
+
+		private float m_fWaterHeight;
+		private FlowMap m_pFlowMap;
+		private bool m_bExtendsToInfinity;
+		private unsafe DisplacementWater_cl* m_pPlanarWater;
+
+		/// <summary>
+		/// Creates the native water and hands it the sea's values.
+		/// </summary>
+		private unsafe void CreateNativeObject()
+		{
+			m_pPlanarWater = DisplacementWater_cl.Create();
+			UpdateShader();
+		}
+
+		/// <summary>
+		/// Hands the water height, the extent and the shader properties (when the sea has them; seas
+		/// saved before version 3 do not) to the native water.
+		/// </summary>
+		private unsafe void UpdateShader()
+		{
+			DisplacementWater_cl* pWater = m_pPlanarWater;
+			if (pWater == null)
+				return;
+
+			pWater->m_fHeight = m_fWaterHeight;
+			pWater->m_bExtendsToInfinity = m_bExtendsToInfinity ? 1 : 0;
+
+			WaterShaderProperties pProperties = ShaderProperties;
+			if (pProperties == null)
+				return;
+
+			float* pConstants = pWater->m_afShaderConstants;
+			pConstants[0] = pProperties.WaterFlowDirectionX;
+			pConstants[1] = pProperties.WaterFlowDirectionY;
+			pConstants[2] = pProperties.SeaDisplacementAmount;
+			pConstants[3] = pProperties.SeaDisplacementSpeed;
+			pConstants[4] = pProperties.ShoreFadeoutRange;
+			pConstants[5] = pProperties.FullFoamDepth;
+			pConstants[6] = pProperties.FadedFoamDepth;
+			pConstants[7] = pProperties.WaveFoamStrength;
+			pConstants[8] = pProperties.GeneralFoamStrength;
+			pConstants[9] = pProperties.UVScaling;
+			pConstants[10] = pProperties.NormalMapRoughness;
+			pConstants[11] = pProperties.ReflectionNormalScale;
+			pConstants[12] = pProperties.ReflectionFresnelPower;
+			pConstants[13] = pProperties.ReflectionFresnelScale;
+			pConstants[14] = pProperties.ReflectionBaselineStrength;
+			pConstants[15] = pProperties.WaterOpacity;
+			pWater->m_auColours[0] = (uint)pProperties.DarkWaterColor.ToArgb();
+			pWater->m_auColours[1] = (uint)pProperties.LightWaterColor.ToArgb();
+			pWater->m_auColours[2] = (uint)pProperties.WaterTintColor.ToArgb();
+		}
 	}
 }

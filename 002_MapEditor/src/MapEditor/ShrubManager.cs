@@ -32,7 +32,7 @@ namespace MapEditor
 		{
 			// A false result leaves the manager uninitialised. Entries parsed before a failure
 			// stay in the list.
-			m_bInitialised = LoadDefinitionsFromXMLFile("editor_data/vegetation_entities.xml");
+			m_bInitialised = LoadDefinitionsFromXMLFile(NativeGlobals.ResolveDataPath("editor_data/vegetation_entities.xml"));
 			if (!m_bInitialised)
 				MessageBox.Show("Could not setup the shrubs manager.");
 		}
@@ -56,6 +56,22 @@ namespace MapEditor
 		public IList<ShrubDefinition> GetShrubDefinitionList()
 		{
 			return m_xShrubList.Values;
+		}
+
+		/// <summary>
+		/// Creates a shrub of the given definition with a random scale between its MinScale and
+		/// MaxScale.
+		/// </summary>
+		public ShrubShape CreateShapeFromDefinition(ShrubDefinition pDefinition)
+		{
+			ShrubShape pNewShrub = ShapeManager.Instance().Create(typeof(ShrubShape), new object[] { pDefinition }, false) as ShrubShape;
+			if (pNewShrub != null)
+			{
+				pNewShrub.DefinitionName = pDefinition.EntityName;
+				float fScale = pDefinition.MinScale + (pDefinition.MaxScale - pDefinition.MinScale) * (Module1.rand() % 1000) / 999f;
+				pNewShrub.Scale = new Vector3f(fScale, fScale, fScale);
+			}
+			return pNewShrub;
 		}
 
 		public bool IsShrubShape(EditorBase.Shape pShape)

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using EditorBase;
 using MapEditor.TerrainHelper;
+using static MapEditor.Module1;
 
 namespace MapEditor
 {
@@ -166,5 +167,28 @@ namespace MapEditor
         #endregion
 
         #endregion
+    }
+
+    public partial class ShrubShape
+    {
+        /// <summary>
+        /// Builds the terrain callback handler in the raw block, passing terrain changes on to the
+        /// shrub; returns the block.
+        /// </summary>
+        private unsafe TerrainCallbackHandler* TerrainCallbackHandler_TerrainCallbackHandler(TerrainCallbackHandler* pMem, ShrubShape pOwner)
+        {
+            return TerrainCallbackHandler.Construct(pMem, pOwner);
+        }
+
+        /// <summary>
+        /// Moves the shrub up or down to the terrain or water height below its current X and Y. X
+        /// and Y stay the same.
+        /// </summary>
+        public virtual unsafe void OnTerrainChanged(StrongholdBase.TerrainModifiedDataObject* pTerrainData)
+        {
+            Vector3f kPos = new Vector3f(Position);
+            kPos.Z = SimInterface.getTerrainHeightOrWater(SimInterface.getRoot(), kPos.NativeInstance, 0);
+            Position = kPos;
+        }
     }
 }

@@ -17,6 +17,14 @@ namespace MapEditor
 
         ///////////////////////////////////////////////////////////////////////////
 
+        public SoundEmitterPanel()
+        {
+            InitializeComponent();
+            PopulateEmitterListFromXMLFile(App.getLocalAssetPath("editor_data/sound_emitters.xml"));
+        }
+
+        ///////////////////////////////////////////////////////////////////////////
+
         public void OnSceneLoaded()
         {
             // A scene loaded while the panel is hidden starts with its sound emitters hidden,

@@ -110,4 +110,36 @@ namespace MapEditor
 
 		private string m_pName;
 	}
+
+	public partial class Team
+	{
+		public unsafe Team(string pName)
+		{
+			m_lstPlayers = new List<Player>();
+			m_pName = pName;
+			m_pNativeInstance = StrongholdBase.Team.Create();
+		}
+
+		/// <summary>
+		/// The loaded members are added to a new native team once every player has been built.
+		/// </summary>
+		public virtual unsafe void OnDeserialization(object sender)
+		{
+			m_pNativeInstance = StrongholdBase.Team.Create();
+			foreach (Player pPlayer in m_lstPlayers)
+			{
+				Stronghold.TeamAddMember(m_pNativeInstance, pPlayer.NativeInstance);
+			}
+		}
+
+		protected virtual unsafe void Dispose(bool b)
+		{
+			if (b && m_pNativeInstance != null)
+			{
+				RemoveAllMembers();
+				StrongholdBase.Team.Destroy(m_pNativeInstance);
+				m_pNativeInstance = null;
+			}
+		}
+	}
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MapEditor.Scenario;
-using MapEditor.TeamSystem;
 #endregion
 
 namespace MapEditor
@@ -402,6 +401,64 @@ namespace MapEditor
             }
 
             m_lstPlayerButtons.Clear();
+        }
+
+        /// <summary>
+        /// Rebuilds the team list and selects the team at iSelectedIndex, if there is one.
+        /// </summary>
+        private void RefreshTeamList(int iSelectedIndex)
+        {
+            listViewTeams.BeginUpdate();
+            listViewTeams.Items.Clear();
+
+            int iIndex = 0;
+            List<Team>.Enumerator itTeam = (List<Team>.Enumerator)TeamManager.Instance().GetTeamEnumerator();
+            while (itTeam.MoveNext())
+            {
+                Team pTeam = itTeam.Current;
+                // Teams are created without a name; those are shown by their number.
+                string strText = string.IsNullOrEmpty(pTeam.Name) ? (iIndex + 1).ToString() : pTeam.Name;
+                listViewTeams.Items.Add(strText, 0).Tag = pTeam;
+                iIndex++;
+            }
+
+            listViewTeams.EndUpdate();
+
+            if (iSelectedIndex >= 0 && iSelectedIndex < listViewTeams.Items.Count)
+            {
+                listViewTeams.Items[iSelectedIndex].Selected = true;
+            }
+        }
+
+        /// <summary>
+        /// Makes one button per player, then sorts them into the two groups. Each player has its
+        /// own row, so a button keeps its height when it moves from one group to the other.
+        /// </summary>
+        private void CreatePlayerButtons()
+        {
+            RemovePlayerButtons();
+
+            int iRow = 0;
+            List<Player>.Enumerator itPlayer = (List<Player>.Enumerator)PlayerManager.Instance().GetPlayerList();
+            while (itPlayer.MoveNext())
+            {
+                Player pPlayer = itPlayer.Current;
+
+                Button pButton = new Button();
+                pButton.Location = new Point(6, 19 + iRow * 42);
+                pButton.Size = new Size(113, 38);
+                pButton.Text = pPlayer.Name;
+                pButton.Image = Player.GenerateColouredProfileBitmap(pPlayer.Color);
+                pButton.ImageAlign = ContentAlignment.MiddleLeft;
+                pButton.UseVisualStyleBackColor = true;
+                pButton.Tag = pPlayer;
+                pButton.Click += new System.EventHandler(OnPlayerButtonPressed);
+
+                m_lstPlayerButtons.Add(pButton);
+                iRow++;
+            }
+
+            RearrangePlayerButtons();
         }
         #endregion
 

@@ -26,6 +26,7 @@ namespace MapEditor
 		BrushListView											m_pBrushListView;
 		BrushRadiusSlider											m_pBrushRadiusSlider;
 		BrushIntensitySlider m_pBrushIntensitySlider;
+		TerrainShape m_pTerrainObject;
 
 		public TerrainEditorPanelFreeStyle()
 		{

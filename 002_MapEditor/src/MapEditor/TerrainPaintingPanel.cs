@@ -184,5 +184,49 @@ namespace MapEditor
         #endregion
 
         // ------------------------------------------------------------
+
+        #region Tinting
+
+        private void SetTintColor(object sender, EventArgs e)
+        {
+            // Each preset button carries its colour as its back colour.
+            ApplyTintColor(((Button)sender).BackColor);
+        }
+
+        // ------------------------------------------------------------
+
+        private void OnCustomColourButtonClicked(object sender, EventArgs e)
+        {
+            if (colorDialog.ShowDialog() == DialogResult.OK)
+            {
+                ApplyTintColor(colorDialog.Color);
+            }
+        }
+
+        // ------------------------------------------------------------
+
+        private unsafe void ApplyTintColor(System.Drawing.Color xColor)
+        {
+            if (m_pTerrainObject != null)
+            {
+                // The tint map copies the colour, in the 0..1 range, so a local vector is enough.
+                VisVector_cl vColor = default(VisVector_cl);
+                vColor.x = xColor.R / 255.0f;
+                vColor.y = xColor.G / 255.0f;
+                vColor.z = xColor.B / 255.0f;
+                vColor.a = 1.0f;
+                m_pTerrainObject.GetTintMap().SetTargetColor(&vColor);
+            }
+        }
+
+        // ------------------------------------------------------------
+
+        #endregion
+
+        // ------------------------------------------------------------
+
+        private TerrainShape m_pTerrainObject;
+
+        // ------------------------------------------------------------
     }
 }

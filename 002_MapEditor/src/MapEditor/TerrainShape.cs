@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.Serialization;
+using Editor.Helper;
 using EditorBase;
 using RalvoBex;
 using System.IO;
@@ -8,7 +12,6 @@ using System.ComponentModel.Design.Serialization;
 using MapEditor.Scenario;
 using MapEditor.TerrainHelper;
 using System.Xml;
-using MapEditor.Shortcuts;
 
 namespace MapEditor
 {
@@ -172,7 +175,7 @@ namespace MapEditor
 
         public unsafe void SetLODScaling(float fScaling)
         {
-            VTerrain* pTerrain = Module1.aqy(Module1.aqx()->m_tEntityCategories, 0)->NativeTerrain;
+            VTerrain* pTerrain = Module1.aqy(&Module1.aqx()->m_tEntityCategories, 0)->NativeTerrain;
             if (pTerrain != null)
             {
                 pTerrain->m_fCurrentLODScaling = fScaling;
@@ -232,8 +235,8 @@ namespace MapEditor
         {
                 MapSettings pMS = ScenarioEditor.Instance().GetMapSettings();
 
-                // Border type 1 is only for economic skirmish maps; all others use 0.
-                if( pMS.MapType == EMapType.SKIRMISH &&
+                // Border type 1 is only for economic mission maps; all others use 0.
+                if( pMS.MapType == MapSettings.EMapType.MISSION &&
                     pMS.MissionType == MapSettings.EMissionType.ECONOMIC )
                 {
                     return 1;
@@ -305,6 +308,461 @@ namespace MapEditor
             {
                 base.Dispose( false );
             }
+        }
+
+        /// <summary>
+        /// World units per tile; one terrain corner (height sample) sits at each tile corner.
+        /// </summary>
+        public const float TILE_SIZE = 32.0f;
+
+        /// <summary>
+        /// File in the map folder that holds what the native terrain keeps.
+        /// </summary>
+        private const string TERRAIN_FILE = "terrain.dat";
+
+        private TintMap m_pTintMap;
+        private unsafe TerrainBrush* m_pActiveBrush;
+        private unsafe VTextureWeightmapChannelResource* m_pCurrentDetailTexture;
+        private List<DetailTexture> m_lstDetailTextures = new List<DetailTexture>();
+        private List<VegetationType> m_lstVegetationTypes = new List<VegetationType>();
+        private unsafe IVTerrainDecorationModel* m_pCurrentVegetation;
+        private unsafe VEditableTerrain* m_pNativeTerrain;
+        private unsafe TerrainShapeCallbackHandler* m_pCallbackHandler;
+        private TerrainPaintMode_e m_ePaintMode;
+        private TerrainSculptingTool_e m_eCurrentTool;
+        private int m_iMapSize;
+        private float m_fBrushRadius;
+        private float m_fBrushIntensity;
+        private float m_fAbsoluteHeight;
+        private float m_fGridSpacing;
+        private bool m_bGridRendering;
+        private bool m_bSculptToolUsed;
+        private TerrainTilePainter m_pTilePainter;
+        // border type -> width of the border in tiles
+        private Dictionary<int, int> m_mapBorderWidths = new Dictionary<int, int>();
+        // set while loading: the native terrain is read from this file once the shape graph is complete
+        private string m_strTerrainFile;
+
+        /// <summary>
+        /// A flat terrain of iMapSize x iMapSize tiles with the textures of the texture definitions.
+        /// </summary>
+        public unsafe TerrainShape( int iMapSize )
+        {
+            m_iMapSize = iMapSize;
+            InitSettings();
+            CreateNativeTerrain( VEditableTerrain.Create( iMapSize, TILE_SIZE ) );
+
+            // The tint starts white, which leaves the ground as it is.
+            m_pTintMap = new TintMap();
+            m_pTintMap.CreateEditableTexture( iMapSize + 1, iMapSize + 1, 0xFFFFFFFFu );
+            AttachTintMap();
+
+            UpdateTerrainTextureData();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes; the native terrain is loaded in OnDeserialization, when the
+        /// detail textures and the tint map are complete. The context names the map folder.
+        /// </summary>
+        public TerrainShape( SerializationInfo info, StreamingContext ctxt ) : base( info, ctxt )
+        {
+            InitSettings();
+            info.GetInt16( "TerrainShape_Version" );
+            m_iMapSize = info.GetInt32( "MapSize" );
+
+            int iTextureCount = info.GetInt32( "DetailTextureCount" );
+            for ( int i = 0; i < iTextureCount; ++i )
+            {
+                m_lstDetailTextures.Add( (DetailTexture)info.GetValue( "DetailTexture" + i, typeof( DetailTexture ) ) );
+            }
+            m_pTintMap = (TintMap)info.GetValue( "TintMap", typeof( TintMap ) );
+            m_strTerrainFile = Path.Combine( (string)ctxt.Context, TERRAIN_FILE );
+        }
+
+        /// <summary>
+        /// Writes the shape's data; the native terrain is written to its file in the map folder the
+        /// context names.
+        /// </summary>
+        public override unsafe void GetObjectData( SerializationInfo info, StreamingContext ctxt )
+        {
+            base.GetObjectData( info, ctxt );
+            info.AddValue( "TerrainShape_Version", (Int16)1 );
+            info.AddValue( "MapSize", m_iMapSize );
+
+            info.AddValue( "DetailTextureCount", m_lstDetailTextures.Count );
+            for ( int i = 0; i < m_lstDetailTextures.Count; ++i )
+            {
+                info.AddValue( "DetailTexture" + i, m_lstDetailTextures[i] );
+            }
+            info.AddValue( "TintMap", m_pTintMap );
+
+            VEditableTerrain.SaveToFile( m_pNativeTerrain, Path.Combine( (string)ctxt.Context, TERRAIN_FILE ) );
+        }
+
+        public override unsafe void OnDeserialization( object sender )
+        {
+            base.OnDeserialization( sender );
+
+            CreateNativeTerrain( VEditableTerrain.LoadFromFile( m_strTerrainFile, TILE_SIZE ) );
+            foreach ( DetailTexture pTexture in m_lstDetailTextures )
+            {
+                pTexture.GenerateWeightmapChannelFromSavedData();
+            }
+            AttachTintMap();
+
+            // Saved textures lack what only the definitions hold, such as the preview image.
+            UpdateTerrainTextureData();
+        }
+
+        /// <summary>
+        /// The defaults of a new terrain's tool settings. The terrain is neither selectable nor deletable.
+        /// </summary>
+        private void InitSettings()
+        {
+            m_ePaintMode = TerrainPaintMode_e.Sculpt;
+            m_eCurrentTool = TerrainSculptingTool_e.Elevate;
+            m_fBrushRadius = 100.0f;
+            m_fBrushIntensity = 0.5f;
+            m_fGridSpacing = TILE_SIZE;
+            m_bCanSelect = false;
+            m_bCanManuallyDelete = false;
+        }
+
+        /// <summary>
+        /// Takes over the native terrain and sets up what hangs off it: the map size, the tile painter,
+        /// the model callback, the vegetation and the borders.
+        /// </summary>
+        private unsafe void CreateNativeTerrain( VEditableTerrain* pNativeTerrain )
+        {
+            m_pNativeTerrain = pNativeTerrain;
+            *Module1.yx = m_iMapSize;
+            m_pTilePainter = new TerrainTilePainter( this );
+            m_pCallbackHandler = TerrainShapeCallbackHandler.Create( this );
+
+            string strVegetationPath = Module1.abh( ConversionUtilities.VEGETATION_FILE );
+            LoadVegetationTypes( strVegetationPath );
+            CorrectVegetationData( strVegetationPath );
+
+            ReloadBorderDefinitions();
+            ReconstructBorders();
+        }
+
+        /// <summary>
+        /// Makes the tint map's texture the terrain's lightmap and attaches it to every sector.
+        /// </summary>
+        private unsafe void AttachTintMap()
+        {
+            m_pTintMap.TerrainObject = this;
+            StrongholdEngine.Module1.VEditableTerrain_SetLightmapTexture( m_pNativeTerrain, (VTextureObject*)m_pTintMap.GetTexture() );
+            for ( int i = 0; i < VEditableTerrain.GetSectorCount( m_pNativeTerrain ); ++i )
+            {
+                m_pTintMap.UpdateSectorLightmap( VEditableTerrain.GetSector( m_pNativeTerrain, i ) );
+            }
+        }
+
+        /// <summary>
+        /// Creates a decoration model and a vegetation type for every model of the vegetation file.
+        /// </summary>
+        private unsafe void LoadVegetationTypes( String strXMLPath )
+        {
+            // CorrectVegetationData tells the user when the file is missing.
+            if ( File.Exists( strXMLPath ) == false )
+            {
+                return;
+            }
+
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load( strXMLPath );
+
+            foreach ( XmlElement pNode in xmlDoc.DocumentElement.ChildNodes )
+            {
+                IVTerrainDecorationModel.ModelProperties_t xProps;
+                xProps.iID = int.Parse( pNode.GetAttribute( "id" ) );
+                xProps.fFarClipDistance = float.Parse( pNode.GetAttribute( "farClipDistance" ), CultureInfo.InvariantCulture );
+                xProps.fAverageScale = float.Parse( pNode.GetAttribute( "averageScale" ), CultureInfo.InvariantCulture );
+                xProps.fSizeVariation = float.Parse( pNode.GetAttribute( "sizeVariation" ), CultureInfo.InvariantCulture );
+                xProps.fRelativeDensity = float.Parse( pNode.GetAttribute( "relativeDensity" ), CultureInfo.InvariantCulture );
+                xProps.fDistributionRandomness = float.Parse( pNode.GetAttribute( "distributionRandomness" ), CultureInfo.InvariantCulture );
+                xProps.fApplyWind = float.Parse( pNode.GetAttribute( "applyWind" ), CultureInfo.InvariantCulture );
+                xProps.fApplyConstraint = float.Parse( pNode.GetAttribute( "applyConstraint" ), CultureInfo.InvariantCulture );
+                xProps.iModelFlags = int.Parse( pNode.GetAttribute( "modelFlags" ) );
+
+                IVTerrainDecorationModel* pModel = IVTerrainDecorationModel.Create( pNode.GetAttribute( "filename" ), &xProps );
+                VEditableTerrain.AddDecorationModel( m_pNativeTerrain, pModel );
+
+                VegetationType pType = new VegetationType();
+                pType.Name = pNode.GetAttribute( "name" );
+                pType.m_pVegetationModel = pModel;
+                pType.VegetationModelResourceInstance = new VegetationModelResource( &xProps );
+                pType.VegetationModelResourceInstance.strFilename = pNode.GetAttribute( "filename" );
+                m_lstVegetationTypes.Add( pType );
+            }
+        }
+
+        /// <summary>
+        /// Brings the detail textures in line with the texture definitions: a texture with a definition's
+        /// GUID takes its properties, a definition no texture has yet becomes a new texture.
+        /// </summary>
+        private unsafe void CorrectTerrainTextureData( String strXMLPath )
+        {
+            if ( File.Exists( strXMLPath ) == false )
+            {
+                MessageBox.Show( "Failed to find terrain texture file!" );
+                return;
+            }
+
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load( strXMLPath );
+
+            foreach ( XmlElement pNode in xmlDoc.DocumentElement.ChildNodes )
+            {
+                GloballyUniqueID xGUID = new GloballyUniqueID( pNode.GetAttribute( "guid" ) );
+                VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps = (VTextureWeightmapChannelResource.DetailTextureProperties_t*)Module1.VBaseAlloc_rel( sizeof( VTextureWeightmapChannelResource.DetailTextureProperties_t ) );
+                pProps->fXTiling = float.Parse( pNode.GetAttribute( "xTiling" ), CultureInfo.InvariantCulture );
+                pProps->fYTiling = float.Parse( pNode.GetAttribute( "yTiling" ), CultureInfo.InvariantCulture );
+                pProps->fXOffset = float.Parse( pNode.GetAttribute( "xOffset" ), CultureInfo.InvariantCulture );
+                pProps->fYOffset = float.Parse( pNode.GetAttribute( "yOffset" ), CultureInfo.InvariantCulture );
+                pProps->iSortingKey = int.Parse( pNode.GetAttribute( "sortingKey" ) );
+                VTextureWeightmapChannelResource.DetailTextureProperties_t.SetPaths( pProps, pNode.GetAttribute( "diffuse" ), pNode.GetAttribute( "normals" ), pNode.GetAttribute( "specular" ) );
+
+                string strNameTag = pNode.GetAttribute( "name" );
+                bool bWalkable = pNode.GetAttribute( "walkable" ) == "true";
+                string strPreviewImage = pNode.GetAttribute( "preview" );
+
+                DetailTexture pTexture = FindDetailTexture( xGUID );
+                if ( pTexture != null )
+                {
+                    pTexture.UpdateProperties( xGUID, pProps, strNameTag, bWalkable, strPreviewImage );
+                    Module1.aie( pProps );
+                    Module1.VBaseDealloc_rel( (void*)pProps );
+                }
+                else
+                {
+                    pProps->iTextureID = GetNextAvailableTextureID();
+                    m_lstDetailTextures.Add( new DetailTexture( xGUID, pProps, strNameTag, bWalkable, strPreviewImage ) );
+                }
+            }
+
+            raise_DetailTexturesChanged( this, EventArgs.Empty );
+        }
+
+        private DetailTexture FindDetailTexture( GloballyUniqueID xGUID )
+        {
+            foreach ( DetailTexture pTexture in m_lstDetailTextures )
+            {
+                GloballyUniqueID xTextureGUID = null;
+                pTexture.get_GUID( ref xTextureGUID );
+                if ( xTextureGUID.op_Equality( xGUID ) )
+                {
+                    return pTexture;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Moves the brush cursor to the ground under the mouse position in the 3D view.
+        /// </summary>
+        public unsafe void SetCursorPosition( short sMouseX, short sMouseY )
+        {
+            ScrollingCamController pCamera = ScrollingCamController.Current.AsNative<ScrollingCamController>();
+            if ( pCamera.IsNull )
+            {
+                return;
+            }
+
+            Control pView = MainForm.Instance().m_pEnginePanel;
+            VisVector_cl vGround;
+            pCamera.GetGroundPosition( sMouseX, sMouseY, pView.ClientSize.Width, pView.ClientSize.Height, &vGround );
+            VEditableTerrain.SetCursor( m_pNativeTerrain, vGround.x, vGround.y, m_fBrushRadius );
+        }
+
+        /// <summary>
+        /// One step of a brush stroke at the cursor, fSeconds after the last one: the left button
+        /// applies the paint mode's tool, the right button inverts it (lowers, erases, or for the
+        /// absolute height tool picks the height under the cursor).
+        /// </summary>
+        public unsafe void ApplyBrush( float fSeconds )
+        {
+            float fX = m_pNativeTerrain->m_fCursorX;
+            float fY = m_pNativeTerrain->m_fCursorY;
+            bool bRightButton = IsRightMouseButtonPressed();
+            // At full intensity a brush applies its whole strength ten times a second.
+            float fAmount = m_fBrushIntensity * fSeconds * 10.0f;
+
+            switch ( m_ePaintMode )
+            {
+                case TerrainPaintMode_e.Sculpt:
+                    if ( m_eCurrentTool == TerrainSculptingTool_e.AbsoluteHeight && bRightButton )
+                    {
+                        m_fAbsoluteHeight = VEditableTerrain.GetHeightAt( m_pNativeTerrain, fX, fY );
+                        return;
+                    }
+                    VEditableTerrain.Sculpt( m_pNativeTerrain, m_pActiveBrush, fX, fY, m_fBrushRadius, fAmount, (int)m_eCurrentTool, bRightButton, m_fAbsoluteHeight );
+                    break;
+
+                case TerrainPaintMode_e.TEXTURE:
+                    if ( m_pCurrentDetailTexture == null )
+                    {
+                        return;
+                    }
+                    VEditableTerrain.PaintWeight( m_pNativeTerrain, m_pActiveBrush, fX, fY, m_fBrushRadius, fAmount, m_pCurrentDetailTexture->m_iTextureID, bRightButton );
+                    break;
+
+                case TerrainPaintMode_e.Tinting:
+                    VisVector_cl vPoint;
+                    vPoint.x = fX;
+                    vPoint.y = fY;
+                    vPoint.z = VEditableTerrain.GetHeightAt( m_pNativeTerrain, fX, fY );
+                    vPoint.w = 1.0f;
+                    if ( !m_pTintMap.AddDrawingPoint( &vPoint ) )
+                    {
+                        return;
+                    }
+                    VisVector_cl vColour;
+                    m_pTintMap.GetPaintColor( &vColour, Math.Min( 1.0f, fAmount ) );
+                    VEditableTerrain.PaintLightmap( m_pNativeTerrain, m_pActiveBrush, fX, fY, m_fBrushRadius, &vColour, m_eCurrentTool == TerrainSculptingTool_e.Smooth );
+                    break;
+
+                case TerrainPaintMode_e.Vegetation:
+                    if ( m_pCurrentVegetation == null )
+                    {
+                        return;
+                    }
+                    VEditableTerrain.PaintDecoration( m_pNativeTerrain, m_pActiveBrush, fX, fY, m_fBrushRadius, fAmount, m_pCurrentVegetation, bRightButton );
+                    break;
+
+                case TerrainPaintMode_e.TilePainting:
+                    m_pTilePainter.Paint( fX, fY, m_fBrushRadius, bRightButton );
+                    return;
+            }
+
+            NotifySculptToolUsed();
+        }
+
+        /// <summary>
+        /// Ends the brush stroke, if one is running: its changes to the terrain become one undoable
+        /// action.
+        /// </summary>
+        public void EndBrushStroke()
+        {
+            m_pTilePainter.EndStroke();
+            if ( !m_bSculptToolUsed )
+            {
+                return;
+            }
+
+            m_bSculptToolUsed = false;
+            m_pTintMap.EndPainting();
+            MainForm.Instance().m_pEnginePanel.UndoStack.Do( new ModifyTerrainAction( this, m_ePaintMode.ToString(), m_ePaintMode ) );
+        }
+
+        /// <summary>
+        /// With a resource, pushes its values into the native model; without one, takes the native
+        /// model's values back into the vegetation type that uses the model.
+        /// </summary>
+        public unsafe void SetNativeModelProperties( VegetationModelResource pResource, IVTerrainDecorationModel* pModel )
+        {
+            if ( pResource != null )
+            {
+                IVTerrainDecorationModel.ModelProperties_t xProps;
+                xProps.iID = pResource.iID;
+                xProps.fFarClipDistance = pResource.fFarClipDistance;
+                xProps.fAverageScale = pResource.fAverageScale;
+                xProps.fSizeVariation = pResource.fSizeVariation;
+                xProps.fRelativeDensity = pResource.fRelativeDensity;
+                xProps.fDistributionRandomness = pResource.fDistributionRandomness;
+                xProps.fApplyWind = pResource.fApplyWind;
+                xProps.fApplyConstraint = pResource.fApplyConstraint;
+                xProps.iModelFlags = pResource.iModelFlags;
+                IVTerrainDecorationModel.SetProperties( pModel, pResource.strFilename, &xProps );
+                TerrainShapeCallbackHandler.NotifyModelChanged( pModel );
+                return;
+            }
+
+            foreach ( VegetationType pType in m_lstVegetationTypes )
+            {
+                if ( pType.m_pVegetationModel == pModel )
+                {
+                    VegetationModelResource pModelResource = new VegetationModelResource( &pModel->m_Properties );
+                    pModelResource.strFilename = IVTerrainDecorationModel.GetFilename( pModel );
+                    pType.VegetationModelResourceInstance = pModelResource;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the border widths (in tiles) of each border type from the border definitions.
+        /// </summary>
+        public void ReloadBorderDefinitions()
+        {
+            string strXMLPath = Module1.abh( "editor_data/borders.xml" );
+            if ( File.Exists( strXMLPath ) == false )
+            {
+                MessageBox.Show( "Failed to find border file!" );
+                return;
+            }
+
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load( strXMLPath );
+
+            m_mapBorderWidths.Clear();
+            foreach ( XmlElement pNode in xmlDoc.DocumentElement.ChildNodes )
+            {
+                m_mapBorderWidths[int.Parse( pNode.GetAttribute( "type" ) )] = int.Parse( pNode.GetAttribute( "width" ) );
+            }
+        }
+
+        /// <summary>
+        /// Marks the ring of tiles along the map's edge that the border type to display covers as
+        /// border in the logic layer, and every other tile as inside.
+        /// </summary>
+        public unsafe void ReconstructBorders()
+        {
+            int iWidth;
+            m_mapBorderWidths.TryGetValue( GetBorderTypeToDisplay(), out iWidth );
+
+            StrongholdBase.Layer* pLayer = VEditableTerrain.GetLogicLayer( m_pNativeTerrain );
+            for ( int iY = 0; iY < m_iMapSize; ++iY )
+            {
+                for ( int iX = 0; iX < m_iMapSize; ++iX )
+                {
+                    bool bBorder = iX < iWidth || iY < iWidth || iX >= m_iMapSize - iWidth || iY >= m_iMapSize - iWidth;
+                    StrongholdBase.Layer.SetTileBits( pLayer, iX, iY, VEditableTerrain.LAYER_BORDER, bBorder );
+                }
+            }
+        }
+
+        /// <summary>
+        /// Releases the native terrain and everything made for it; a second call does nothing.
+        /// </summary>
+        private unsafe void OnDestroy()
+        {
+            if ( m_pNativeTerrain == null )
+            {
+                return;
+            }
+
+            TerrainShapeCallbackHandler.Destroy( m_pCallbackHandler );
+            StrongholdEngine.Module1.VEditableTerrain_SetLightmapTexture( m_pNativeTerrain, null );
+            m_pTintMap.Dispose();
+
+            StrongholdEngine.Module1.ReleaseWeightmapChannels( (VTextureWeightmapChannelCollection*)&m_pNativeTerrain->m_DetailTextures );
+            foreach ( DetailTexture pTexture in m_lstDetailTextures )
+            {
+                pTexture.Dispose();
+            }
+            foreach ( VegetationType pType in m_lstVegetationTypes )
+            {
+                IVTerrainDecorationModel.Destroy( pType.m_pVegetationModel );
+            }
+
+            VEditableTerrain.Destroy( m_pNativeTerrain );
+            m_pNativeTerrain = null;
+            *Module1.yx = 0;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
@@ -12,6 +13,7 @@ namespace MapEditor
 		private FlowLayoutPanel flowLayoutPanelButtons;
 		private RadioButton radioButton1;
 		private IContainer components;
+		private TerrainShape m_pTerrainObject;
 
 		public TerrainTextureList()
 		{
@@ -188,6 +190,27 @@ namespace MapEditor
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message);
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds one button per detail texture of the terrain and checks the first, which makes
+		/// it the painting texture. Without a terrain the list is left empty.
+		/// </summary>
+		private void UpdateButtons()
+		{
+			ResetButtons();
+
+			if (m_pTerrainObject != null)
+			{
+				IEnumerator<DetailTexture> enumerator = (IEnumerator<DetailTexture>)m_pTerrainObject.DetailTextureEnumerator;
+				while (enumerator.MoveNext())
+				{
+					AddButton(enumerator.Current);
+				}
+
+				SelectButtonByIndex(0);
+				UpdateLocalisationTags();
 			}
 		}
 

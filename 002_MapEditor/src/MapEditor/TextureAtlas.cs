@@ -659,5 +659,61 @@ namespace MapEditor
         }
 
         public static EventHandler OnAtlasFileSaved;
+
+        /// <summary>
+        /// Load an atlas file as written by SaveToFile; its images replace the current entries
+        /// </summary>
+        /// <param name="filename">File to read, which becomes the atlas filename</param>
+        /// <returns></returns>
+        public bool LoadFromFile(string filename)
+        {
+            try
+            {
+                XmlDocument inDoc = new XmlDocument();
+                inDoc.XmlResolver = null;
+                inDoc.Load(filename);
+                XmlElement root = inDoc.DocumentElement;
+
+                // Read attributes of base element
+                XmlElement childHints = root["Hints"];
+                if (childHints != null)
+                {
+                    _textureFile = AttributeValue(inDoc, childHints, "Texture", _textureFile, false);
+                    _baseSizeX = float.Parse(AttributeValue(inDoc, childHints, "BaseSizeX", _baseSizeX.ToString(), false));
+                    _baseSizeY = float.Parse(AttributeValue(inDoc, childHints, "BaseSizeY", _baseSizeY.ToString(), false));
+                }
+
+                // The saved probabilities already sum to 1, so they are not renormalised one by one
+                bNormalizationInProgress = true;
+                Entries.Clear();
+                foreach (XmlNode node in root.ChildNodes)
+                {
+                    XmlElement childImg = node as XmlElement;
+                    if (childImg == null || childImg.Name != "Image")
+                        continue;
+
+                    AtlasEntry entry = new AtlasEntry(this);
+                    entry.Key = AttributeValue(inDoc, childImg, "Name", null, false);
+                    string[] uvRange = AttributeValue(inDoc, childImg, "UVRange", "0,0,1,1", false).Split(',');
+                    entry.U1 = float.Parse(uvRange[0]);
+                    entry.V1 = float.Parse(uvRange[1]);
+                    entry.U2 = float.Parse(uvRange[2]);
+                    entry.V2 = float.Parse(uvRange[3]);
+                    entry.ProbabilityPercentage = float.Parse(AttributeValue(inDoc, childImg, "Percentage", "100", false));
+                    entry.Scaling = float.Parse(AttributeValue(inDoc, childImg, "Scale", "1", false));
+                    Entries.Add(entry);
+                }
+                bNormalizationInProgress = false;
+            }
+            catch (Exception ex)
+            {
+                bNormalizationInProgress = false;
+                MessageBox.Show(ex.ToString());
+                return false;
+            }
+
+            _filename = filename;
+            return true;
+        }
     }
 }

@@ -90,7 +90,7 @@ namespace MapEditor
                 }
                 VisSurface_cl* pSectorLightmap = pSector->get_lightmap();
 
-                VTextureObject* pNewTexture = m_spEditableTexture.GetEditableTexture();
+                VTextureObject* pNewTexture = m_spEditableTexture->GetEditableTexture();
 
                 // The new texture is AddRef'd before the old one is Released, so assigning the
                 // same texture again can never drop its count to zero in between.

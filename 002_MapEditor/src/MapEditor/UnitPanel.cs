@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
-using BuildTreeView;
+using static MapEditor.BuildTreeView;
 
 namespace MapEditor
 {
@@ -28,13 +29,13 @@ namespace MapEditor
             DeInit();
 
             // Create units tree view from XML file.
-            m_pUnitsTreeView = new BuildTreeView.BuildTreeView(this);
+            m_pUnitsTreeView = new BuildTreeView(this);
             panelActorFrame.Controls.Add(m_pUnitsTreeView);
             m_pUnitsTreeView.Init(App.getLocalAssetPath("editor_data/tree_view_units.xml"));
             m_pUnitsTreeView.Dock = DockStyle.Fill;
 
             // Create animals tree view from XML file.
-            m_pAnimalsTreeView = new BuildTreeView.BuildTreeView(null);
+            m_pAnimalsTreeView = new BuildTreeView(null);
             tabPageAnimals.Controls.Add(m_pAnimalsTreeView);
             m_pAnimalsTreeView.Init(App.getLocalAssetPath("editor_data/tree_view_animals.xml"));
             m_pAnimalsTreeView.Dock = DockStyle.Fill;
@@ -45,7 +46,7 @@ namespace MapEditor
         /// </summary>
         public void DeInit()
         {
-            BuildTreeView.BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
+            BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
             if (pUnitsTreeView != null)
             {
                 // The field keeps pointing at the disposed view until Init replaces it, so
@@ -54,7 +55,7 @@ namespace MapEditor
                 pUnitsTreeView.Dispose();
             }
 
-            BuildTreeView.BuildTreeView pAnimalsTreeView = m_pAnimalsTreeView;
+            BuildTreeView pAnimalsTreeView = m_pAnimalsTreeView;
             if (pAnimalsTreeView != null)
             {
                 pAnimalsTreeView.Dispose();
@@ -89,13 +90,13 @@ namespace MapEditor
                 tabPageAnimals.Text = pLocalisationManager.GetString((string)tabPageAnimals.Tag);
             }
 
-            BuildTreeView.BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
+            BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
             if (pUnitsTreeView != null)
             {
                 pUnitsTreeView.UpdateLocalisationTags();
             }
 
-            BuildTreeView.BuildTreeView pAnimalsTreeView = m_pAnimalsTreeView;
+            BuildTreeView pAnimalsTreeView = m_pAnimalsTreeView;
             if (pAnimalsTreeView != null)
             {
                 pAnimalsTreeView.UpdateLocalisationTags();
@@ -127,7 +128,7 @@ namespace MapEditor
         /// <param name="e">Any event arguments.</param>
         private void OnSelectedPlayerChanged(object sender, EventArgs e)
         {
-            BuildTreeView.BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
+            BuildTreeView pUnitsTreeView = m_pUnitsTreeView;
             if (pUnitsTreeView != null)
             {
                 // The units tree has to learn that the estate returned by PickEstate now belongs
@@ -197,7 +198,37 @@ namespace MapEditor
             return null;
         }
 
-        private BuildTreeView.BuildTreeView m_pUnitsTreeView;
-        private BuildTreeView.BuildTreeView m_pAnimalsTreeView;
+        /// <summary>
+        /// Fill the player list: one item per player, shown with the player's coloured profile.
+        /// </summary>
+        private void PopulatePlayerList()
+        {
+            ClearPlayerList();
+
+            ImageList pImageList = new ImageList();
+            pImageList.ColorDepth = ColorDepth.Depth32Bit;
+            pImageList.ImageSize = new System.Drawing.Size(32, 32);
+            listViewPlayers.LargeImageList = pImageList;
+
+            List<Player>.Enumerator pEnumerator = (List<Player>.Enumerator)PlayerManager.Instance().GetPlayerList();
+            while (pEnumerator.MoveNext())
+            {
+                Player pPlayer = pEnumerator.Current;
+                // The profile is null when its silhouette image is missing; the item then has no
+                // icon.
+                System.Drawing.Bitmap pProfile = Player.GenerateColouredProfileBitmap(pPlayer.Color);
+                int iImageIndex = -1;
+                if (pProfile != null)
+                {
+                    pImageList.Images.Add(pProfile);
+                    iImageIndex = pImageList.Images.Count - 1;
+                }
+                ListViewItem pListViewItem = listViewPlayers.Items.Add(pPlayer.Name, iImageIndex);
+                pListViewItem.Tag = pPlayer;
+            }
+        }
+
+        private BuildTreeView m_pUnitsTreeView;
+        private BuildTreeView m_pAnimalsTreeView;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Text;
@@ -23,6 +24,44 @@ namespace MapEditor
 			flowLayoutPanelButtons.Controls.Clear();
 			m_pSelectedRadioButton = null;
 			return;
+		}
+
+		/// <summary>
+		/// Builds one button per vegetation type of the loaded terrain and checks the first. While
+		/// building, the check only records the button; OnStartEditing hands it to the terrain.
+		/// </summary>
+		public void SetupButtons()
+		{
+			m_bIsInitialising = true;
+			RemoveButtons();
+
+			TerrainShape terrain = GetTerrainShape();
+			if (terrain != null)
+			{
+				IEnumerator<VegetationType> enumerator = (IEnumerator<VegetationType>)terrain.VegetationTypeEnumerator;
+				while (enumerator.MoveNext())
+				{
+					AddButton(enumerator.Current);
+				}
+			}
+
+			SelectButtonByIndex(0);
+			UpdateLocalisationTags();
+			m_bIsInitialising = false;
+		}
+
+		/// <summary>
+		/// The checked button is unchecked and checked again, so its vegetation becomes the
+		/// terrain's current vegetation again.
+		/// </summary>
+		public void OnStartEditing()
+		{
+			if (m_pSelectedRadioButton != null)
+			{
+				RadioButton radioButton = m_pSelectedRadioButton;
+				radioButton.Checked = false;
+				radioButton.Checked = true;
+			}
 		}
 
 		/// <summary>
@@ -126,6 +165,7 @@ namespace MapEditor
 				newButton.TextAlign = ContentAlignment.MiddleRight;
 
 				newButton.CheckedChanged += OnRadioButtonChecked;
+				newButton.KeyPress += OnRadioButtonKeyPressed;
 
 				newButton.Tag = pVegetationType;
 				flowLayoutPanelButtons.Controls.Add(newButton);
@@ -133,6 +173,22 @@ namespace MapEditor
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message);
+			}
+		}
+
+		private void OnRadioButtonKeyPressed(object sender, KeyPressEventArgs e)
+		{
+			// If 'Enter' is pressed on a vegetation button, open the vegetation's property editor
+			if (e.KeyChar == 13)
+			{
+				VegetationType vegetationType = (VegetationType)((RadioButton)sender).Tag;
+				if (vegetationType != null)
+				{
+					VegetationPropertyEditor editor = new VegetationPropertyEditor(this);
+					editor.Vegetation = vegetationType;
+					editor.Show();
+				}
+				e.Handled = true;
 			}
 		}
 

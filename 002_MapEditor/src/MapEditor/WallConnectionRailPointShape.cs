@@ -161,4 +161,36 @@ namespace MapEditor
             set { m_oOwnerRail = value; }
         }
     }
+
+    public partial class WallConnectionRailPointShape
+    {
+        private unsafe StrongholdBase.WallConnectionRailPoint* m_pNativeInstance;
+        private unsafe VisObject3D_cl* m_pPinEntity;
+        private WallConnectionRailShape m_oOwnerRail;
+        private bool m_bDropToGround;
+
+        /// <summary>
+        /// Creates the native rail point, whose position is its first four floats, and the pin that
+        /// shows it.
+        /// </summary>
+        private unsafe void CreateNativeInstance()
+        {
+            m_pNativeInstance = (StrongholdBase.WallConnectionRailPoint*)Module1.VBaseAlloc_rel(sizeof(StrongholdBase.WallConnectionRailPoint));
+            m_pPinEntity = (VisObject3D_cl*)Module1.VBaseAlloc_rel(sizeof(VisObject3D_cl));
+        }
+
+        /// <summary>
+        /// A point that drops to the ground is moved up or down to the terrain or water height
+        /// below it; X and Y stay the same.
+        /// </summary>
+        public unsafe void OnTerrainModified()
+        {
+            if (m_bDropToGround && m_pNativeInstance != null)
+            {
+                Vector3f vPosition = new Vector3f(Position);
+                vPosition.Z = SimInterface.getTerrainHeightOrWater(SimInterface.getRoot(), vPosition.NativeInstance, 0);
+                Position = vPosition;
+            }
+        }
+    }
 }

@@ -6,7 +6,6 @@ using System.Runtime.ExceptionServices;
 using MapEditor.TerrainHelper;
 using System.Runtime.Serialization;
 using EditorBase;
-using MapEditor.Shortcuts;
 
 namespace MapEditor
 {
@@ -235,5 +234,13 @@ namespace MapEditor
                 base.Dispose( false );
             }
         }
+    }
+
+    public partial class WallConnectionRailShape
+    {
+        private List<WallConnectionRailPointShape> m_lstPoints;
+        private unsafe TerrainCallbackHandler* m_pCallbackHandler;
+        private unsafe VisBoundingBox_cl* m_pBoundingBox;
+        private unsafe StrongholdBase.WallConnectionRail* m_pNativeInstance;
     }
 }

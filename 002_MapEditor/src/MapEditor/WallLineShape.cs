@@ -239,4 +239,32 @@ namespace MapEditor
       base.Dispose(false);
     }
   }
+
+  internal partial class WallLineShape
+  {
+    private unsafe WallLineSmartPtr* m_spNativeInstance;
+    private unsafe VisBoundingBox_cl* m_pBoundingBox;
+    private Estate m_pEstate;
+    private bool m_bDeleteAfterSerialization;
+    private bool m_bFinalized;
+
+    /// <summary>
+    /// Lets go of the native wall line and frees the pointer cell and the bounding box; both
+    /// fields are nulled so a second dispose frees nothing twice.
+    /// </summary>
+    private unsafe void UnsafeDispose()
+    {
+      if (m_spNativeInstance != null)
+      {
+        NativeBridge.AssignWallLine(m_spNativeInstance, null);
+        Module1.VBaseDealloc_rel(m_spNativeInstance);
+        m_spNativeInstance = null;
+      }
+      if (m_pBoundingBox != null)
+      {
+        Module1.VBaseDealloc_rel(m_pBoundingBox);
+        m_pBoundingBox = null;
+      }
+    }
+  }
 }

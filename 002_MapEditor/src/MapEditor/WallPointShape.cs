@@ -94,4 +94,30 @@ namespace MapEditor
       base.Dispose(false);
     }
   }
+
+  public partial class WallPointShape
+  {
+    private unsafe WallPointSmartPtr* m_spNativeInstance;
+    private unsafe VisBoundingBox_cl* m_pBoundingBox;
+    private Estate m_pEstate;
+    private bool m_bHasConnectionPoint;
+
+    /// <summary>
+    /// Frees the pointer cell and the bounding box; both fields are nulled so a second dispose
+    /// frees nothing twice.
+    /// </summary>
+    private unsafe void UnsafeDispose()
+    {
+      if (m_spNativeInstance != null)
+      {
+        Module1.VBaseDealloc_rel(m_spNativeInstance);
+        m_spNativeInstance = null;
+      }
+      if (m_pBoundingBox != null)
+      {
+        Module1.VBaseDealloc_rel(m_pBoundingBox);
+        m_pBoundingBox = null;
+      }
+    }
+  }
 }

@@ -12,6 +12,21 @@ namespace MapEditor
 		STRING = 3
 	}
 	
+	/// <summary>
+	/// Interface languages; the value is the index LocalisationManager loads and stores.
+	/// </summary>
+	public enum ELanguages
+	{
+		LANGUAGE_INDEX_CZECH,
+		LANGUAGE_INDEX_GERMAN,
+		LANGUAGE_INDEX_ENGLISH,
+		LANGUAGE_INDEX_SPANISH,
+		LANGUAGE_INDEX_FRENCH,
+		LANGUAGE_INDEX_ITALIAN,
+		LANGUAGE_INDEX_POLISH,
+		LANGUAGE_INDEX_RUSSIAN
+	}
+
 	public enum EPlayerListType
 	{
 		ALL,

@@ -24,7 +24,7 @@ namespace StrongholdEngine
                 {
                     baseScene.GetTerrain().SetNativeModelProperties(
                         null,
-                        *(int*)((nint)pData + 8));
+                        (IVTerrainDecorationModel*)*(int*)((nint)pData + 8));
                 }
             }
         }

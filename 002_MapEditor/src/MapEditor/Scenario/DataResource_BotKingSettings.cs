@@ -21,6 +21,11 @@ namespace MapEditor.Scenario
         {
         }
 
+        public Trigger(int iTemplateIndex, bool bIsClone)
+            : base(iTemplateIndex, bIsClone)
+        {
+        }
+
         #endregion
 
         public override EventUnitTemplate GetTemplateFromIndex()
@@ -77,6 +82,11 @@ namespace MapEditor.Scenario
 
         public Action(SerializationInfo info, StreamingContext ctxt)
             : base(info, ctxt)
+        {
+        }
+
+        public Action(int iTemplateIndex, bool bIsClone)
+            : base(iTemplateIndex, bIsClone)
         {
         }
 
@@ -179,6 +189,79 @@ namespace MapEditor.Scenario
             // Every construction takes the next ID from the editor singleton, so even a temporary
             // Event advances the shared counter.
             m_iID = ScenarioEditor.Instance().AdvanceEventID();
+        }
+
+        /// <summary>
+        /// Copy kept while the original is edited: triggers and actions are cloned, the ID is shared,
+        /// and the copy is a clone, so it owns no invasion names until it replaces the original.
+        /// </summary>
+        public Event(Event pEvent)
+        {
+            m_xTriggerList = new List<Trigger>();
+            m_xActionList = new List<Action>();
+
+            foreach (Trigger pTrigger in pEvent.m_xTriggerList)
+            {
+                m_xTriggerList.Add((Trigger)pTrigger.Clone());
+            }
+            foreach (Action pAction in pEvent.m_xActionList)
+            {
+                m_xActionList.Add((Action)pAction.Clone());
+            }
+
+            m_uDay = pEvent.m_uDay;
+            m_eDayInterpretation = pEvent.m_eDayInterpretation;
+
+            m_bIsObjective = pEvent.m_bIsObjective;
+            m_bIsObjectiveDescriptionOverriden = pEvent.m_bIsObjectiveDescriptionOverriden;
+            m_bDoesObjectiveStartActive = pEvent.m_bDoesObjectiveStartActive;
+            m_bIsObjectiveShowingInHUD = pEvent.m_bIsObjectiveShowingInHUD;
+            m_bIsObjectiveIconOverriden = pEvent.m_bIsObjectiveIconOverriden;
+            m_bIsClone = true;
+
+            m_eObjectiveType = pEvent.m_eObjectiveType;
+            m_strObjectiveDescription = pEvent.m_strObjectiveDescription;
+            m_strObjectiveIconName = pEvent.m_strObjectiveIconName;
+
+            m_iID = pEvent.m_iID;
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes. The loaded event is a clone, like its triggers and actions,
+        /// until the scenario takes it over.
+        /// </summary>
+        public Event(SerializationInfo info, StreamingContext ctxt)
+        {
+            short v = info.GetInt16("Event_Version");
+
+            m_xTriggerList = new List<Trigger>();
+            m_xActionList = new List<Action>();
+
+            int iTriggerCount = info.GetInt32("TriggerCount");
+            for (int i = 0; i < iTriggerCount; ++i)
+            {
+                m_xTriggerList.Add((Trigger)info.GetValue("Trigger" + i, typeof(Trigger)));
+            }
+
+            int iActionCount = info.GetInt32("ActionCount");
+            for (int i = 0; i < iActionCount; ++i)
+            {
+                m_xActionList.Add((Action)info.GetValue("Action" + i, typeof(Action)));
+            }
+
+            m_uDay = info.GetUInt32("Day");
+            m_eDayInterpretation = (DayInterpretation_e)info.GetInt32("DayInterpretation");
+            m_bIsObjective = info.GetBoolean("IsObjective");
+            m_strObjectiveDescription = info.GetString("ObjectiveDescription");
+            m_iID = info.GetInt32("ID");
+            m_bDoesObjectiveStartActive = info.GetBoolean("ObjectiveStartsActive");
+            m_bIsObjectiveDescriptionOverriden = info.GetBoolean("ObjectiveDescriptionOverriden");
+            m_eObjectiveType = (ObjectiveType_e)info.GetInt32("ObjectiveType");
+            m_bIsObjectiveShowingInHUD = info.GetBoolean("ObjectiveShowingInHUD");
+            m_bIsObjectiveIconOverriden = info.GetBoolean("ObjectiveIconOverriden");
+            m_strObjectiveIconName = info.GetString("ObjectiveIconName");
+
+            m_bIsClone = true;
         }
 
 
@@ -576,6 +659,20 @@ namespace MapEditor.Scenario
         public bool IsClone
         {
             get { return m_bIsClone; }
+            set
+            {
+                // Passed on to every trigger and action, whose parameters reserve or release their
+                // invasion names as ownership moves.
+                m_bIsClone = value;
+                foreach (Trigger pTrigger in m_xTriggerList)
+                {
+                    pTrigger.IsClone = value;
+                }
+                foreach (Action pAction in m_xActionList)
+                {
+                    pAction.IsClone = value;
+                }
+            }
         }
 
 
@@ -622,6 +719,41 @@ namespace MapEditor.Scenario
         }
 
         #endregion
+
+        /// <summary>
+        /// What the game needs besides the script to run this event: iIndex names its script functions
+        /// (RunActions{iIndex}, GetProgressOfEvent{iIndex}Trigger{t}), then timing, the callback contexts
+        /// and period of its triggers and, for an objective, how it is shown.
+        /// </summary>
+        public unsafe void WriteHeaderToArchive(VArchive* xSaveArchive, int iIndex)
+        {
+            xSaveArchive->Do(iIndex);
+            xSaveArchive->Do(m_iID);
+            xSaveArchive->Do((int)m_uDay);
+            xSaveArchive->Do((int)m_eDayInterpretation);
+            xSaveArchive->Do(m_xTriggerList.Count);
+            xSaveArchive->Do(m_xActionList.Count);
+
+            List<int> xCallbackList = GenerateCallbackList();
+            xSaveArchive->Do(xCallbackList.Count);
+            foreach (int iCallbackContext in xCallbackList)
+            {
+                xSaveArchive->Do(iCallbackContext);
+            }
+            xSaveArchive->Do(CalculateCallbackPeriod());
+
+            xSaveArchive->Do(m_bIsObjective);
+            if (m_bIsObjective)
+            {
+                xSaveArchive->Do((int)m_eObjectiveType);
+                xSaveArchive->Do(m_bDoesObjectiveStartActive);
+                xSaveArchive->Do(m_bIsObjectiveShowingInHUD);
+                xSaveArchive->Do(GetObjectiveDescription(EventUnit.EObjectiveDescriptionType.TEXT));
+                xSaveArchive->Do(GetObjectiveDescription(EventUnit.EObjectiveDescriptionType.IMAGE));
+                xSaveArchive->Do(ShouldShowRatioComponents());
+                xSaveArchive->Do(ShouldShowAsCountdown());
+            }
+        }
 
         #region Private Member Functions
 
@@ -789,6 +921,33 @@ namespace MapEditor.Scenario
                 m_pGoodsList[i] = 0;
         }
 
+        public StartingGoods(SerializationInfo info, StreamingContext ctxt)
+            : this()
+        {
+            short v = info.GetInt16("StartingGoods_Version");
+            short iCount = info.GetInt16("StartingGoods_Count");
+
+            for (int i = 0; i < iCount && i < iGOODS_COUNT; ++i)
+            {
+                m_pGoodsList[i] = info.GetInt32("Goods" + i);
+            }
+        }
+
+        /// <summary>
+        /// A Lua function giving each starting amount by goods index, which is the script context
+        /// index (gold 0, honour 1, wood 2 ... candles 27).
+        /// </summary>
+        public string GenerateScript()
+        {
+            string szScript = "function Scenario.GetStartingGoods(self)\n\treturn {";
+            for (int i = 0; i < iGOODS_COUNT; ++i)
+            {
+                szScript += " [" + i + "] = " + m_pGoodsList[i] + ",";
+            }
+            szScript += " };\nend\n";
+            return szScript;
+        }
+
 
         #region Accessors and Mutators
 
@@ -861,6 +1020,36 @@ namespace MapEditor.Scenario
 
             for (int i = 0; i < iITEM_COUNT; ++i)
                 m_pItemList[i] = true;
+        }
+
+        public Availability(SerializationInfo info, StreamingContext ctxt)
+            : this()
+        {
+            short v = info.GetInt16("Availability_Version");
+            short iCount = info.GetInt16("Availability_Count");
+
+            for (int i = 0; i < iCount && i < iITEM_COUNT; ++i)
+            {
+                m_pItemList[i] = info.GetBoolean("Availability" + i);
+            }
+        }
+
+        /// <summary>
+        /// A Lua function naming the items (by their Bitfield index) that are not available; every
+        /// item it does not name is.
+        /// </summary>
+        public string GenerateScript()
+        {
+            string szScript = "function Scenario.GetUnavailableItems(self)\n\treturn {";
+            for (int i = 0; i < iITEM_COUNT; ++i)
+            {
+                if (!m_pItemList[i])
+                {
+                    szScript += " [" + i + "] = true,";
+                }
+            }
+            szScript += " };\nend\n";
+            return szScript;
         }
 
 
@@ -947,6 +1136,28 @@ namespace MapEditor.Scenario
             MILITARY,
             ECONOMIC,
         };
+
+        /// <summary>
+        /// Values of TimeOfDay, numbered as the engine numbers its times of day.
+        /// </summary>
+        public static class EToD
+        {
+            public const int TOD_DAWN = 0;
+            public const int TOD_MIDDAY = 1;
+            public const int TOD_DUSK = 2;
+            public const int TOD_NIGHT = 3;
+        }
+
+        /// <summary>
+        /// Values of WeatherCondition, numbered as the engine numbers its weather conditions.
+        /// </summary>
+        public static class EWeatherCondition
+        {
+            public const int WC_CLEAR = 0;
+            public const int WC_SUNNY = 1;
+            public const int WC_RAINY = 2;
+            public const int WC_STORMY = 3;
+        }
 
 
         #region ISerializable Functions
@@ -1037,6 +1248,21 @@ namespace MapEditor.Scenario
         public string GenerateScript()
         {
             return null;
+        }
+
+        /// <summary>
+        /// The map settings as the game reads them from the scenario header.
+        /// </summary>
+        public unsafe void WriteHeaderToArchive(VArchive* xSaveArchive)
+        {
+            xSaveArchive->Do((int)m_eMapType);
+            xSaveArchive->Do((int)m_eMissionType);
+            xSaveArchive->Do(m_bMultiplayerBalanced);
+            xSaveArchive->Do((int)m_eMultiplayerGameType);
+            xSaveArchive->Do(m_bFreebuildRandomEventsEnabled);
+            xSaveArchive->Do(m_iTimeOfDay);
+            xSaveArchive->Do(m_iWeatherCondition);
+            xSaveArchive->Do(m_bIsMapLocked);
         }
 
         #region ISerializable Implementation

@@ -74,6 +74,86 @@ namespace MapEditor.Scenario
         }
 
         /// <summary>
+        /// A new unit of the given template, with one parameter per template parameter at its
+        /// default value. A clone takes no invasion names.
+        /// </summary>
+        protected EventUnit(int iTemplateIndex, bool bIsClone)
+            : this()
+        {
+            m_iTemplateIndex = iTemplateIndex;
+            m_bIsClone = bIsClone;
+
+            EventUnitTemplate pTemplate = GetTemplateFromIndex();
+            if (pTemplate != null)
+            {
+                m_pID = pTemplate.ID;
+            }
+            CreateParameters();
+        }
+
+        /// <summary>
+        /// Reads what GetObjectData writes; the template is found again by its ID. Parameters the
+        /// file does not hold keep their defaults. The unit is a clone until its event is taken
+        /// into the scenario.
+        /// </summary>
+        protected EventUnit(SerializationInfo info, StreamingContext ctxt)
+            : this()
+        {
+            short v = info.GetInt16("EventUnit_Version");
+            m_pID = info.GetString("TemplateID");
+            m_iTemplateIndex = GetTemplateIndexFromID();
+            m_bIsClone = true;
+            CreateParameters();
+
+            foreach (Parameter param in m_xParamValueList)
+            {
+                string pKey = "Param_" + param.Template.Text;
+                foreach (SerializationEntry xEntry in info)
+                {
+                    if (xEntry.Name == pKey)
+                    {
+                        if (param.IsInvasionNameEditorType() || param.IsInvasionNamePickerType())
+                        {
+                            param.ValueString = info.GetString(pKey);
+                        }
+                        else if (param.IsFloatType())
+                        {
+                            param.ValueFloat = info.GetSingle(pKey);
+                        }
+                        else if (param.IsOptionPickerType())
+                        {
+                            param.ValueInt = param.Template.GetIndexOfOptionValue(info.GetString(pKey));
+                        }
+                        else
+                        {
+                            param.ValueInt = info.GetInt32(pKey);
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// One parameter per parameter of the template, then the dependencies between them.
+        /// </summary>
+        private void CreateParameters()
+        {
+            EventUnitTemplate pTemplate = GetTemplateFromIndex();
+            if (pTemplate != null)
+            {
+                m_bIsInvasion = (pTemplate.Layout == EventUnitTemplate.ELayout.LAYOUT_INVASION);
+
+                List<ParameterTemplate>.Enumerator xIter = (List<ParameterTemplate>.Enumerator)pTemplate.ParamList;
+                while (xIter.MoveNext())
+                {
+                    m_xParamValueList.Add(new Parameter(xIter.Current, m_bIsClone));
+                }
+            }
+            ResolveDependencies();
+        }
+
+        /// <summary>
         /// Dispose routine.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
+using System.Globalization;
+using System.Xml;
 
 namespace MapEditor.Scenario
 {
@@ -219,6 +221,81 @@ namespace MapEditor.Scenario
 #endregion
 
 #region Core methods/members
+
+        /// <summary>
+        /// Reads a &lt;trigger&gt; or &lt;action&gt; element of the templates file. Attributes: id,
+        /// description and concise_description (localisation tags), callback_context (a script
+        /// context name), callback_period (seconds), layout (an ELayout name), visible,
+        /// show_ratio_components, show_as_countdown. Children: &lt;script&gt; (its text, with the
+        /// parameters' placeholders), &lt;param&gt; (see ParameterTemplate), &lt;summary text=&gt; and
+        /// &lt;objective_description text= image_id=&gt;, each with &lt;variable name= method= param=
+        /// replacement=&gt; elements (method is an EVariableReplacementMethod name).
+        /// </summary>
+        public EventUnitTemplate(int iIndex, XmlNode pNode)
+        {
+            XmlElement pElement = (XmlElement)pNode;
+            m_iIndex = iIndex;
+            m_pID = pElement.GetAttribute("id");
+            m_pDescriptionLocalisationTag = pElement.GetAttribute("description");
+            m_pConciseDescriptionLocalisationTag = pElement.GetAttribute("concise_description");
+            m_iCallbackContext = ScenarioEditor.Instance().GetContextIndexFromScript(pElement.GetAttribute("callback_context"));
+            m_fCallbackPeriod = pElement.HasAttribute("callback_period") ? float.Parse(pElement.GetAttribute("callback_period"), CultureInfo.InvariantCulture) : 0.0f;
+            m_eLayout = pElement.HasAttribute("layout") ? (ELayout)Enum.Parse(typeof(ELayout), pElement.GetAttribute("layout")) : ELayout.LAYOUT_NORMAL;
+            m_bIsVisibleInEditor = (pElement.GetAttribute("visible") != "false");
+            m_bShowRatioComponentsInGame = (pElement.GetAttribute("show_ratio_components") == "true");
+            m_bShowAsCountdownInGame = (pElement.GetAttribute("show_as_countdown") == "true");
+            m_pScriptText = "";
+            m_xParameterList = new List<ParameterTemplate>();
+
+            foreach (XmlNode pChild in pNode.ChildNodes)
+            {
+                if (pChild.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
+                if (pChild.Name == "script")
+                {
+                    m_pScriptText = pChild.InnerText.Trim();
+                }
+                else if (pChild.Name == "param")
+                {
+                    m_xParameterList.Add(new ParameterTemplate(pChild));
+                }
+                else if (pChild.Name == "summary")
+                {
+                    m_pSummarisedDescription = new SummaryDescription();
+                    m_pSummarisedDescription.m_pString = ((XmlElement)pChild).GetAttribute("text");
+                    ReadVariables(pChild, m_pSummarisedDescription.m_xVariableList);
+                }
+                else if (pChild.Name == "objective_description")
+                {
+                    m_pObjectiveDescription = new ObjectiveDescription();
+                    m_pObjectiveDescription.m_pLocalisedString = ((XmlElement)pChild).GetAttribute("text");
+                    m_pObjectiveDescription.m_pImageIDString = ((XmlElement)pChild).GetAttribute("image_id");
+                    ReadVariables(pChild, m_pObjectiveDescription.m_xVariableList);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds the &lt;variable&gt; children of the node to the list. A variable without a param
+        /// attribute refers to no parameter (-1).
+        /// </summary>
+        private static void ReadVariables(XmlNode pNode, List<ReplacementVariable> xVariableList)
+        {
+            foreach (XmlNode pChild in pNode.ChildNodes)
+            {
+                if (pChild.NodeType == XmlNodeType.Element && pChild.Name == "variable")
+                {
+                    XmlElement pVariable = (XmlElement)pChild;
+                    xVariableList.Add(new ReplacementVariable(pVariable.GetAttribute("name"),
+                        (EVariableReplacementMethod)Enum.Parse(typeof(EVariableReplacementMethod), pVariable.GetAttribute("method")),
+                        pVariable.HasAttribute("param") ? int.Parse(pVariable.GetAttribute("param")) : -1,
+                        pVariable.GetAttribute("replacement")));
+                }
+            }
+        }
 
         /// <summary>
         /// String getter.

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 
 namespace MapEditor.Scenario
 {
@@ -21,6 +22,18 @@ namespace MapEditor.Scenario
         {
             m_pSnapshotBitmap = null;
             m_pArtBitmap = null;
+        }
+
+        /// <summary>
+        /// Takes the description from a briefing text file (plain text, UTF-8 unless it starts with
+        /// another byte order mark). Without the file the description stays as it is.
+        /// </summary>
+        public void LoadDescriptionFromFile(string pFileName)
+        {
+            if (File.Exists(pFileName))
+            {
+                m_xDescription = File.ReadAllText(pFileName);
+            }
         }
 
         #endregion

@@ -379,7 +379,7 @@ namespace MapEditor.Scenario
         /// <summary>
         /// Used for the actual in-game version of description/content.
         /// </summary>
-        public string GenerateStringValueForInGame()
+        public unsafe string GenerateStringValueForInGame()
         {
             // For player parameters, we should return the player index instead of the 
             // player name when outputting the data.
@@ -397,7 +397,7 @@ namespace MapEditor.Scenario
                     Player pPlayer = PlayerManager.Instance().GetPlayerByID((uint)iID);
                     if (pPlayer != null && pPlayer.NativeInstance != null)
                     {
-                        return mmPlayerGetIndex(pPlayer.NativeInstance).ToString();
+                        return mmPlayerGetIndex((IntPtr)pPlayer.NativeInstance).ToString();
                     }
                 }
             }
@@ -577,6 +577,108 @@ namespace MapEditor.Scenario
             return m_xValue == xValue;
         }
 
+#endregion
+
+#region Construction, validity and value text
+
+        /// <summary>
+        /// A parameter at its template's default value. A new invasion name editor that is not a
+        /// clone takes, and reserves, the next free invasion name.
+        /// </summary>
+        public Parameter(ParameterTemplate pTemplate, [MarshalAs(UnmanagedType.U1)] bool bIsClone)
+        {
+            m_pTemplate = pTemplate;
+            m_xValue = pTemplate.DefaultValue;
+            m_xDependencyTree = new List<List<Dependency>>();
+            m_bHasOtherParamatersDependant = false;
+            m_bIsClone = bIsClone;
+
+            if (IsInvasionNameEditorType() && !m_bIsClone)
+            {
+                ValueString = ScenarioEditor.Instance().GetInvasionNamespace().GetNextValidName();
+            }
+        }
+
+        /// <summary>
+        /// Warns when the value cannot give a working script: a number outside the template's range,
+        /// an option, player or estate that does not exist, or an empty invasion name.
+        /// </summary>
+        public void ReportValidity()
+        {
+            bool bValid = true;
+            if (m_pTemplate != null)
+            {
+                switch (m_pTemplate.ParamType)
+                {
+                    case ParameterTemplate.EParamType.PARAM_INT:
+                    case ParameterTemplate.EParamType.PARAM_INT_PICKER:
+                        bValid = (m_xValue.I >= m_pTemplate.MinValue.I && m_xValue.I <= m_pTemplate.MaxValue.I);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_FLOAT:
+                        bValid = (m_xValue.F >= m_pTemplate.MinValue.F && m_xValue.F <= m_pTemplate.MaxValue.F);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_OPTION_PICKER:
+                        bValid = (m_pTemplate.GetOptionValue(m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER:
+                        bValid = (PlayerManager.Instance().GetPlayerByID((uint)m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_ESTATE_PICKER:
+                        bValid = (EstateManager.Instance().GetEstateFromID((uint)m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR:
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_PICKER:
+                        bValid = !string.IsNullOrEmpty(m_xValue.S);
+                        break;
+                }
+
+                if (!bValid)
+                {
+                    MessageBox.Show("WARNING: The scenario parameter '" + m_pTemplate.Description + "' does not hold a valid value.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The value as text for descriptions: the option's description, the name of the picked
+        /// player or estate, the invasion name, or the number.
+        /// </summary>
+        public string GenerateStringValue()
+        {
+            if (m_pTemplate != null)
+            {
+                switch (m_pTemplate.ParamType)
+                {
+                    case ParameterTemplate.EParamType.PARAM_FLOAT:
+                        return m_xValue.F.ToString();
+                    case ParameterTemplate.EParamType.PARAM_OPTION_PICKER:
+                        return m_pTemplate.GetOptionDescription(m_xValue.I);
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR:
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_PICKER:
+                        return m_xValue.S;
+                    case ParameterTemplate.EParamType.PARAM_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER:
+                        Player pPlayer = PlayerManager.Instance().GetPlayerByID((uint)m_xValue.I);
+                        if (pPlayer != null)
+                        {
+                            return pPlayer.Name;
+                        }
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_ESTATE_PICKER:
+                        Estate pEstate = EstateManager.Instance().GetEstateFromID((uint)m_xValue.I);
+                        if (pEstate != null)
+                        {
+                            return pEstate.ToString();
+                        }
+                        break;
+                }
+            }
+
+            return m_xValue.I.ToString();
+        }
 #endregion
 
 #region Native methods

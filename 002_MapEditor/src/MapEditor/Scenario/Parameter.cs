@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
+using System.Xml;
 
 namespace MapEditor.Scenario
 {
@@ -80,6 +81,19 @@ namespace MapEditor.Scenario
         private void ResetString()
         {
             m_pStr = null;
+        }
+
+        /// <summary>
+        /// Same test as op_Equality: only the shared 4 bytes are compared.
+        /// </summary>
+        public static bool operator ==(ParamValue xFirst, ParamValue xSecond)
+        {
+            return xFirst.m_i == xSecond.m_i;
+        }
+
+        public static bool operator !=(ParamValue xFirst, ParamValue xSecond)
+        {
+            return xFirst.m_i != xSecond.m_i;
         }
     }
 
@@ -162,6 +176,59 @@ namespace MapEditor.Scenario
             public string m_pParameterValueString;
         }
 
+
+        /// <summary>
+        /// Reads a &lt;param&gt; element of the templates file: type (an EParamType name), text (the
+        /// placeholder in the script), description (a localisation tag), context (a script context
+        /// name), default, min, max and increment; &lt;option description= value= localised_text=
+        /// image_id= localise=&gt; children, and &lt;dependency_group&gt; children holding
+        /// &lt;dependency param= value=&gt; elements.
+        /// </summary>
+        public ParameterTemplate(XmlNode pNode)
+        {
+            XmlElement pElement = (XmlElement)pNode;
+            m_eType = (EParamType)Enum.Parse(typeof(EParamType), pElement.GetAttribute("type"));
+            m_pText = pElement.GetAttribute("text");
+            m_pDescriptionLocalisationTag = pElement.GetAttribute("description");
+            m_iContextIndex = ScenarioEditor.Instance().GetContextIndexFromScript(pElement.GetAttribute("context"));
+            m_xOptionList = new List<ParamOption>();
+            m_xDependencyTreeTemplate = new List<List<DependencyTemplate>>();
+
+            foreach (XmlNode pChild in pNode.ChildNodes)
+            {
+                if (pChild.NodeType == XmlNodeType.Element && pChild.Name == "option")
+                {
+                    XmlElement pOption = (XmlElement)pChild;
+                    m_xOptionList.Add(new ParamOption(pOption.GetAttribute("description"), pOption.GetAttribute("value"),
+                        pOption.GetAttribute("localised_text"), pOption.GetAttribute("image_id"), pOption.GetAttribute("localise") == "true"));
+                }
+                else if (pChild.NodeType == XmlNodeType.Element && pChild.Name == "dependency_group")
+                {
+                    List<DependencyTemplate> xGroup = new List<DependencyTemplate>();
+                    foreach (XmlNode pDependencyNode in pChild.ChildNodes)
+                    {
+                        if (pDependencyNode.NodeType == XmlNodeType.Element && pDependencyNode.Name == "dependency")
+                        {
+                            DependencyTemplate pDependency = new DependencyTemplate();
+                            pDependency.m_pParameterName = ((XmlElement)pDependencyNode).GetAttribute("param");
+                            pDependency.m_pParameterValueString = ((XmlElement)pDependencyNode).GetAttribute("value");
+                            xGroup.Add(pDependency);
+                        }
+                    }
+                    m_xDependencyTreeTemplate.Add(xGroup);
+                }
+            }
+
+            // Read after the options, because an option picker's default names an option value.
+            if (pElement.HasAttribute("default"))
+                m_xDefaultValue = ConvertStringToValue(pElement.GetAttribute("default"));
+            if (pElement.HasAttribute("min"))
+                m_xMinValue = ConvertStringToValue(pElement.GetAttribute("min"));
+            if (pElement.HasAttribute("max"))
+                m_xMaxValue = ConvertStringToValue(pElement.GetAttribute("max"));
+            if (pElement.HasAttribute("increment"))
+                m_xIncrement = ConvertStringToValue(pElement.GetAttribute("increment"));
+        }
 
         public string Description
         {

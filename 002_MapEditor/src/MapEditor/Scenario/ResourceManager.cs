@@ -56,22 +56,6 @@ namespace MapEditor.Scenario
     };
     #endregion
 
-    #region === EGenericImages Enum ===
-    /// <summary>
-    /// Values run from 0 upwards with no gaps and index the five-slot generic image array. A new
-    /// value past the last one needs the array size and the bound check in GetGenericImage changed
-    /// to match.
-    /// </summary>
-    public enum EGenericImages
-    {
-        IMAGE_TICK = 0,
-        IMAGE_CROSS,
-        IMAGE_SILHOUETTE_KNIGHT,
-        IMAGE_SILHOUETTE_ESTATE,
-        IMAGE_SILHOUETTE_KNIGHT_QUESTION,
-    };
-    #endregion
-
     #region === ResourceManager Class ===
     /// <summary>
     /// Handles retrieving localised scenario resources.
@@ -99,8 +83,8 @@ namespace MapEditor.Scenario
         public System.Drawing.Image GetGenericImage(EGenericImages eImageIndex)
         {
             // The upper bound is the last enum value plus one, so it moves with the enum only if
-            // new values are added after IMAGE_SILHOUETTE_KNIGHT_QUESTION.
-            if ((m_pGenericImageList != null) && (eImageIndex >= 0) && (eImageIndex < EGenericImages.IMAGE_SILHOUETTE_KNIGHT_QUESTION + 1))
+            // new values are added after PROFILE_SILHOUETTE_QUESTION.
+            if ((m_pGenericImageList != null) && (eImageIndex >= 0) && (eImageIndex < EGenericImages.PROFILE_SILHOUETTE_QUESTION + 1))
             {
                 return m_pGenericImageList[(int)eImageIndex];
             }
@@ -240,11 +224,11 @@ namespace MapEditor.Scenario
 
             m_pGenericImageList = new Image[5];
 
-            m_pGenericImageList[(int)EGenericImages.IMAGE_TICK] = (Image)m_pResources.GetObject("Image.Tick");
-            m_pGenericImageList[(int)EGenericImages.IMAGE_CROSS] = (Image)m_pResources.GetObject("Image.Cross");
-            m_pGenericImageList[(int)EGenericImages.IMAGE_SILHOUETTE_KNIGHT] = (Image)m_pResources.GetObject("Image.KnightSilhouette");
-            m_pGenericImageList[(int)EGenericImages.IMAGE_SILHOUETTE_ESTATE] = (Image)m_pResources.GetObject("Image.EstateSilhouette");
-            m_pGenericImageList[(int)EGenericImages.IMAGE_SILHOUETTE_KNIGHT_QUESTION] = (Image)m_pResources.GetObject("Image.KnightSilhouetteQuestion");
+            m_pGenericImageList[(int)EGenericImages.TICK] = (Image)m_pResources.GetObject("Image.Tick");
+            m_pGenericImageList[(int)EGenericImages.CROSS] = (Image)m_pResources.GetObject("Image.Cross");
+            m_pGenericImageList[(int)EGenericImages.PROFILE_SILHOUETTE] = (Image)m_pResources.GetObject("Image.KnightSilhouette");
+            m_pGenericImageList[(int)EGenericImages.ESTATE_SILHOUETTE] = (Image)m_pResources.GetObject("Image.EstateSilhouette");
+            m_pGenericImageList[(int)EGenericImages.PROFILE_SILHOUETTE_QUESTION] = (Image)m_pResources.GetObject("Image.KnightSilhouetteQuestion");
         }
         #endregion
 

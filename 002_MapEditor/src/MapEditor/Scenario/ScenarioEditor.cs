@@ -318,6 +318,102 @@ namespace MapEditor.Scenario
         }
 
 
+        /// <summary>
+        /// Sets up the context map, reads the trigger and action templates, starts with an empty
+        /// scenario and loads the scenario images and objective icons. Initialised is true only when
+        /// the templates were read.
+        /// </summary>
+        public unsafe void Init()
+        {
+            // The templates name script contexts, so the map must exist before they are read.
+            InitContextMapping();
+            m_bInitialised = ReadTemplatesFromXMLFile(Module1.abh(sm_pszTemplatesFileName));
+            Reset();
+
+            ResourceManager.Init();
+            ObjectiveIconPickerDialog.Init();
+
+            if (m_pCallbackHandler == null)
+            {
+                m_pCallbackHandler = ScenarioEditorCallbackHandler.Create(this);
+            }
+        }
+
+        /// <summary>
+        /// Drops the events (releasing their invasion names), the templates, the images and the
+        /// engine's callback handler.
+        /// </summary>
+        public unsafe void DeInit()
+        {
+            while (m_xEventList.Count > 0)
+            {
+                RemoveEvent(m_xEventList[0]);
+            }
+
+            foreach (EventUnitTemplate pTemplate in m_xTriggerTemplateList)
+            {
+                pTemplate.Dispose();
+            }
+            m_xTriggerTemplateList.Clear();
+            foreach (EventUnitTemplate pTemplate in m_xActionTemplateList)
+            {
+                pTemplate.Dispose();
+            }
+            m_xActionTemplateList.Clear();
+
+            ResourceManager.DeInit();
+            ObjectiveIconPickerDialog.DeInit();
+
+            if (m_pCallbackHandler != null)
+            {
+                ScenarioEditorCallbackHandler.Destroy(m_pCallbackHandler);
+                m_pCallbackHandler = null;
+            }
+
+            m_bInitialised = false;
+        }
+
+        /// <summary>
+        /// Replaces the scenario with the one SerializeData wrote. The events of the replaced
+        /// scenario release their invasion names first; the loaded events arrive as clones and
+        /// reserve theirs when the scenario takes them over.
+        /// </summary>
+        public void DeserializeData(SerializationInfo info, StreamingContext ctxt)
+        {
+            short v = info.GetInt16("ScenarioEditor_Version");
+
+            while (m_xEventList.Count > 0)
+            {
+                RemoveEvent(m_xEventList[0]);
+            }
+
+            m_pMapSettings = (MapSettings)info.GetValue("MapSettings", typeof(MapSettings));
+            m_pStartingGoods = (StartingGoods)info.GetValue("StartingGoods", typeof(StartingGoods));
+            m_pItemAvailability = (Availability)info.GetValue("Availability", typeof(Availability));
+
+            int iEventCount = info.GetInt32("EventCount");
+            for (int i = 0; i < iEventCount; ++i)
+            {
+                Event evnt = (Event)info.GetValue("Event" + i, typeof(Event));
+                evnt.IsClone = false;
+                m_xEventList.Add(evnt);
+            }
+            m_iNextEventID = info.GetInt32("NextEventID");
+        }
+
+        /// <summary>
+        /// Called through the engine's callback handler while a map is written for the game: the
+        /// header goes into the archive and the script is returned, both with the events in day order.
+        /// </summary>
+        internal unsafe string ExportScenario(VArchive* xSaveArchive)
+        {
+            List<Event> xEventList = new List<Event>(m_xEventList);
+            xEventList.Sort(CompareEventsByDay);
+
+            WriteHeaderToArchive(xSaveArchive, xEventList);
+            return GenerateScript(xEventList);
+        }
+
         #region private_methods
         private void ReleaseResources()
         {
@@ -519,6 +615,7 @@ namespace MapEditor.Scenario
 
         #region member_variables
         private static ScenarioEditor sm_singleton = null;
+        private const string sm_pszTemplatesFileName = "editor_data/scenario_templates.xml";
         private bool m_bInitialised;
         private readonly List<EventUnitTemplate> m_xTriggerTemplateList;
         private readonly List<EventUnitTemplate> m_xActionTemplateList;

@@ -14,6 +14,8 @@ namespace MapEditor.Scenario
 		{
 			short version = info.GetInt16("Scenario_Wrapper_Version");
 			ScenarioEditor.Instance().DeserializeData(info, ctxt);
+			// An import is complete here: the nested objects are built before this constructor runs.
+			ScenarioEditor.Instance().OnAfterDeserialization();
 		}
 
 		public ScenarioEditorSoapWrapper()

@@ -141,6 +141,59 @@ namespace MapEditor.Scenario
     //
     partial class NumericParameterSetupControl : ParameterSetupControl
     {
+        public NumericParameterSetupControl(Parameter pParam, ParameterChangeHandler pParamChangeHandler)
+            : base(pParam, pParamChangeHandler)
+        {
+            try
+            {
+                if (m_pParam != null)
+                {
+                    // The picture shows the template's script context (gold, wood, soldiers...).
+                    m_pPicture = new PictureBox();
+                    m_pPicture.Dock = DockStyle.Left;
+                    m_pPicture.Width = 40;
+                    m_pPicture.SizeMode = PictureBoxSizeMode.Zoom;
+                    m_pPicture.Image = ResourceManager.Instance().GetContextImage(m_pParam.Template.ContextIndex);
+
+                    m_pNumericParamValue = new NumericUpDown();
+                    m_pNumericParamValue.Dock = DockStyle.Fill;
+
+                    // Range and step come from the template; the value is set last, inside them.
+                    if (m_pParam.IsFloatType())
+                    {
+                        m_pNumericParamValue.DecimalPlaces = 2;
+                        m_pNumericParamValue.Minimum = (decimal)m_pParam.Template.MinValue.F;
+                        m_pNumericParamValue.Maximum = (decimal)m_pParam.Template.MaxValue.F;
+                        m_pNumericParamValue.Increment = (decimal)m_pParam.Template.Increment.F;
+                        m_pNumericParamValue.Value = (decimal)m_pParam.ValueFloat;
+                    }
+                    else
+                    {
+                        m_pNumericParamValue.Minimum = m_pParam.Template.MinValue.I;
+                        m_pNumericParamValue.Maximum = m_pParam.Template.MaxValue.I;
+                        m_pNumericParamValue.Increment = m_pParam.Template.Increment.I;
+                        m_pNumericParamValue.Value = m_pParam.ValueInt;
+                    }
+                    // Attached after the stored value is shown, so loading it reports no change.
+                    m_pNumericParamValue.ValueChanged += new EventHandler(OnValueChanged);
+
+                    // Added before the picture, so the picture takes the left edge and the box fills
+                    // the rest.
+                    Controls.Add(m_pNumericParamValue);
+                    Controls.Add(m_pPicture);
+                }
+                else
+                {
+                    MessageBox.Show("ERROR: Expecting a valid parameter during the construction of the parameter setup control.");
+                }
+            }
+            catch (System.Exception e)
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
         //
         // ValueChanged function
         //
@@ -638,6 +691,51 @@ namespace MapEditor.Scenario
     //
     partial class ObjectivePickerParameterSetupControl : ParameterSetupControl
     {
+        public ObjectivePickerParameterSetupControl(Parameter pParam, ParameterChangeHandler pParamChangeHandler)
+            : base(pParam, pParamChangeHandler)
+        {
+            try
+            {
+                if (m_pParam != null)
+                {
+                    m_pComboBox = new ComboBox();
+                    m_pComboBox.AutoSize = true;
+                    m_pComboBox.Dock = System.Windows.Forms.DockStyle.Top;
+                    m_pComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+
+                    // The scenario's objectives, shown by their description; the one whose ID the
+                    // parameter holds is selected.
+                    List<Event>.Enumerator xEventIter = (List<Event>.Enumerator)ScenarioEditor.Instance().GetEventEnum();
+                    while (xEventIter.MoveNext())
+                    {
+                        if (xEventIter.Current.IsObjective)
+                        {
+                            m_pComboBox.Items.Add(xEventIter.Current);
+                            if (xEventIter.Current.ID == m_pParam.ValueInt)
+                            {
+                                m_pComboBox.SelectedItem = xEventIter.Current;
+                            }
+                        }
+                    }
+
+                    // Subscribed after the initial selection, so showing the stored objective reports
+                    // no change.
+                    m_pComboBox.SelectedIndexChanged += new System.EventHandler(OnSelectionChanged);
+
+                    Controls.Add(m_pComboBox);
+                }
+                else
+                {
+                    MessageBox.Show("ERROR: Expecting a valid parameter during the construction of the parameter setup control.");
+                }
+            }
+            catch (System.Exception e)
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
         //
         // SelectionChanged function
         //
@@ -906,6 +1004,22 @@ namespace MapEditor.Scenario
             {
                 m_pParam.ValueString = m_pComboBox.SelectedItem.ToString();
             }
+        }
+
+        /// <summary>
+        /// Lists the invasion names reserved in the scenario, then selects the stored one.
+        /// </summary>
+        private void UpdateList()
+        {
+            m_pComboBox.Items.Clear();
+
+            SortedSet<string>.Enumerator xNameIter = (SortedSet<string>.Enumerator)ScenarioEditor.Instance().GetInvasionNamespace().GetNames();
+            while (xNameIter.MoveNext())
+            {
+                m_pComboBox.Items.Add(xNameIter.Current);
+            }
+
+            UpdateSelection();
         }
 
         private void UpdateSelection()
