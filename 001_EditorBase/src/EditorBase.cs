@@ -136,7 +136,7 @@ namespace EditorBase
 			// The word at byte offset 372 of the native light holds the intensity-animation
 			// pointer; it is read only after Module1.wu, so the pointer is fetched once wu has run
 			// on this light.
-			m_pInstance = *(VisLightSrc_AnimIntensity_cl**)((byte*)light + 372);
+			m_pInstance = (VisLightSrc_AnimIntensity_cl*)*(int*)((byte*)light + 372);
 		}
 		public unsafe LightAnimIntensity(LightShape pParent)
 		{
@@ -153,7 +153,7 @@ namespace EditorBase
 			m_pParent = pParent;
 			VisLightSource_cl* light = pParent.NativeInstance;
 			Module1.wu(light);
-			m_pInstance = *(VisLightSrc_AnimIntensity_cl**)((byte*)light + 372);
+			m_pInstance = (VisLightSrc_AnimIntensity_cl*)*(int*)((byte*)light + 372);
 		}
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
 		{
@@ -364,7 +364,7 @@ namespace EditorBase
 			Module1.wt(light);
 			// The colour animation pointer lives at byte offset 376, right after the intensity
 			// pointer at 372, and is read only after Module1.wt has run on the light.
-			m_pInstance = *(VisLightSrc_AnimColor_cl**)((byte*)light + 376);
+			m_pInstance = (VisLightSrc_AnimColor_cl*)*(int*)((byte*)light + 376);
 		}
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
 		{

@@ -37,9 +37,13 @@ namespace EditorBase
         SetStyle(ControlStyles.UserPaint, true);
         SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 
-        // Idle fires each time the message queue empties. Invalidating there keeps the panel
-        // repainting while the application is idle.
-        Application.Idle+= new EventHandler(EnginePanel_Idle);
+        // A timer on the panel's own thread invalidates it about 30 times a second, which keeps
+        // the panel repainting while the application is idle. (Mono raises Application.Idle on
+        // every UI thread and again after each paint, which starves its message queue.)
+        m_pFrameTimer = new Timer();
+        m_pFrameTimer.Interval = 33;
+        m_pFrameTimer.Tick += new EventHandler(EnginePanel_Idle);
+        m_pFrameTimer.Start();
       }
       catch 
       {
@@ -205,6 +209,8 @@ namespace EditorBase
 
     private EditorActionStack m_pUndoStack;
 
+    private Timer m_pFrameTimer;
+
     protected override void Dispose( bool disposing )
     {
       // On the finalizer path, only the base class is disposed and the statics are left alone.
@@ -248,7 +254,7 @@ namespace EditorBase
     public void DeInit()
     {
       m_bIsInitialized = false;
-      Application.Idle -= new EventHandler(EnginePanel_Idle);
+      m_pFrameTimer.Stop();
 
       Form pForm = FindForm();
       if (pForm != null)

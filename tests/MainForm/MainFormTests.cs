@@ -10,9 +10,10 @@ namespace Tests.MainFormTests
     /// <summary>
     /// The main window's start: its construction and the Load handler run to their end, giving the
     /// menus, toolbar, the three docking panes and the 15 tool tabs with their panels, labelled from
-    /// the English table, with the loading splash opened and closed again.
+    /// the English table, with the loading splash opened and closed again. The window's panels use
+    /// the ShapeManager singleton, so the test runs in the EditorBase tests' collection.
     /// </summary>
-    [Collection("MainForm")]
+    [Collection("EditorBase")]
     public class MainFormTests
     {
         private static object GetField(Type pType, object pObject, string strName)
@@ -67,7 +68,9 @@ namespace Tests.MainFormTests
             }
             finally
             {
-                pForm.Hide();
+                // No window is left behind for the tests that follow; they get a fresh main window.
+                pForm.Close();
+                typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
         }
     }

@@ -2148,7 +2148,8 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// Puts the view back where a new map starts: the scene gets a fresh camera controller.
+        /// Puts the view back where a new map starts: the scene gets a fresh camera controller that
+        /// looks at the middle of the terrain.
         /// </summary>
         public void ResetCameraPosition()
         {
@@ -2156,7 +2157,11 @@ namespace MapEditor
             {
                 IntPtr pCamControllerSlot = m_pBaseScene.NativePointer + 380;
                 NativeHeap.Free((void*)Marshal.ReadIntPtr(pCamControllerSlot));
-                Marshal.WriteIntPtr(pCamControllerSlot, ScrollingCamController.Create());
+                IntPtr pCamController = ScrollingCamController.Create();
+                Marshal.WriteIntPtr(pCamControllerSlot, pCamController);
+
+                VisVector_cl* pTarget = pCamController.AsNative<ScrollingCamController>().Target;
+                pTarget->x = pTarget->y = m_pBaseScene.GetTerrain().MapSize * TerrainShape.TILE_SIZE * 0.5f;
             }
         }
 
@@ -2191,6 +2196,8 @@ namespace MapEditor
             m_pAtmospherePanel.OnSceneLoaded();
             m_pUnitPanel.OnSceneLoaded();
             m_pLayerViewPanel.OnSceneLoaded();
+            m_pVegetationPaintingPanel.OnSceneLoaded(m_pBaseScene);
+            m_pWaterEditorPanel.OnSceneLoaded(m_pBaseScene);
 
             UpdateLODScaling();
             UpdateMapLockButton();
@@ -2267,11 +2274,6 @@ namespace MapEditor
                     }
                     BaseScene.Init();
                     BaseScene.ImportFromGameData(strMapDirectory);
-
-                    EstateManager.Instance().OnAfterDeserialization();
-                    PlayerManager.Instance().OnAfterDeserialization();
-                    TeamManager.Instance().OnAfterDeserialization();
-                    ScenarioEditor.Instance().OnAfterDeserialization();
 
                     if (IsForbiddenToViewMap())
                     {

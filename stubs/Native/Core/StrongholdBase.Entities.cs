@@ -20,10 +20,13 @@ namespace StrongholdBase
         [FieldOffset(184)] public int m_iDefinitionHandle;
         [FieldOffset(0x1C0)] public uint m_VisFlags;
 
-        /// <summary>A visible entity of the named definition at the origin, scale 1.</summary>
+        private static long s_nLastGUID;
+
+        /// <summary>A visible entity of the named definition at the origin, scale 1, with a GUID of its own.</summary>
         public static GameEntity* Create(string strDefinition)
         {
             GameEntity* pEntity = (GameEntity*)NativeHeap.Alloc(sizeof(GameEntity));
+            pEntity->m_nGUID = ++s_nLastGUID;
             pEntity->m_iObjectType = VisObject3D_cl.OBJECT_ENTITY;
             pEntity->m_VisFlags = 0xFFFFFFFFu;
             pEntity->m_vPosition.w = 1f;
@@ -50,9 +53,12 @@ namespace StrongholdBase
             return m_nGUID;
         }
 
+        /// <summary>Later entities get GUIDs above every one set here, so a loaded map keeps them unique.</summary>
         public void SetUniqueID(long nGUID)
         {
             m_nGUID = nGUID;
+            if (nGUID > s_nLastGUID)
+                s_nLastGUID = nGUID;
         }
 
         public void SetVisibleFlags(uint uiFlags)
