@@ -14,7 +14,6 @@ using MapEditor.Scenario;
 using Ionic.Zip;
 using MapEditor.GenericHelper;
 using System.Collections;
-using System.Drawing.Imaging;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using Editor.Helper;
@@ -2318,18 +2317,10 @@ namespace MapEditor
                 }
                 SavingDialogRunner.AppendText("Scene saved", true, SavingDialog.ETextContext.GOOD);
 
-                // The briefing files are the ones Scene.ImportFromGameData reads back.
-                MissionBriefing pBriefing = ScenarioEditor.Instance().GetMissionBriefing();
-                if (pBriefing.SnapshotBitmap != null)
-                {
-                    pBriefing.SnapshotBitmap.Save(strMapDirectory + "briefing_screenshot.jpg", ImageFormat.Jpeg);
-                }
-                if (pBriefing.ArtBitmap != null)
-                {
-                    pBriefing.ArtBitmap.Save(strMapDirectory + "briefing_art.jpg", ImageFormat.Jpeg);
-                }
-                File.WriteAllText(strMapDirectory + "briefing_text.dat", pBriefing.Description);
-                SavingDialogRunner.AppendText("Mission briefing saved", true, SavingDialog.ETextContext.GOOD);
+                // The engine asks the scenario editor for the game's scenario script and header and
+                // the briefing files, which Scene.ImportFromGameData reads back.
+                ScenarioEditorCallbackHandler.WriteScenarioFiles(strMapDirectory);
+                SavingDialogRunner.AppendText("Scenario and mission briefing saved", true, SavingDialog.ETextContext.GOOD);
 
                 ArrayList arrFiles = new ArrayList();
                 Module1.BuildFileList(strMapDirectory, arrFiles);
