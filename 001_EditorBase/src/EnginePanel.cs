@@ -162,6 +162,7 @@ namespace EditorBase
       // Clearing these statics removes the gizmo and context for every panel, not just this one.
       sm_pGizmo                = null;
       m_pInteractionContext    = null;
+      m_pFrameTimer.Dispose();
 
       if (components != null) 
       {
