@@ -2,7 +2,6 @@
 // engine is absent): allocation, the main camera system, the world and its root object, screen metrics
 // (user32 GetSystemMetrics, which Mono's user32 lacks: App.config maps it to the NativeShim library), the
 // user data folder and the announcement callback handler.
-using System;
 using System.Runtime.InteropServices;
 
 namespace MapEditor

@@ -5,7 +5,6 @@
 // logic tiles; one terrain corner (height sample) sits at each tile corner.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml;
 using EditorBase;

@@ -298,19 +298,6 @@ namespace EditorBase
             NativeHeap.Free(pPath);
         }
 
-        /// <summary>
-        /// The ground point under the mouse in a view of the given size, through the current camera
-        /// controller (nothing is rendered: the view is mapped as seen from straight above); returns the
-        /// world units per pixel.
-        /// </summary>
-        public static float GetGroundPosition(int iMouseX, int iMouseY, int iViewWidth, int iViewHeight, VisVector_cl* pResult)
-        {
-            IntPtr pController = Editor.Helper.ScrollingCamController.Current;
-            if (pController == IntPtr.Zero)
-                pController = Editor.Helper.ScrollingCamController.Create();
-            return Editor.Helper.NativeHelpers.AsNative<Editor.Helper.ScrollingCamController>(pController).GetGroundPosition(iMouseX, iMouseY, iViewWidth, iViewHeight, pResult);
-        }
-
         /// <summary>The minimum corner of the box's hull; the maximum corner follows 16 bytes later.</summary>
         public static void* OrientedBoundingBox_GetMin(RalvoBex.OrientedBoundingBox* pBox)
         {

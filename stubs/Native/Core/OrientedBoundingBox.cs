@@ -1,7 +1,6 @@
 // Stand-in for the game library's RalvoBex::OrientedBoundingBox (the native libraries are absent): 116 bytes
 // holding centre, extents (full edge lengths), rotation and the axis-aligned hull around the rotated box
 // (hull min at +68, max at +84).
-using System;
 using System.Runtime.InteropServices;
 
 namespace RalvoBex

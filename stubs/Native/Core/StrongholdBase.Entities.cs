@@ -1,8 +1,7 @@
 // Stand-in for the game library's StrongholdBase::GameEntity, ConvexHull2D and MapSoundEmitter (the native
-// libraries are absent). A GameEntity is a VisBaseEntity_cl (same header and box offsets) plus its GUID and
-// definition name; without models every entity has a 100-unit box around its position, times its scaling.
+// libraries are absent). A GameEntity is a VisBaseEntity_cl (same header and box offsets) plus its GUID;
+// without models every entity has a 100-unit box around its position, times its scaling.
 // Its visibility flags sit at +0x1C0, where the map-marker code writes a pin entity's visibility.
-using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -17,7 +16,6 @@ namespace StrongholdBase
         [FieldOffset(112)] public VisBoundingBox_cl m_vBoundingBox;
         [FieldOffset(144)] public VisBoundingBox_cl m_vLocalBox;
         [FieldOffset(176)] public long m_nGUID;
-        [FieldOffset(184)] public int m_iDefinitionHandle;
         [FieldOffset(0x1C0)] public uint m_VisFlags;
 
         private static long s_nLastGUID;
@@ -32,20 +30,13 @@ namespace StrongholdBase
             pEntity->m_vPosition.w = 1f;
             pEntity->m_vScaling = new VisVector_cl { x = 1f, y = 1f, z = 1f, w = 1f };
             pEntity->m_vLocalBox = new VisBoundingBox_cl(-50f, -50f, -50f, 1f, 50f, 50f, 50f, 1f);
-            pEntity->m_iDefinitionHandle = NativeTable.Add(strDefinition);
             ((VisBaseEntity_cl*)pEntity)->UpdateBoundingBox();
             return pEntity;
         }
 
         public static void Destroy(GameEntity* pEntity)
         {
-            NativeTable.Remove(pEntity->m_iDefinitionHandle);
             NativeHeap.Free(pEntity);
-        }
-
-        public string GetDefinitionName()
-        {
-            return (string)NativeTable.Get(m_iDefinitionHandle);
         }
 
         public long GetUniqueID()
@@ -136,13 +127,6 @@ namespace StrongholdBase
         public int GetNumPoints()
         {
             return m_iNumPoints;
-        }
-
-        /// <summary>Hull point iIndex (z = 0).</summary>
-        public VisVector_cl GetPoint(int iIndex)
-        {
-            float* pXY = (float*)m_pPoints;
-            return new VisVector_cl { x = pXY[iIndex * 2], y = pXY[iIndex * 2 + 1], w = 1f };
         }
 
         private static float Cross(VisVector_cl o, VisVector_cl a, VisVector_cl b)

@@ -4,7 +4,6 @@
 // std::string the definition name is kept in.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Text;
 
 namespace std
 {
@@ -16,30 +15,6 @@ namespace std
         [FieldOffset(0)] public byte* m_pText;
         [FieldOffset(16)] public uint m_uSize;
         [FieldOffset(20)] public uint m_uCapacity;
-
-        public void Assign(string strText)
-        {
-            byte[] aBytes = Encoding.UTF8.GetBytes(strText);
-            if (m_uCapacity >= 16)
-                NativeHeap.Free(m_pText);
-            byte* pTarget;
-            if (aBytes.Length < 16)
-            {
-                m_uCapacity = 15;
-                fixed (byte* pBuffer = m_aBuffer)
-                    pTarget = pBuffer;
-            }
-            else
-            {
-                m_uCapacity = (uint)aBytes.Length;
-                m_pText = (byte*)NativeHeap.Alloc(aBytes.Length + 1);
-                pTarget = m_pText;
-            }
-            for (int i = 0; i < aBytes.Length; i++)
-                pTarget[i] = aBytes[i];
-            pTarget[aBytes.Length] = 0;
-            m_uSize = (uint)aBytes.Length;
-        }
     }
 }
 
@@ -52,14 +27,6 @@ namespace StrongholdBase
         [FieldOffset(0)] public VisVector_cl m_vPosition;
         [FieldOffset(16)] public int m_pEstate;
         [FieldOffset(32)] public long m_nID;
-
-        public static RenderableWallPoint* Create(VisVector_cl* pPosition, long nID)
-        {
-            RenderableWallPoint* pPoint = (RenderableWallPoint*)NativeHeap.Alloc(sizeof(RenderableWallPoint));
-            pPoint->m_vPosition = *pPosition;
-            pPoint->m_nID = nID;
-            return pPoint;
-        }
     }
 
     /// <summary>A wall line's data: its two connecting points at 0 and +4, ID at +32, flags at +56..+58.</summary>
@@ -92,20 +59,6 @@ namespace StrongholdBase
         [FieldOffset(4)] public int m_pDefinition;
         [FieldOffset(8)] public int m_iRefCount;
         [FieldOffset(12)] public int m_pEstate;
-
-        public static RenderableWallLine* Create(RenderableWallPoint* pPoint0, RenderableWallPoint* pPoint1, string strDefinition, long nID)
-        {
-            WallLineData* pData = (WallLineData*)NativeHeap.Alloc(sizeof(WallLineData));
-            pData->m_pConnectingPoint0 = (int)pPoint0;
-            pData->m_pConnectingPoint1 = (int)pPoint1;
-            pData->m_nID = nID;
-            WallLineDefinition* pDefinition = (WallLineDefinition*)NativeHeap.Alloc(sizeof(WallLineDefinition));
-            pDefinition->m_strName.Assign(strDefinition);
-            RenderableWallLine* pLine = (RenderableWallLine*)NativeHeap.Alloc(sizeof(RenderableWallLine));
-            pLine->m_pData = (int)pData;
-            pLine->m_pDefinition = (int)pDefinition;
-            return pLine;
-        }
 
         public void AddRef()
         {
