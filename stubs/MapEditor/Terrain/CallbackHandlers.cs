@@ -85,13 +85,13 @@ namespace MapEditor.TerrainHelper
             if (!VEditableTerrain.TakeModifiedRect(pTerrain, &xData.m_fMinX))
                 return;
             xData.m_pSender = (int)pTerrain;
-            ArrayList lstShapes = new ArrayList();
+            HashSet<object> setShapes = new HashSet<object>();
             IEnumerator itShapes = ShapeManager.Instance().Shapes;
             while (itShapes.MoveNext())
-                lstShapes.Add(itShapes.Current);
+                setShapes.Add(itShapes.Current);
             foreach (KeyValuePair<IntPtr, ITerrainChangeHandler> kv in new List<KeyValuePair<IntPtr, ITerrainChangeHandler>>(s_mapHandlers))
             {
-                if (lstShapes.Contains(kv.Value))
+                if (setShapes.Contains(kv.Value))
                     StrongholdEngine.Module1.TerrainCallbackHandlerFunction((TerrainCallbackHandler*)kv.Key, (IVisCallbackDataObject_cl*)&xData);
             }
         }

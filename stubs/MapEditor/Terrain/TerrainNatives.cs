@@ -78,9 +78,9 @@ namespace MapEditor
             return TerrainCallbackHandler.Construct(pMem, pShape);
         }
 
+        /// <summary>Nothing is rendered, so the terrain has no shaders to bring up to date.</summary>
         internal static unsafe void VTerrain_updateShaders(VEditableTerrain* pTerrain)
         {
-            VEditableTerrain.UpdateShaders(pTerrain);
         }
 
         internal static unsafe VUndoableSectorActionCollection* VUndoableSectorActionCollection_VUndoableSectorActionCollection(VUndoableSectorActionCollection* pCollection)
@@ -120,7 +120,7 @@ namespace MapEditor
 
         private static VEditableTerrain* CurrentTerrain()
         {
-            return (VEditableTerrain*)Module1.aqy(&Module1.aqx()->m_tEntityCategories, 0)->NativeTerrain;
+            return (VEditableTerrain*)SimInterface.getRoot();
         }
 
         /// <summary>The nodes grouped into lists of tiles that touch (diagonals count), in the order they are found.</summary>

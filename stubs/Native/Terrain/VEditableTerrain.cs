@@ -50,8 +50,6 @@ public unsafe partial struct VEditableTerrainSector
     [FieldOffset(4)] public int m_iSectorY;
     [FieldOffset(8)] public int m_pLightmap;
     [FieldOffset(12)] public int m_iLightmapSize;
-    /// <summary>Number of detail-texture channels the sector's shader blends (set by updateShaders).</summary>
-    [FieldOffset(16)] public int m_iShaderChannelCount;
 
     public VisSurface_cl* get_lightmap()
     {
@@ -458,29 +456,6 @@ public unsafe partial struct VEditableTerrain
         }
         pData.m_lstDecorations.RemoveAll(delegate (TerrainData.Decoration xDeco) { return GetSectorIndex(pTerrain, xDeco.m_fX, xDeco.m_fY) == iSector; });
         pData.m_lstDecorations.AddRange(xImage.m_lstDecorations);
-    }
-
-    /// <summary>Counts, per sector, the detail-texture channels that have weight in it.</summary>
-    public static void UpdateShaders(VEditableTerrain* pTerrain)
-    {
-        TerrainData pData = GetData(pTerrain);
-        int iV = pData.m_iTiles + 1;
-        for (int iSector = 0; iSector < GetSectorCount(pTerrain); iSector++)
-        {
-            int iX0, iY0, iX1, iY1;
-            GetSectorVertices(pTerrain, iSector, out iX0, out iY0, out iX1, out iY1);
-            int iUsed = 0;
-            foreach (byte[] abWeights in pData.m_mapWeights.Values)
-            {
-                bool bUsed = false;
-                for (int iY = iY0; iY < iY1 && !bUsed; iY++)
-                    for (int iX = iX0; iX < iX1 && !bUsed; iX++)
-                        bUsed = abWeights[iY * iV + iX] != 0;
-                if (bUsed)
-                    iUsed++;
-            }
-            GetSector(pTerrain, iSector)->m_iShaderChannelCount = iUsed;
-        }
     }
 
     /// <summary>Texture ID of the channel with the most weight at the tile's centre (-1 without channels).</summary>

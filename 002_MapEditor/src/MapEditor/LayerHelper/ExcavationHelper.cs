@@ -65,14 +65,14 @@ namespace MapEditor.LayerHelper
                     if (pOwner == null)
                     {
                         pOwner = (T)ShapeManager.Instance().Create(typeof(T), null, false);
-                        mapNewNodes[pOwner] = new List<LocationNode>();
                     }
-                    else if (!mapNewNodes.ContainsKey(pOwner))
+                    List<LocationNode> lstNodes;
+                    if (!mapNewNodes.TryGetValue(pOwner, out lstNodes))
                     {
-                        mapNewNodes[pOwner] = new List<LocationNode>();
+                        mapNewNodes[pOwner] = lstNodes = new List<LocationNode>();
                     }
                     mapClaimed[(iY << 16) | iX] = pOwner;
-                    mapNewNodes[pOwner].Add(pNode);
+                    lstNodes.Add(pNode);
                 }
             }
 
