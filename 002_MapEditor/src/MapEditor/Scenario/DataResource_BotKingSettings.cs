@@ -1138,25 +1138,25 @@ namespace MapEditor.Scenario
         };
 
         /// <summary>
-        /// Values of TimeOfDay, numbered as the engine numbers its times of day.
+        /// Values of TimeOfDay: the engine's times of day.
         /// </summary>
         public static class EToD
         {
-            public const int TOD_DAWN = 0;
-            public const int TOD_MIDDAY = 1;
-            public const int TOD_DUSK = 2;
-            public const int TOD_NIGHT = 3;
+            public const int TOD_DAWN = (int)DayDefinitions.TimeOfDay_e.TOD_DAWN;
+            public const int TOD_MIDDAY = (int)DayDefinitions.TimeOfDay_e.TOD_MIDDAY;
+            public const int TOD_DUSK = (int)DayDefinitions.TimeOfDay_e.TOD_DUSK;
+            public const int TOD_NIGHT = (int)DayDefinitions.TimeOfDay_e.TOD_NIGHT;
         }
 
         /// <summary>
-        /// Values of WeatherCondition, numbered as the engine numbers its weather conditions.
+        /// Values of WeatherCondition: the engine's weather conditions.
         /// </summary>
         public static class EWeatherCondition
         {
-            public const int WC_CLEAR = 0;
-            public const int WC_SUNNY = 1;
-            public const int WC_RAINY = 2;
-            public const int WC_STORMY = 3;
+            public const int WC_CLEAR = (int)WeatherManager.WeatherConditions_e.WC_CLEAR;
+            public const int WC_SUNNY = (int)WeatherManager.WeatherConditions_e.WC_SUNNY;
+            public const int WC_RAINY = (int)WeatherManager.WeatherConditions_e.WC_RAINY;
+            public const int WC_STORMY = (int)WeatherManager.WeatherConditions_e.WC_STORMY;
         }
 
 
