@@ -37,13 +37,13 @@ namespace EditorBase
         SetStyle(ControlStyles.UserPaint, true);
         SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 
-        // A timer on the panel's own thread invalidates it about 30 times a second, which keeps
-        // the panel repainting while the application is idle. (Mono raises Application.Idle on
-        // every UI thread and again after each paint, which starves its message queue.)
+        // Once Init has run, a timer on the panel's own thread invalidates it about 30 times a
+        // second, which keeps the panel repainting while the application is idle. (Mono raises
+        // Application.Idle on every UI thread and again after each paint, which starves its
+        // message queue.)
         m_pFrameTimer = new Timer();
         m_pFrameTimer.Interval = 33;
         m_pFrameTimer.Tick += new EventHandler(EnginePanel_Idle);
-        m_pFrameTimer.Start();
       }
       catch 
       {
@@ -236,8 +236,8 @@ namespace EditorBase
   public partial class EnginePanel
   {
     /// <summary>
-    /// Called once the panel sits in its form: creates the undo stack, takes the size and hooks
-    /// the form's activation. Nothing is rendered, so there is no engine to start.
+    /// Called once the panel sits in its form: creates the undo stack, takes the size, hooks the
+    /// form's activation and starts the frames. Nothing is rendered, so there is no engine to start.
     /// </summary>
     public void Init()
     {
@@ -250,6 +250,7 @@ namespace EditorBase
         pForm.Activated += new EventHandler(OnParentFormActivated);
 
       m_bIsInitialized = true;
+      m_pFrameTimer.Start();
     }
 
     public void DeInit()

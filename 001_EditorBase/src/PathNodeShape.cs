@@ -49,7 +49,7 @@ namespace EditorBase
 		/// </summary>
 		public unsafe PathNodeShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
 		{
-			m_pNativeInstance = (VisPathNode_cl*)VisionBase.VBaseAlloc_rel(sizeof(VisPathNode_cl));
+			Init();
 			InType = (VectorType_e)info.GetInt16("InType");
 			OutType = (VectorType_e)info.GetInt16("OutType");
 			m_eTransitionType = (PathNodeTransitionTypes_e)info.GetInt16("TransitionType");
