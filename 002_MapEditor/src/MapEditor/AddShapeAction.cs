@@ -3,7 +3,7 @@ using EditorBase;
 namespace MapEditor {
 	public class AddShapeAction : EditorAction {
 		/// <summary>
-		/// A static hook shared by every instance; Do raises it for each shape it adds.
+		/// A static hook shared by every instance; it is not raised in this class.
 		/// </summary>
 		public static ShapeEventHandler OnShapeAdded;
 		private string m_strDefinition;
@@ -36,10 +36,6 @@ namespace MapEditor {
 			}
 			this.m_iGUID = pShape.GUID;
 			ShapeManager.Instance().Add(pShape);
-			if (OnShapeAdded != null)
-			{
-				OnShapeAdded(pShape);
-			}
 		}
 		public override void Undo() 
 		{

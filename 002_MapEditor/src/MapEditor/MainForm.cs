@@ -2154,13 +2154,7 @@ namespace MapEditor
         {
             if (IsSceneLoaded())
             {
-                IntPtr pCamControllerSlot = m_pBaseScene.NativePointer + 380;
-                NativeHeap.Free((void*)Marshal.ReadIntPtr(pCamControllerSlot));
-                IntPtr pCamController = ScrollingCamController.Create();
-                Marshal.WriteIntPtr(pCamControllerSlot, pCamController);
-
-                VisVector_cl* pTarget = pCamController.AsNative<ScrollingCamController>().Target;
-                pTarget->x = pTarget->y = m_pBaseScene.GetTerrain().MapSize * TerrainShape.TILE_SIZE * 0.5f;
+                m_pBaseScene.ResetCamera();
             }
         }
 
@@ -2247,7 +2241,6 @@ namespace MapEditor
         /// </summary>
         private void OnMenuReloadResourcesClicked(object sender, EventArgs e)
         {
-            ResourceShapeManager.Instance().DeInit();
             ResourceShapeManager.Instance().Init();
         }
 

@@ -154,13 +154,11 @@ public class NavigationContext : EditorBase.InteractionContext, IDisposable
     }
 
     /// <summary>
-    /// A left press off the gizmo pans the camera. The press point is where the drag measures its
-    /// moves from.
+    /// A left press off the gizmo pans the camera; the drag measures its moves from the press point
+    /// that MouseDown has stored.
     /// </summary>
     protected void StartDraggingCamera(int iMouseX, int iMouseY)
     {
-        this.m_sMouseX = (short)iMouseX;
-        this.m_sMouseY = (short)iMouseY;
         this.m_bIsCameraMovementAllowed = true;
     }
 

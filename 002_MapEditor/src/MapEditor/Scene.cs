@@ -440,11 +440,20 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// The native scene with the 3D view's camera controller at +380, looking at the middle of the map
+        /// The native scene with the 3D view's camera controller at +380
         /// </summary>
         private unsafe void CreateNativeScene()
         {
             m_pNativeScene = (IntPtr)NativeHeap.Alloc(388);
+            ResetCamera();
+        }
+
+        /// <summary>
+        /// Gives the 3D view a fresh camera controller at +380, looking at the middle of the map
+        /// </summary>
+        public unsafe void ResetCamera()
+        {
+            NativeHeap.Free((void*)Marshal.ReadIntPtr(m_pNativeScene + 380));
             IntPtr pCamController = ScrollingCamController.Create();
             Marshal.WriteIntPtr(m_pNativeScene + 380, pCamController);
 

@@ -7,17 +7,6 @@ namespace MapEditor
 	/// </summary>
 	public class TransformShapeAction : EditorBase.EditorAction
 	{
-		/// <summary>
-		/// Records a transform the shape has already been given: its position, rotation and scale
-		/// from before the change are passed in, the ones it has now are read from the shape.
-		/// </summary>
-		public unsafe TransformShapeAction(EditorBase.Shape pShape, EditorBase.Vector3f vPreviousPosition, EditorBase.Matrix3x3 mPreviousRotation, EditorBase.Vector3f vPreviousScale)
-		{
-			m_iGUID = pShape.GUID;
-			m_pPreviousMatrix = BuildMatrix(vPreviousPosition, mPreviousRotation, vPreviousScale);
-			m_pMatrix = BuildMatrix(pShape.Position, pShape.Rotation, pShape.Scale);
-		}
-
 		public override unsafe void Do()
 		{
 			ApplyMatrix(m_pMatrix);
@@ -26,28 +15,6 @@ namespace MapEditor
 		public override unsafe void Undo()
 		{
 			ApplyMatrix(m_pPreviousMatrix);
-		}
-
-		/// <summary>
-		/// A row-major matrix holding the rotation with each column times that axis's scale, and the
-		/// position in [3], [7] and [11].
-		/// </summary>
-		private static unsafe VisMatrix4x4_cl* BuildMatrix(EditorBase.Vector3f vPosition, EditorBase.Matrix3x3 mRotation, EditorBase.Vector3f vScale)
-		{
-			float* m = (float*)Module1.VBaseAlloc_rel(64);
-			float[] afScale = { vScale.X, vScale.Y, vScale.Z };
-			for (int iRow = 0; iRow < 3; iRow++)
-			{
-				for (int iColumn = 0; iColumn < 3; iColumn++)
-				{
-					m[iRow * 4 + iColumn] = mRotation[iRow * 3 + iColumn] * afScale[iColumn];
-				}
-			}
-			m[3] = vPosition.X;
-			m[7] = vPosition.Y;
-			m[11] = vPosition.Z;
-			m[15] = 1f;
-			return (VisMatrix4x4_cl*)m;
 		}
 
 		/// <summary>
