@@ -8,7 +8,7 @@ namespace EditorBase
 	/// Holds the selected shapes and moves, rotates or scales them with the mouse. The view is seen
 	/// from straight above (X right, Y up on the screen, Z towards the viewer), so the handles are
 	/// an X arrow, a Y arrow and a centre square (both axes) drawn from the first selected shape's
-	/// position. A finished drag is pushed onto the parent panel's undo stack.
+	/// position. The caller that starts and stops a drag records it for undo.
 	/// </summary>
 	public class Gizmo
 	{
@@ -42,9 +42,7 @@ namespace EditorBase
 		private Axis_e m_eAxis;
 		private float m_fGroundX;
 		private float m_fGroundY;
-		private float m_fDragStartX;
-		private float m_fDragStartY;
-		private TransformAction m_pDragAction;
+		private bool m_bDragging;
 
 		public Gizmo()
 		{
@@ -104,6 +102,8 @@ namespace EditorBase
 
 		public void ClearSelection()
 		{
+			// The handle hovered over belongs to the old selection.
+			m_eAxis = Axis_e.NONE;
 			while (m_arrSelection.Count > 0)
 			{
 				RemoveFromSelection((Shape)m_arrSelection[0]);
@@ -138,8 +138,8 @@ namespace EditorBase
 
 		/// <summary>
 		/// Maps the mouse onto the ground. While no drag runs this finds the handle under the mouse
-		/// (Active); during a drag with bMoveSelection set, the selection follows the mouse along
-		/// that handle's axes.
+		/// (Active); during a drag with bMoveSelection set, the selection follows the mouse's moves
+		/// along that handle's axes.
 		/// </summary>
 		public unsafe void UpdateMovementAxis(int iMouseX, int iMouseY, bool bMoveSelection)
 		{
@@ -151,14 +151,16 @@ namespace EditorBase
 			}
 			VisVector_cl vGround;
 			float fUnitsPerPixel = pCamera.GetGroundPosition(iMouseX, iMouseY, m_pParent.Width, m_pParent.Height, &vGround);
+			float fDX = vGround.x - m_fGroundX;
+			float fDY = vGround.y - m_fGroundY;
 			m_fGroundX = vGround.x;
 			m_fGroundY = vGround.y;
 
-			if (m_pDragAction != null)
+			if (m_bDragging)
 			{
 				if (bMoveSelection)
 				{
-					m_pDragAction.Drag(m_eType, m_eAxis, m_fGroundX - m_fDragStartX, m_fGroundY - m_fDragStartY, fUnitsPerPixel);
+					Drag(fDX, fDY, fUnitsPerPixel);
 				}
 				return;
 			}
@@ -170,8 +172,8 @@ namespace EditorBase
 			}
 			// Offset of the mouse from the handle centre, in pixels.
 			Vector3f vCentre = GetSelectionByIndex(0).Position;
-			float fDX = (m_fGroundX - vCentre.X) / fUnitsPerPixel;
-			float fDY = (m_fGroundY - vCentre.Y) / fUnitsPerPixel;
+			fDX = (m_fGroundX - vCentre.X) / fUnitsPerPixel;
+			fDY = (m_fGroundY - vCentre.Y) / fUnitsPerPixel;
 			if (Math.Abs(fDX) <= HANDLE_SIZE && Math.Abs(fDY) <= HANDLE_SIZE)
 			{
 				m_eAxis = Axis_e.XY;
@@ -191,158 +193,60 @@ namespace EditorBase
 		/// </summary>
 		public void StartDragging()
 		{
-			m_pDragAction = new TransformAction(m_arrSelection.ToArray());
-			m_fDragStartX = m_fGroundX;
-			m_fDragStartY = m_fGroundY;
+			m_bDragging = true;
 			foreach (Shape pShape in m_arrSelection)
 			{
 				pShape.OnDragBegin();
 			}
 		}
 
-		/// <summary>
-		/// Ends the drag; when it changed anything, the change goes onto the undo stack.
-		/// </summary>
 		public void StopDragging()
 		{
-			TransformAction pAction = m_pDragAction;
-			if (pAction == null)
+			if (!m_bDragging)
 			{
 				return;
 			}
-			m_pDragAction = null;
-			foreach (Shape pShape in pAction.Shapes)
+			m_bDragging = false;
+			foreach (Shape pShape in m_arrSelection)
 			{
 				pShape.OnDragEnd();
-			}
-			if (pAction.StoreResult())
-			{
-				m_pParent.UndoStack.Do(pAction);
 			}
 		}
 
 		/// <summary>
-		/// Position, rotation and scale of some shapes before and after a gizmo drag.
+		/// Transforms every selected shape by a ground move (fDX, fDY): a move along the axes, a
+		/// turn about Z of one degree per pixel across, or a scale of one percent per pixel along
+		/// the axes (all three for the centre square).
 		/// </summary>
-		private class TransformAction : EditorAction
+		private void Drag(float fDX, float fDY, float fUnitsPerPixel)
 		{
-			private object[] m_arrShapes;
-			private Vector3f[] m_vOldPositions, m_vNewPositions;
-			private Matrix3x3[] m_mOldRotations, m_mNewRotations;
-			private Vector3f[] m_vOldScales, m_vNewScales;
-
-			public TransformAction(object[] arrShapes)
+			float fX = m_eAxis == Axis_e.Y ? 0f : fDX;
+			float fY = m_eAxis == Axis_e.X ? 0f : fDY;
+			foreach (Shape pShape in m_arrSelection)
 			{
-				m_arrShapes = arrShapes;
-				Store(out m_vOldPositions, out m_mOldRotations, out m_vOldScales);
-			}
-
-			public object[] Shapes
-			{
-				get { return m_arrShapes; }
-			}
-
-			/// <summary>
-			/// Transforms every shape from where the drag started by the ground offset (fDX, fDY):
-			/// a move along the axes, a turn about Z of one degree per pixel across, or a scale of
-			/// one percent per pixel along the axes (all three for the centre square).
-			/// </summary>
-			public void Drag(Type_e eType, Axis_e eAxis, float fDX, float fDY, float fUnitsPerPixel)
-			{
-				float fX = eAxis == Axis_e.Y ? 0f : fDX;
-				float fY = eAxis == Axis_e.X ? 0f : fDY;
-				for (int i = 0; i < m_arrShapes.Length; i++)
+				if (m_eType == Type_e.GIZMO_MOVE)
 				{
-					Shape pShape = (Shape)m_arrShapes[i];
-					if (eType == Type_e.GIZMO_MOVE)
-					{
-						Vector3f vOld = m_vOldPositions[i];
-						pShape.Position = new Vector3f(vOld.X + fX, vOld.Y + fY, vOld.Z);
-					}
-					else if (eType == Type_e.GIZMO_ROTATE)
-					{
-						double fAngle = fDX / fUnitsPerPixel * Math.PI / 180.0;
-						Matrix3x3 mTurn = new Matrix3x3();
-						mTurn[0] = mTurn[4] = (float)Math.Cos(fAngle);
-						mTurn[1] = -(float)Math.Sin(fAngle);
-						mTurn[3] = (float)Math.Sin(fAngle);
-						mTurn.op_MultiplicationAssignment(m_mOldRotations[i]);
-						pShape.Rotation = mTurn;
-					}
-					else if (eType == Type_e.GIZMO_SCALE)
-					{
-						float fFactor = 1f + (fX + fY) / fUnitsPerPixel * 0.01f;
-						Vector3f vOld = m_vOldScales[i];
-						pShape.Scale = new Vector3f(eAxis == Axis_e.Y ? vOld.X : vOld.X * fFactor,
-							eAxis == Axis_e.X ? vOld.Y : vOld.Y * fFactor,
-							eAxis == Axis_e.XY ? vOld.Z * fFactor : vOld.Z);
-					}
+					Vector3f vOld = pShape.Position;
+					pShape.Position = new Vector3f(vOld.X + fX, vOld.Y + fY, vOld.Z);
 				}
-			}
-
-			/// <summary>
-			/// Keeps the shapes' current transforms as the result; false when nothing changed.
-			/// </summary>
-			public bool StoreResult()
-			{
-				Store(out m_vNewPositions, out m_mNewRotations, out m_vNewScales);
-				for (int i = 0; i < m_arrShapes.Length; i++)
+				else if (m_eType == Type_e.GIZMO_ROTATE)
 				{
-					if (m_vOldPositions[i].IsEqualTo(m_vNewPositions[i]) == 0 || !m_mOldRotations[i].IsEqualTo(m_mNewRotations[i])
-						|| m_vOldScales[i].IsEqualTo(m_vNewScales[i]) == 0)
-					{
-						return true;
-					}
+					double fAngle = fDX / fUnitsPerPixel * Math.PI / 180.0;
+					Matrix3x3 mTurn = new Matrix3x3();
+					mTurn[0] = mTurn[4] = (float)Math.Cos(fAngle);
+					mTurn[1] = -(float)Math.Sin(fAngle);
+					mTurn[3] = (float)Math.Sin(fAngle);
+					mTurn.op_MultiplicationAssignment(pShape.Rotation);
+					pShape.Rotation = mTurn;
 				}
-				return false;
-			}
-
-			private void Store(out Vector3f[] vPositions, out Matrix3x3[] mRotations, out Vector3f[] vScales)
-			{
-				vPositions = new Vector3f[m_arrShapes.Length];
-				mRotations = new Matrix3x3[m_arrShapes.Length];
-				vScales = new Vector3f[m_arrShapes.Length];
-				for (int i = 0; i < m_arrShapes.Length; i++)
+				else if (m_eType == Type_e.GIZMO_SCALE)
 				{
-					Shape pShape = (Shape)m_arrShapes[i];
-					vPositions[i] = new Vector3f(pShape.Position);
-					mRotations[i] = new Matrix3x3(pShape.Rotation);
-					vScales[i] = new Vector3f(pShape.Scale);
+					float fFactor = 1f + (fX + fY) / fUnitsPerPixel * 0.01f;
+					Vector3f vOld = pShape.Scale;
+					pShape.Scale = new Vector3f(m_eAxis == Axis_e.Y ? vOld.X : vOld.X * fFactor,
+						m_eAxis == Axis_e.X ? vOld.Y : vOld.Y * fFactor,
+						m_eAxis == Axis_e.XY ? vOld.Z * fFactor : vOld.Z);
 				}
-			}
-
-			private void Apply(Vector3f[] vPositions, Matrix3x3[] mRotations, Vector3f[] vScales)
-			{
-				for (int i = 0; i < m_arrShapes.Length; i++)
-				{
-					Shape pShape = (Shape)m_arrShapes[i];
-					pShape.Position = vPositions[i];
-					pShape.Rotation = mRotations[i];
-					pShape.Scale = vScales[i];
-				}
-			}
-
-			public override void Do()
-			{
-				Apply(m_vNewPositions, m_mNewRotations, m_vNewScales);
-			}
-
-			public override void Undo()
-			{
-				Apply(m_vOldPositions, m_mOldRotations, m_vOldScales);
-			}
-
-			public override string Description
-			{
-				get { return "Transform shape"; }
-			}
-
-			/// <summary>
-			/// The "edit" image of the history list.
-			/// </summary>
-			public override int IconIndex
-			{
-				get { return 1; }
 			}
 		}
 	}

@@ -48,9 +48,7 @@ namespace EditorBase
 				m_sMouseX = (short)args.X;
 				m_sMouseY = (short)args.Y;
 	        
-				// Only a horizontal change sets the moved flag. A purely vertical move leaves it
-				// false.
-				if (m_sMouseX != m_sOldMouseX) 
+				if (m_sMouseX != m_sOldMouseX || m_sMouseY != m_sOldMouseY) 
 					m_bMouseHasMoved = true;
 			}
 		}

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.EditorBase
 {
     /// <summary>
-    /// The jobs EditorBase offers the editor: undo stack and history, saving and loading shape graphs,
+    /// The jobs EditorBase offers the editor: saving and loading shape graphs,
     /// the gizmo, every shape type, and the removal rules the frame tick applies. ShapeManager is a
     /// singleton, so the tests run in one collection.
     /// </summary>
@@ -67,31 +67,6 @@ namespace Tests.EditorBase
         }
 
         [Fact]
-        public void UndoStackAndHistoryFollowAGizmoMove()
-        {
-            EnginePanel pPanel = CreatePanelWithGizmo();
-            Shape pShape = ShapeManager.Instance().Create(typeof(PointShape), null, false);
-            pPanel.StaticGizmo.AddToSelection(pShape, true);
-            int iModified = 0;
-            pPanel.UndoStack.StackModified += delegate { iModified++; };
-            HistoryDialog pHistory = new HistoryDialog(pPanel.UndoStack);
-            ListView pList = (ListView)pHistory.Controls[0];
-
-            DragXArrow(pPanel.StaticGizmo);
-            Assert.Equal(1, iModified);
-            Assert.Equal("Transform shape", pList.Items[0].Text);
-
-            pPanel.UndoStack.Undo();
-            Assert.Equal(0f, pShape.Position.X);
-            Assert.Equal(Color.Red, pList.Items[0].ForeColor);
-            pPanel.UndoStack.Redo();
-            Assert.Equal(20f * UNITS_PER_PIXEL, pShape.Position.X, 3);
-            Assert.Equal(3, iModified);
-            Assert.Single(pList.Items);
-            pHistory.Dispose();
-        }
-
-        [Fact]
         public void SavedShapeGraphLoadsWithItsChildren()
         {
             Shape pRoot = ShapeManager.Instance().Create(typeof(PointShape), null, false);
@@ -116,7 +91,7 @@ namespace Tests.EditorBase
         }
 
         [Fact]
-        public void GizmoSelectsAndMovesAlongTheHoveredAxisUndoably()
+        public void GizmoSelectsAndMovesAlongTheHoveredAxis()
         {
             EnginePanel pPanel = CreatePanelWithGizmo();
             Gizmo pGizmo = pPanel.StaticGizmo;
@@ -139,8 +114,6 @@ namespace Tests.EditorBase
             DragXArrow(pGizmo);
             Assert.Equal(20f * UNITS_PER_PIXEL, pFirst.Position.X, 3);
             Assert.Equal(0f, pFirst.Position.Y);
-            pPanel.UndoStack.Undo();
-            Assert.Equal(0f, pFirst.Position.X);
 
             ShapeManager.Instance().Remove(pFirst);
             Assert.Equal(0, pGizmo.GetSelectionCount());

@@ -21,6 +21,12 @@ namespace MapEditor
 		/// </summary>
 		public override void Do()
 		{						
+			// A shape deleted while the mouse places it is placed no more.
+			if (MainForm.Instance().GetPlacingShape() == m_pShape)
+			{
+				MainForm.Instance().SetPlacingShape(null);
+			}
+
 			EditorBase.ShapeManager.Instance().Remove(m_pShape, EditorBase.ShapeRemovalMethod_e.ShapeRemoval_STANDARD);
 
 			m_pShape.OnDeleted();

@@ -145,6 +145,11 @@ namespace MapEditor
          **/
         public void CloseScene()
         {
+            // The map's edits and the shape being placed go with it.
+            RemovePlacingShapeFromScene();
+            m_pEnginePanel.UndoStack.Stack.Clear();
+            m_pEnginePanel.UndoStack.UndoneStack.Clear();
+
             m_pTerrainPaintingPanel.OnSceneUnloading();
             m_pCameraPanel.OnSceneUnloading();
             m_pFactionsPanel.OnSceneUnloading();
@@ -230,6 +235,9 @@ namespace MapEditor
         {
             if (m_pPlacingShape != null)
             {
+                // The shape stays where the mouse put it, as a step that can be undone.
+                m_pEnginePanel.UndoStack.Do(new AddShapeAction(m_pPlacingShape));
+
                 Shape pNewShape;
                 if (m_pPlacingShape.GetType() == typeof(ResourceShape))
                 {

@@ -101,7 +101,7 @@ namespace MapEditor
 
             public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel pPanel)
             {
-                return new DockPanel.AutoHideWindowControl(pPanel);
+                return new AutoHideWindow(pPanel);
             }
 
             public DockWindow CreateDockWindow(DockPanel pPanel, DockState eDockState)
@@ -147,6 +147,47 @@ namespace MapEditor
         {
             public Window(DockPanel pPanel, DockState eDockState) : base(pPanel, eDockState)
             {
+            }
+        }
+
+        /// <summary>
+        /// The window an auto-hidden pane slides out in: the package's control, which leaves the
+        /// layout to the theme. The active pane takes the displaying part, the splitter the edge
+        /// towards the panel's middle, and the other panes wait out of sight.
+        /// </summary>
+        private class AutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public AutoHideWindow(DockPanel pPanel) : base(pPanel)
+            {
+            }
+
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                Rectangle rectDisplaying = DisplayingRectangle;
+                switch (DockState)
+                {
+                    case DockState.DockLeftAutoHide:
+                        m_splitter.Bounds = new Rectangle(rectDisplaying.Right, 0, ClientSize.Width - rectDisplaying.Width, ClientSize.Height);
+                        break;
+                    case DockState.DockRightAutoHide:
+                        m_splitter.Bounds = new Rectangle(0, 0, rectDisplaying.X, ClientSize.Height);
+                        break;
+                    case DockState.DockTopAutoHide:
+                        m_splitter.Bounds = new Rectangle(0, rectDisplaying.Bottom, ClientSize.Width, ClientSize.Height - rectDisplaying.Height);
+                        break;
+                    default:
+                        m_splitter.Bounds = new Rectangle(0, 0, ClientSize.Width, rectDisplaying.Y);
+                        break;
+                }
+                foreach (Control pControl in Controls)
+                {
+                    DockPane pPane = pControl as DockPane;
+                    if (pPane != null)
+                    {
+                        pPane.Bounds = pPane == ActivePane ? rectDisplaying : new Rectangle(-rectDisplaying.Width, rectDisplaying.Y, rectDisplaying.Width, rectDisplaying.Height);
+                    }
+                }
+                base.OnLayout(e);
             }
         }
 
