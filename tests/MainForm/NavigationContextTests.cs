@@ -142,8 +142,11 @@ namespace Tests.MainFormTests
         {
             MapMarkerShape pMarker = (MapMarkerShape)ShapeManager.Instance().Create(typeof(MapMarkerShape), new object[] { 1, 2 }, false);
             m_pForm.SetPlacingShape(pMarker);
-            VisVector_cl vGround = Ground(200, 150);
 
+            // A drag, even straight down, pans and places nothing.
+            Drag(MouseButtons.Left, 200, 100, 200, 150);
+            Assert.Same(pMarker, m_pForm.GetPlacingShape());
+            VisVector_cl vGround = Ground(200, 150);
             Click(200, 150);
             Assert.Null(m_pForm.GetPlacingShape());
             Assert.Equal(vGround.x, pMarker.Position.X, 1);
