@@ -41,7 +41,12 @@ namespace MapEditor {
 				{
 					this.m_pPrimaryEstate = null;
 				}
-				pEstate.OwningPlayer = null;
+				// An estate that stays goes to the neutral player; one removed from the system
+				// goes to no player.
+				if (!bRemoveFromSystem)
+				{
+					pEstate.OwningPlayer = null;
+				}
 				this.m_pNativeInstance->RemoveEstate(pEstate.NativeInstance);
 				if (bRemoveFromSystem)
 				{

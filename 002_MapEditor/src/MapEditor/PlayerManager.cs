@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization;
+using System.Xml;
 using StrongholdBase;
 using MapEditor.Scenario;
 
@@ -270,15 +271,21 @@ namespace MapEditor {
 		/// <summary>
 		/// Creates the players of a new map: iMAX_PLAYER_COUNT players with IDs from 1 and the
 		/// colours of the colour list, the first one human and local, and new neutral and hostile
-		/// players. Each gets a primary estate.
+		/// players. Each gets a primary estate, and each of the numbered players the first lord of
+		/// its type in the lords file, the one the players tab shows for it.
 		/// </summary>
 		public void CreatePlayers()
 		{
 			this.DisposeNeutralAndHostilePlayers();
+			XmlDocument pLords = new XmlDocument();
+			pLords.XmlResolver = null;
+			pLords.Load(Util.GEtEmbdededResource(Util.GetDataFilePath("editor_data/lords.xml")));
 			for (int i = 0; i < PlayerManager.iMAX_PLAYER_COUNT; i++)
 			{
 				Player pPlayer = new Player((uint)(i + 1), (uint)i, "Player " + (i + 1), this.m_lstColors[i]);
 				pPlayer.Control = (i == 0) ? PlayerControl_e.HUMAN : PlayerControl_e.COMPUTER;
+				XmlElement pLord = (XmlElement)pLords.SelectSingleNode("/*/player_type[@type='" + ((i == 0) ? "Human" : "AI") + "']/lord");
+				pPlayer.LordDefinition = pLord.GetAttribute("entityDefinition");
 				this.m_lstPlayers.Add(pPlayer);
 			}
 			this.m_pLocalPlayer = this.m_lstPlayers[0];

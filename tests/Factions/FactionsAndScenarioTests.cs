@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters;
+using System.Runtime.Serialization.Formatters.Soap;
+using System.Windows.Forms;
+using EditorBase;
+using MapEditor;
+using MapEditor.Scenario;
+using Xunit;
+using EParamType = MapEditor.Scenario.ParameterTemplate.EParamType;
+
+namespace Tests.FactionsTests
+{
+    /// <summary>
+    /// Players, estates and scenario events on a new map made through File → New. The main window is
+    /// a singleton, so the tests run in the EditorBase tests' collection.
+    /// </summary>
+    [Collection("EditorBase")]
+    public class FactionsAndScenarioTests : IDisposable
+    {
+        private readonly MainForm m_pForm;
+
+        public FactionsAndScenarioTests()
+        {
+            m_pForm = MainForm.Instance();
+            m_pForm.Show();
+            Application.DoEvents();
+            Invoke("OnMenuNewClicked", "NewMapDialog");
+        }
+
+        public void Dispose()
+        {
+            m_pForm.SceneDirty = false;
+            m_pForm.Close();
+            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        /// <summary>Runs a menu handler of the main window, accepting the modal dialog of the given type it opens.</summary>
+        private void Invoke(string strHandler, string strDialogType)
+        {
+            using (Timer pTimer = new Timer { Interval = 100 })
+            {
+                pTimer.Tick += delegate
+                {
+                    foreach (Form pDialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == strDialogType).ToArray())
+                    {
+                        if (pDialog.AcceptButton != null)
+                            pDialog.AcceptButton.PerformClick();
+                        else
+                            pDialog.DialogResult = DialogResult.OK;
+                    }
+                };
+                pTimer.Start();
+                typeof(MainForm).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
+            }
+        }
+
+        [Fact]
+        public void NewMapPlayersCarryTheFirstLordOfTheirType()
+        {
+            List<Player> lstPlayers = ((IEnumerator)PlayerManager.Instance().GetPlayerList()).AsEnumerable<Player>().ToList();
+            Assert.Equal(8, lstPlayers.Count);
+            Assert.Equal("LordHuman01", lstPlayers[0].LordDefinition);
+            Assert.All(lstPlayers.Skip(1), p => Assert.Equal("LordAI01", p.LordDefinition));
+        }
+
+        [Fact]
+        public void RemovedEstateLeavesEveryPlayerAndTheMapSavesAndOpens()
+        {
+            Player pOwner = PlayerManager.Instance().GetDefaultPlayer();
+            Player pNeutral = PlayerManager.Instance().GetNeutralPlayer();
+            Estate pEstate = EstateManager.Instance().CreateNewEstate(pOwner);
+            InstancedGameEntityShape pShape = new InstancedGameEntityShape();
+            pShape.DefinitionName = "RoundTower01";
+            pShape.Estate = pEstate;
+            ShapeManager.Instance().Add(pShape);
+
+            // What Remove on the Estates tab does.
+            pEstate.OwningPlayer.RemoveEstate(pEstate, true);
+            Assert.Same(EstateManager.Instance().GetDefaultEstate(), pShape.Estate);
+            Assert.Equal(1u, pOwner.GetEstateCount());
+            Assert.Equal(1u, pNeutral.GetEstateCount());
+
+            string strPath = Path.Combine(Path.GetTempPath(), "estate_removed_test.shmap");
+            File.Delete(strPath);
+            m_pForm.MapPath = strPath;
+            typeof(MainForm).GetMethod("OnMenuSaveClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
+            SavingDialog pSavingDialog = SavingDialog.GetActiveDialog();
+            pSavingDialog.Invoke(new MethodInvoker(pSavingDialog.Close));
+            Assert.True(File.Exists(strPath));
+
+            OpenFileDialog pOpenDialog = (OpenFileDialog)typeof(MainForm).GetField("openSceneDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_pForm);
+            pOpenDialog.FileName = strPath;
+            Invoke("OnMenuOpenClicked", "DialogForm");
+            Assert.Equal(strPath, m_pForm.MapPath);
+            InstancedGameEntityShape pOpened = null;
+            IEnumerator itShapes = ShapeManager.Instance().Shapes;
+            while (itShapes.MoveNext())
+                pOpened = (itShapes.Current as InstancedGameEntityShape) ?? pOpened;
+            Assert.NotSame(pShape, pOpened);
+            Assert.Same(EstateManager.Instance().GetDefaultEstate(), pOpened.Estate);
+            Assert.Equal(10, EstateManager.Instance().GetEstateArray().Length);
+            File.Delete(strPath);
+        }
+
+        [Fact]
+        public void EventWithEveryParameterTypeSurvivesScenarioExportAndImport()
+        {
+            ScenarioEditor pEditor = ScenarioEditor.Instance();
+            Event pEvent = new Event();
+            for (int i = 0; pEditor.GetTriggerTemplateFromIndex(i) != null; i++)
+                pEvent.GetNewTrigger(i);
+            for (int i = 0; pEditor.GetActionTemplateFromIndex(i) != null; i++)
+                pEvent.GetNewAction(i);
+
+            // Each parameter set away from its default to a value its control could give.
+            IEnumerable<Parameter> Params(Event e) => ((IEnumerator)e.GetTriggerEnumerator()).AsEnumerable<EventUnit>()
+                .Concat(((IEnumerator)e.GetActionEnumerator()).AsEnumerable<EventUnit>())
+                .SelectMany(u => ((IEnumerator)u.ParamList).AsEnumerable<Parameter>());
+            foreach (Parameter pParam in Params(pEvent))
+            {
+                switch (pParam.Template.ParamType)
+                {
+                    case EParamType.PARAM_FLOAT: pParam.ValueFloat = pParam.Template.MaxValue.F; break;
+                    case EParamType.PARAM_BOOLEAN: pParam.ValueBoolean = !pParam.ValueBoolean; break;
+                    case EParamType.PARAM_MAP_MARKER_PICKER: pParam.ValueInt = 19; break;
+                    case EParamType.PARAM_ESTATE_PICKER: pParam.ValueInt = 3; break;
+                    case EParamType.PARAM_HUMAN_PLAYER_PICKER: pParam.ValueInt = 1; break;
+                    case EParamType.PARAM_PLAYER_PICKER: case EParamType.PARAM_COMPUTER_PLAYER_PICKER: pParam.ValueInt = 4; break;
+                    case EParamType.PARAM_OBJECTIVE_PICKER: pParam.ValueInt = pEvent.ID; break;
+                    case EParamType.PARAM_OPTION_PICKER: pParam.ValueInt = 2; break;
+                    case EParamType.PARAM_INVASION_NAME_EDITOR: case EParamType.PARAM_INVASION_NAME_PICKER: pParam.ValueString = "NORTH"; break;
+                    default: pParam.ValueInt = pParam.Template.MaxValue.I; break;
+                }
+            }
+            pEditor.AddEvent(pEvent);
+            string strScript = pEvent.GenerateScript(0);
+            Assert.Contains("GetTroopCount(4) / 500", strScript);
+
+            // Exported and imported as File → Export Scenario and File → Import Scenario do.
+            SoapFormatter pFormatter = new SoapFormatter();
+            pFormatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            pFormatter.TypeFormat = FormatterTypeStyle.TypesWhenNeeded;
+            pFormatter.Binder = new DeserializationBinder();
+            MemoryStream pStream = new MemoryStream();
+            pFormatter.Serialize(pStream, new ScenarioEditorSoapWrapper());
+            pEditor.RemoveEvent(pEvent);
+            pStream.Position = 0;
+            pFormatter.Deserialize(pStream);
+
+            Event pImported = Assert.Single(((IEnumerator)pEditor.GetEventEnum()).AsEnumerable<Event>());
+            Assert.Equal((int)EParamType.PARAM_COUNT, Params(pImported).Select(p => p.Template.ParamType).Distinct().Count());
+            Assert.Equal(strScript, pImported.GenerateScript(0));
+        }
+    }
+
+    internal static class EnumeratorExtensions
+    {
+        public static IEnumerable<T> AsEnumerable<T>(this IEnumerator itItems)
+        {
+            while (itItems.MoveNext())
+                yield return (T)itItems.Current;
+        }
+    }
+}
