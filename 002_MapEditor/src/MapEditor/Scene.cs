@@ -33,6 +33,15 @@ namespace MapEditor
 		private	string		m_strSceneName;
         private EventHandler m_pTickEventHandler;
 
+        // files in the map folder that hold what the native side keeps of the map: the camera nodes
+        // and the markers' fireworks settings
+        private const string CAMERA_NODES_FILE = "camera_nodes.dat";
+        private const string FIREWORKS_FILE = "fireworks.dat";
+        // set while loading: the map folder and the shapes read, whose native parts are read once
+        // they are complete
+        private string m_strMapDirectory;
+        private ArrayList m_lstLoadedShapes = new ArrayList();
+
 		public Scene ()
 		{
 		
@@ -212,6 +221,10 @@ namespace MapEditor
             CreateNativeScene();
             InitLayerManagers();
 
+            // The world shows the new map's time of day and weather, as it does an opened map's.
+            MainForm.Instance().UpdateTimeOfDay(false);
+            MainForm.Instance().UpdateWeatherCondition();
+
             if (OnAfterMapCreated != null)
             {
                 OnAfterMapCreated(this, EventArgs.Empty);
@@ -220,7 +233,7 @@ namespace MapEditor
 
         /// <summary>
         /// Reads a scene written by GetObjectData; the context names the map folder that holds the
-        /// terrain's file. Like a new scene, it still needs Init.
+        /// terrain's, the camera nodes' and the fireworks' files. Like a new scene, it still needs Init.
         /// </summary>
         protected Scene(SerializationInfo info, StreamingContext ctxt)
         {
@@ -232,8 +245,9 @@ namespace MapEditor
             int iShapeCount = info.GetInt32("ShapeCount");
             for (int i = 0; i < iShapeCount; ++i)
             {
-                info.GetValue("Shape" + i, typeof(Shape));
+                m_lstLoadedShapes.Add(info.GetValue("Shape" + i, typeof(Shape)));
             }
+            m_strMapDirectory = (string)ctxt.Context;
 
             EstateManager.Instance().DeserializeData(info, ctxt);
             PlayerManager.Instance().DeserializeData(info, ctxt);
@@ -244,10 +258,11 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// Writes the terrain, every saveable top-level shape and the managers' data; the terrain writes
-        /// its own file into the map folder the context names
+        /// Writes the terrain, every saveable top-level shape and the managers' data; the terrain, the
+        /// camera nodes and the markers' fireworks settings go to their own files in the map folder the
+        /// context names
         /// </summary>
-        public void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+        public unsafe void GetObjectData(SerializationInfo info, StreamingContext ctxt)
         {
             info.AddValue("Scene_Version", (short)1);
             info.AddValue("SceneName", m_strSceneName);
@@ -274,18 +289,25 @@ namespace MapEditor
             PlayerManager.Instance().SerializeData(info, ctxt);
             TeamManager.Instance().SerializeData(info, ctxt);
             ScenarioEditor.Instance().SerializeData(info, ctxt);
+
+            MainForm.Instance().GetCameraSystem()->SaveToFile(Path.Combine((string)ctxt.Context, CAMERA_NODES_FILE));
+            StrongholdBase.MapMarker.SaveFireworksToFile(GetNativeMarkers(lstShapes), Path.Combine((string)ctxt.Context, FIREWORKS_FILE));
         }
 
         /// <summary>
-        /// Runs once the whole map is read: the managers finish their data, and the view and the
-        /// excavation managers are set up for the terrain
+        /// Runs once the whole map is read: the managers finish their data, the camera nodes and the
+        /// markers' fireworks settings are read, and the view and the excavation managers are set up
+        /// for the terrain
         /// </summary>
-        public void OnDeserialization(object sender)
+        public unsafe void OnDeserialization(object sender)
         {
             EstateManager.Instance().OnAfterDeserialization();
             PlayerManager.Instance().OnAfterDeserialization();
             TeamManager.Instance().OnAfterDeserialization();
             ScenarioEditor.Instance().OnAfterDeserialization();
+
+            MainForm.Instance().GetCameraSystem()->LoadFromFile(Path.Combine(m_strMapDirectory, CAMERA_NODES_FILE));
+            StrongholdBase.MapMarker.LoadFireworksFromFile(GetNativeMarkers(m_lstLoadedShapes), Path.Combine(m_strMapDirectory, FIREWORKS_FILE));
 
             CreateNativeScene();
             InitLayerManagers();
@@ -429,6 +451,23 @@ namespace MapEditor
                     pRiver.UpdateRiverGrid();
                 }
             }
+        }
+
+        /// <summary>
+        /// The addresses of the native markers of the map markers among the shapes
+        /// </summary>
+        private static unsafe List<int> GetNativeMarkers(ArrayList lstShapes)
+        {
+            List<int> lstMarkers = new List<int>();
+            foreach (object pShape in lstShapes)
+            {
+                MapMarkerShape pMarker = pShape as MapMarkerShape;
+                if (pMarker != null)
+                {
+                    lstMarkers.Add((int)pMarker.NativeInstance);
+                }
+            }
+            return lstMarkers;
         }
 
         private static unsafe void SetLayerBits(StrongholdBase.Layer* pLayer, List<LayerHelper.LocationNode> lstNodes, byte uBits)

@@ -1,9 +1,11 @@
 // Stand-in for the editor's native camera pieces (the native engine is absent): the scrolling camera
 // controller that orbits a target point (Editor.Helper.ScrollingCamController, reached through
 // IntPtr.AsNative<T>()) and the main CameraSystem (12 bytes), which keeps the list of camera nodes and the
-// startup node. Nothing is rendered; they keep the camera state the editor sets.
+// startup node. Nothing is rendered; they keep the camera state the editor sets, and the camera system
+// writes its nodes to a file of the map folder and reads them back.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace Editor.Helper
@@ -181,5 +183,45 @@ public unsafe partial struct CameraSystem
     public List<Node> Nodes
     {
         get { return (List<Node>)NativeTable.Get(m_iNodesHandle); }
+    }
+
+    /// <summary>Writes the startup node index and the nodes to the file.</summary>
+    public void SaveToFile(string strFile)
+    {
+        using (BinaryWriter xWriter = new BinaryWriter(File.Create(strFile)))
+        {
+            xWriter.Write(m_iStartupNode);
+            xWriter.Write(Nodes.Count);
+            foreach (Node pNode in Nodes)
+            {
+                xWriter.Write(pNode.X);
+                xWriter.Write(pNode.Y);
+                xWriter.Write(pNode.Z);
+                xWriter.Write(pNode.Distance);
+                xWriter.Write(pNode.Yaw);
+                xWriter.Write(pNode.Pitch);
+            }
+        }
+    }
+
+    /// <summary>Replaces the nodes and the startup node with those of a file written by SaveToFile.</summary>
+    public void LoadFromFile(string strFile)
+    {
+        using (BinaryReader xReader = new BinaryReader(File.OpenRead(strFile)))
+        {
+            m_iStartupNode = xReader.ReadInt32();
+            Nodes.Clear();
+            for (int i = xReader.ReadInt32(); i > 0; i--)
+            {
+                Node pNode = new Node();
+                pNode.X = xReader.ReadSingle();
+                pNode.Y = xReader.ReadSingle();
+                pNode.Z = xReader.ReadSingle();
+                pNode.Distance = xReader.ReadSingle();
+                pNode.Yaw = xReader.ReadSingle();
+                pNode.Pitch = xReader.ReadSingle();
+                Nodes.Add(pNode);
+            }
+        }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for the game library's StrongholdBase players, teams, estates, map markers and its enums (the
 // native libraries are absent). Offsets the editor reads: Player control at +124 (index at +4, read by the
 // MMDrone shim), Estate ID at +72 and owning player at +104, MapMarker position at +4. Enums are defined
-// once with every name their callers use; the extra names are aliases of the real members.
+// once with every name their callers use; the extra names are aliases of the real members. The markers'
+// fireworks settings are written to a file of the map folder and read back.
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace StrongholdBase
@@ -158,13 +160,53 @@ namespace StrongholdBase
 
     /// <summary>A map marker: position at +4, then colour, number and its part in a fireworks display.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 48)]
-    public partial struct MapMarker
+    public unsafe partial struct MapMarker
     {
         [FieldOffset(4)] public VisVector_cl m_vPosition;
         [FieldOffset(20)] public int m_iColour;
         [FieldOffset(24)] public int m_iNumber;
         [FieldOffset(28)] public FireworksMarkerState_e m_eFireworksState;
         [FieldOffset(32)] public bool m_bFireworksExplosion;
+
+        /// <summary>Writes the fireworks settings of the markers (their addresses) with their colour and number.</summary>
+        public static void SaveFireworksToFile(List<int> lstMarkers, string strFile)
+        {
+            using (BinaryWriter xWriter = new BinaryWriter(File.Create(strFile)))
+            {
+                xWriter.Write(lstMarkers.Count);
+                foreach (int iMarker in lstMarkers)
+                {
+                    MapMarker* pMarker = (MapMarker*)iMarker;
+                    xWriter.Write(pMarker->m_iColour);
+                    xWriter.Write(pMarker->m_iNumber);
+                    xWriter.Write((int)pMarker->m_eFireworksState);
+                    xWriter.Write(pMarker->m_bFireworksExplosion);
+                }
+            }
+        }
+
+        /// <summary>Gives each of the markers (their addresses) the fireworks settings the file holds for its colour and number.</summary>
+        public static void LoadFireworksFromFile(List<int> lstMarkers, string strFile)
+        {
+            using (BinaryReader xReader = new BinaryReader(File.OpenRead(strFile)))
+            {
+                for (int i = xReader.ReadInt32(); i > 0; i--)
+                {
+                    int iColour = xReader.ReadInt32(), iNumber = xReader.ReadInt32();
+                    FireworksMarkerState_e eState = (FireworksMarkerState_e)xReader.ReadInt32();
+                    bool bExplosion = xReader.ReadBoolean();
+                    foreach (int iMarker in lstMarkers)
+                    {
+                        MapMarker* pMarker = (MapMarker*)iMarker;
+                        if (pMarker->m_iColour == iColour && pMarker->m_iNumber == iNumber)
+                        {
+                            pMarker->m_eFireworksState = eState;
+                            pMarker->m_bFireworksExplosion = bExplosion;
+                        }
+                    }
+                }
+            }
+        }
     }
 }
 
