@@ -179,6 +179,10 @@ namespace MapEditor
             }
 
             UpdateMapLockButton();
+
+            // The workspace is left as at start: no map, nothing to save, the tools disabled.
+            SceneDirty = false;
+            EnableWorkspace( false );
         }
 
         [return: MarshalAs (UnmanagedType.U1)]
@@ -1436,6 +1440,7 @@ namespace MapEditor
             {
                 if (MapPath == null )
                 {
+                    Directory.CreateDirectory( NativeMethods.GetUserDataDirectory() + "/Maps/" );
                     saveSceneDialog.InitialDirectory = NativeMethods.GetUserDataDirectory() + "/Maps/";
                     if (saveSceneDialog.ShowDialog() == DialogResult.Cancel)
                     {
@@ -1459,6 +1464,7 @@ namespace MapEditor
         {
             if (IsSceneLoaded())
             {
+                Directory.CreateDirectory( NativeMethods.GetUserDataDirectory() + "/Maps" );
                 saveSceneDialog.InitialDirectory = NativeMethods.GetUserDataDirectory() + "/Maps";
                 DialogResult eResult = saveSceneDialog.ShowDialog();
 
@@ -2259,13 +2265,14 @@ namespace MapEditor
                 return;
             }
 
+            Directory.CreateDirectory(NativeMethods.GetUserDataDirectory() + "/Maps/");
             openSceneDialog.InitialDirectory = NativeMethods.GetUserDataDirectory() + "/Maps/";
             if (openSceneDialog.ShowDialog() == DialogResult.OK)
             {
                 CloseScene();
                 try
                 {
-                    string strMapDirectory = PrepareMapDirectory(openSceneDialog.FileName);
+                    string strMapDirectory = PrepareMapDirectory();
                     Module1.ExtractZip(openSceneDialog.FileName, strMapDirectory);
 
                     using (FileStream stream = new FileStream(strMapDirectory + SCENE_FILE_NAME, FileMode.Open))
@@ -2274,6 +2281,7 @@ namespace MapEditor
                     }
                     BaseScene.Init();
                     BaseScene.ImportFromGameData(strMapDirectory);
+                    Directory.Delete(strMapDirectory, true);
 
                     if (IsForbiddenToViewMap())
                     {
@@ -2294,6 +2302,8 @@ namespace MapEditor
                 }
                 catch (Exception ex)
                 {
+                    // What a failed open read is dropped, leaving the editor without a map.
+                    CloseScene();
                     MessageBox.Show(ex.ToString());
                 }
             }
@@ -2309,7 +2319,7 @@ namespace MapEditor
             SavingDialogRunner.AppendText("Saving " + MapPath, true, SavingDialog.ETextContext.NEUTRAL);
             try
             {
-                string strMapDirectory = PrepareMapDirectory(MapPath);
+                string strMapDirectory = PrepareMapDirectory();
                 m_pBaseScene.SceneName = Path.GetFileNameWithoutExtension(MapPath);
 
                 using (FileStream stream = new FileStream(strMapDirectory + SCENE_FILE_NAME, FileMode.Create))
@@ -2326,6 +2336,7 @@ namespace MapEditor
                 ArrayList arrFiles = new ArrayList();
                 Module1.BuildFileList(strMapDirectory, arrFiles);
                 Module1.AddFilesToZip(MapPath, arrFiles, strMapDirectory, (int)Ionic.Zlib.CompressionLevel.BestCompression);
+                Directory.Delete(strMapDirectory, true);
                 SavingDialogRunner.AppendText("Map file written", true, SavingDialog.ETextContext.GOOD);
 
                 SceneDirty = false;
@@ -2341,16 +2352,12 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// An empty folder for the files of the map, which are zipped into or unpacked from its
-        /// .shmap.
+        /// A new, empty folder of this save's or open's own for the files of the map, which are
+        /// zipped into or unpacked from its .shmap.
         /// </summary>
-        private static string PrepareMapDirectory(string strMapPath)
+        private static string PrepareMapDirectory()
         {
-            string strMapDirectory = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(strMapPath)) + Path.DirectorySeparatorChar;
-            if (Directory.Exists(strMapDirectory))
-            {
-                Directory.Delete(strMapDirectory, true);
-            }
+            string strMapDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(strMapDirectory);
             return strMapDirectory;
         }

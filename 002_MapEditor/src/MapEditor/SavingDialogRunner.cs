@@ -6,8 +6,10 @@ using System.Windows.Forms;
 namespace MapEditor
 {
 	/// <summary>
-	/// Runs the saving dialog on its own STA thread so it keeps painting while the caller's thread
-	/// is busy saving.
+	/// Shows the saving dialog beside the main window, on the caller's thread: under Mono the
+	/// windows of all threads share one X connection and one caret, and a second thread's message
+	/// loop takes events the other waits for, which hangs a window. The log is repainted as each
+	/// line is added, while the caller is busy saving.
 	/// </summary>
 	public class SavingDialogRunner
 	{
@@ -19,20 +21,12 @@ namespace MapEditor
 		
 		static readonly private List<TextData>	sm_xTextDataList	= new List<TextData>();
 		static private bool						s_bIsRunning		= false;			
-		static readonly private AutoResetEvent	sm_xDialogShown		= new AutoResetEvent(false);
 
 		static public void Start()
 		{
 			sm_xTextDataList.Clear();
 			s_bIsRunning = false;
-			Thread thread = new Thread(new ThreadStart(ShowSavingDialog));
-			// A foreground thread keeps the process alive until the dialog is closed.
-			thread.IsBackground = false;
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			// Returning only once the dialog is up means SetState always finds it, so a quick save
-			// cannot leave the dialog without its finished state and its OK button disabled.
-			sm_xDialogShown.WaitOne();
+			ShowSavingDialog();
 		}
 
 		static public void AppendText(string pText, bool bAddNewLine, SavingDialog.ETextContext eContext)
@@ -57,9 +51,8 @@ namespace MapEditor
 					SavingDialog pSavingDialog = SavingDialog.GetActiveDialog();
 					if (pSavingDialog != null)
 					{
-						// Invoke marshals onto the dialog's thread and blocks until the text is
-						// added, because controls may only be touched from the thread that created
-						// them.
+						// Invoke runs on the dialog's thread, here the caller's own, and returns
+						// once the text is added.
 						pSavingDialog.Invoke(new TextHandlingDelegate(pSavingDialog.AppendText), new object[] { pText, eContext });
 					}
 				}
@@ -82,7 +75,6 @@ namespace MapEditor
 		static private void ShowSavingDialog()
 		{
 			SavingDialog pSavingDialog = new SavingDialog();
-			pSavingDialog.Shown += delegate { sm_xDialogShown.Set(); };
 			foreach (TextData pTextData in sm_xTextDataList)
 			{
 				pSavingDialog.AppendText(pTextData.m_pText, pTextData.m_eContext);
@@ -91,7 +83,8 @@ namespace MapEditor
 			// Set only after the queued text has been replayed, so later calls go straight to the
 			// dialog and don't join a list that is no longer read.
 			s_bIsRunning = true;
-			Application.Run(pSavingDialog);
+			// Mono raises Shown, which sets the saving state, within Show.
+			pSavingDialog.Show();
 		}
 	}
 }
