@@ -102,6 +102,7 @@ namespace MapEditor
         public void Init()
         {
             SetStringTable((int)ELanguages.LANGUAGE_INDEX_ENGLISH);
+            m_pEnglishStringTable = m_pCurrentStringTable;
             m_bIsInitialised = true;
         }
 
@@ -115,12 +116,13 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// The text of a tag in the current language; null when the table has no such tag, or
-        /// before Init when panels built early ask for theirs.
+        /// The text of a tag in the current language, in English when that language's table lacks
+        /// it; null when no table has such a tag, or before Init when panels built early ask for
+        /// theirs.
         /// </summary>
         public string GetString(string pTag)
         {
-            return (m_pCurrentStringTable != null) ? m_pCurrentStringTable.GetString(pTag) : null;
+            return (m_pCurrentStringTable != null) ? (m_pCurrentStringTable.GetString(pTag) ?? m_pEnglishStringTable.GetString(pTag)) : null;
         }
 
         private void SetStringTable(int iLanguage)
@@ -163,6 +165,7 @@ namespace MapEditor
         static LocalisationManager sm_pSingleton;
 
         ResourceManager m_pCurrentStringTable;
+        ResourceManager m_pEnglishStringTable;
 
         // Table file names in ELanguages order.
         static readonly string[] sm_arrStringTableNames = { "czech", "german", "english", "spanish", "french", "italian", "polish", "russian" };

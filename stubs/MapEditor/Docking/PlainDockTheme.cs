@@ -333,6 +333,11 @@ namespace MapEditor
                 return Rectangle.Empty;
             }
 
+            protected override void OnRefreshChanges()
+            {
+                Invalidate();
+            }
+
             protected override IDockContent HitTest(Point pt)
             {
                 foreach (DockState eState in sm_arrStates)
