@@ -28,6 +28,22 @@ namespace MapEditor
             return progressBarUpload;
         }
 
+        /// <summary>
+        /// Uploads the map's saved file once the dialog is up; the transfer's progress callback
+        /// repaints the dialog as it goes. A failed upload is told in the label.
+        /// </summary>
+        private void OnDialogShown(object sender, EventArgs e)
+        {
+            try
+            {
+                StrongholdEngine.Module1.UploadMap(this, MainForm.Instance().MapPath);
+            }
+            catch (Exception ex)
+            {
+                labelProgress.Text = ex.Message;
+            }
+        }
+
         private void InitializeComponent()
         {
             this.labelProgress = new System.Windows.Forms.Label();
@@ -76,6 +92,7 @@ namespace MapEditor
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Upload Map";
+            this.Shown += new System.EventHandler(this.OnDialogShown);
             this.ResumeLayout(false);
         }
     }

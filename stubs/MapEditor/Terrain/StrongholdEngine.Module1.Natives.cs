@@ -10,7 +10,7 @@ namespace StrongholdEngine
 {
     internal unsafe partial class Module1
     {
-        /// <summary>Native slot holding the GCHandle of the open UploadMapDialog (set by the dialog).</summary>
+        /// <summary>Native slot holding the GCHandle of the UploadMapDialog while an upload runs (UploadMap).</summary>
         internal static void* s_pUploadMapDialog;
 
         /// <summary>The terrain-model globals; their model-changed callback sits at +140.</summary>
