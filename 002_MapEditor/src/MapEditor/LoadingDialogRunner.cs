@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace MapEditor
@@ -9,32 +8,21 @@ namespace MapEditor
         private static MainLoadingDialog s_pMainLoadingDialog = null;
         private static string s_pLogText = "";
         private static bool s_bIsRunning = false;
-        private static readonly AutoResetEvent s_pDialogShown = new AutoResetEvent(false);
 
         public static void Start()
         {
             if (LoadingDialogRunner.s_pMainLoadingDialog == null)
             {
-                // WinForms needs an STA thread. Making it a background thread keeps it from
-                // holding the process open.
-                Thread thread = new Thread(new ThreadStart(LoadingDialogRunner.ShowLoadingDialog));
-                thread.IsBackground = true;
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                // Returning only once the dialog is up means Stop and AppendTextToLog always find
-                // it, so the splash cannot be left open.
-                LoadingDialogRunner.s_pDialogShown.WaitOne();
+                // The splash is shown on the caller's thread, as the saving log is: under Mono the
+                // windows of all threads share one X connection, and a second thread's message loop
+                // takes events the first one waits for.
+                LoadingDialogRunner.ShowLoadingDialog();
             }
         }
 
         public static void Stop()
         {
-            if (LoadingDialogRunner.s_pMainLoadingDialog != null)
-            {
-                // The form must be closed on its own thread. Closing it ends Application.Run
-                // there.
-                LoadingDialogRunner.s_pMainLoadingDialog.Invoke(new MethodInvoker(LoadingDialogRunner.CloseLoadingDialog));
-            }
+            LoadingDialogRunner.CloseLoadingDialog();
         }
 
         public static void AppendTextToLog(string pText, bool bAddNewLine)
@@ -55,9 +43,10 @@ namespace MapEditor
                 };
                 MainLoadingDialog dialog = LoadingDialogRunner.s_pMainLoadingDialog;
                 StringHandlingDelegate method = new StringHandlingDelegate(dialog.AppendText);
-                // Invoke runs the append on the dialog thread and blocks the caller until it
-                // finishes.
+                // Invoke runs the append on the dialog's thread, here the caller's own; the splash
+                // is repainted at once, as the caller is busy loading.
                 dialog.Invoke(method, args);
+                dialog.Refresh();
             }
         }
 
@@ -66,9 +55,8 @@ namespace MapEditor
             LoadingDialogRunner.CloseLoadingDialog();
             LoadingDialogRunner.s_pMainLoadingDialog = new MainLoadingDialog();
             LoadingDialogRunner.s_pMainLoadingDialog.SetText(LoadingDialogRunner.s_pLogText);
-            LoadingDialogRunner.s_pMainLoadingDialog.Shown += delegate { LoadingDialogRunner.s_pDialogShown.Set(); };
             LoadingDialogRunner.s_bIsRunning = true;
-            Application.Run(LoadingDialogRunner.s_pMainLoadingDialog);
+            LoadingDialogRunner.s_pMainLoadingDialog.Show();
         }
 
         private static void CloseLoadingDialog()
