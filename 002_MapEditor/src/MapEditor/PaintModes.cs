@@ -23,5 +23,6 @@ namespace MapEditor
 	public enum PaintMode_e
 	{
 		None,
+		FlowMap,
 	}
 }

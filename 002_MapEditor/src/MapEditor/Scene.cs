@@ -47,6 +47,11 @@ namespace MapEditor
                 ShapeManager.Instance().Remove(m_pTerrain, ShapeRemovalMethod_e.Direct);
                 m_pTerrain = null;
             }
+            if (m_pFlowMap != null)
+            {
+                m_pFlowMap.Dispose();
+                m_pFlowMap = null;
+            }
         }
 
 		/// <summary>
@@ -209,6 +214,10 @@ namespace MapEditor
             int iMapSize = 128 + 32 * (int)pParams.m_eMapSize;
             m_pTerrain = (TerrainShape)ShapeManager.Instance().Create(typeof(TerrainShape), new object[] { iMapSize }, false);
 
+            // The sea's flow map has a texel per tile corner; red and green at one half mean no flow.
+            m_pFlowMap = new FlowMap();
+            m_pFlowMap.CreateEditableTexture(iMapSize + 1, iMapSize + 1, 0xFF008080u);
+
             CreateNativeScene();
             InitLayerManagers();
 
@@ -227,6 +236,7 @@ namespace MapEditor
             info.GetInt16("Scene_Version");
             m_strSceneName = info.GetString("SceneName");
             m_pTerrain = (TerrainShape)info.GetValue("Terrain", typeof(TerrainShape));
+            m_pFlowMap = (FlowMap)info.GetValue("FlowMap", typeof(FlowMap));
 
             // The shapes put themselves into the shape manager once they are complete.
             int iShapeCount = info.GetInt32("ShapeCount");
@@ -252,6 +262,7 @@ namespace MapEditor
             info.AddValue("Scene_Version", (short)1);
             info.AddValue("SceneName", m_strSceneName);
             info.AddValue("Terrain", m_pTerrain);
+            info.AddValue("FlowMap", m_pFlowMap);
 
             // Children are written by their parents.
             ArrayList lstShapes = new ArrayList();
@@ -259,7 +270,7 @@ namespace MapEditor
             while (enumerator.MoveNext())
             {
                 Shape pShape = (Shape)enumerator.Current;
-                if (pShape != m_pTerrain && pShape.CanSave && pShape.Parent == null)
+                if (pShape != m_pTerrain && pShape.CanSave && pShape.Parent == null && pShape != MainForm.Instance().GetPlacingShape())
                 {
                     lstShapes.Add(pShape);
                 }
@@ -320,8 +331,8 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// One engine tick: moves the brush cursor, applies or ends the brush stroke, and tells what
-        /// stands on the terrain that the ground under it changed
+        /// One engine tick: moves the brush cursor, applies or ends the brush stroke (on the flow map in
+        /// its paint mode), and tells what stands on the terrain that the ground under it changed
         /// </summary>
         public unsafe void Update(object sender, EventArgs e)
         {
@@ -336,15 +347,40 @@ namespace MapEditor
             }
 
             m_pTerrain.UpdateCursor();
-            if (m_bPainting)
+            if (m_bPainting && m_kPaintMode == PaintMode_e.FlowMap)
+            {
+                PaintFlowMap(fSeconds);
+            }
+            else if (m_bPainting)
             {
                 m_pTerrain.ApplyBrush(fSeconds);
             }
             else
             {
+                m_pFlowMap.EndPainting();
                 m_pTerrain.EndBrushStroke();
             }
             TerrainCallbackHandler.DispatchTerrainChanges(m_pTerrain.NativeTerrain);
+        }
+
+        /// <summary>
+        /// One step of a flow stroke: the cursor is the flow map's new point, and the direction from its
+        /// last point is painted under the terrain's brush
+        /// </summary>
+        private unsafe void PaintFlowMap(float fSeconds)
+        {
+            VEditableTerrain* pTerrain = m_pTerrain.NativeTerrain;
+            VisVector_cl vPoint;
+            vPoint.x = pTerrain->m_fCursorX;
+            vPoint.y = pTerrain->m_fCursorY;
+            vPoint.z = 0.0f;
+            vPoint.w = 1.0f;
+            if (m_pFlowMap.AddDrawingPoint(&vPoint))
+            {
+                VisVector_cl vColour;
+                m_pFlowMap.GetPaintColor(&vColour, Math.Min(1.0f, m_pTerrain.BrushIntensity * fSeconds * 10.0f));
+                VEditableTerrain.PaintTexture(pTerrain, m_pFlowMap.GetTexture(), m_pTerrain.ActiveBrush, vPoint.x, vPoint.y, m_pTerrain.BrushRadius, &vColour, false);
+            }
         }
 
         /// <summary>

@@ -41,6 +41,12 @@ namespace MapEditor
                 m_pBrushListView.TerrainObject = pTerrain;
                 m_pBrushRadiusSlider.TerrainObject = pTerrain;
                 m_pBrushIntensitySlider.TerrainObject = pTerrain;
+
+                // A new terrain starts in Sculpt; with this panel showing it paints in this panel's mode.
+                if (Visible)
+                {
+                    UpdateMainMode();
+                }
             }
         }
 

@@ -133,7 +133,7 @@ namespace MapEditor
 
         public void UpdateTerrainTextureData()
         {
-            CorrectTerrainTextureData( Module1.abh( "editor_data/terrain_textures.xml" ) );
+            CorrectTerrainTextureData( Module1.abh( "editor_data/terrain_textures.xml" ), false );
         }
 
         public void UpdateCursor()
@@ -411,7 +411,7 @@ namespace MapEditor
             AttachTintMap();
 
             // Saved textures lack what only the definitions hold, such as the preview image.
-            UpdateTerrainTextureData();
+            CorrectTerrainTextureData( Module1.abh( "editor_data/terrain_textures.xml" ), true );
         }
 
         /// <summary>
@@ -502,9 +502,10 @@ namespace MapEditor
 
         /// <summary>
         /// Brings the detail textures in line with the texture definitions: a texture with a definition's
-        /// GUID takes its properties, a definition no texture has yet becomes a new texture.
+        /// GUID takes its properties (only its preview image when bKeepSettings), a definition no texture
+        /// has yet becomes a new texture.
         /// </summary>
-        private unsafe void CorrectTerrainTextureData( String strXMLPath )
+        private unsafe void CorrectTerrainTextureData( String strXMLPath, bool bKeepSettings )
         {
             if ( File.Exists( strXMLPath ) == false )
             {
@@ -534,7 +535,14 @@ namespace MapEditor
                 DetailTexture pTexture = FindDetailTexture( xGUID );
                 if ( pTexture != null )
                 {
-                    pTexture.UpdateProperties( xGUID, pProps, strNameTag, bWalkable, strPreviewImage );
+                    if ( bKeepSettings )
+                    {
+                        pTexture.PreviewImageName = strPreviewImage;
+                    }
+                    else
+                    {
+                        pTexture.UpdateProperties( xGUID, pProps, strNameTag, bWalkable, strPreviewImage );
+                    }
                     Module1.aie( pProps );
                     Module1.VBaseDealloc_rel( (void*)pProps );
                 }

@@ -63,6 +63,13 @@ namespace MapEditor
 
                 // Maps that stored shrubs as plain game entities get proper shrub shapes.
                 ShrubManager.Instance().ReplaceOldShrubs();
+
+                // A new terrain starts in Sculpt; with this panel showing it paints or places as the
+                // panel's tab says.
+                if (Visible)
+                {
+                    UpdateMainMode();
+                }
             }
         }
 

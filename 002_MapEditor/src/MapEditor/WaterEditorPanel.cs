@@ -8,7 +8,7 @@ namespace MapEditor
     /// <summary>
     /// The 'WaterEditorPanel' sets up the sea (water height, reaching the horizon, water look) and
     /// digs rivers, moats and pitch ditches with the brush (Ctrl + left mouse button digs, Ctrl +
-    /// right mouse button fills).
+    /// right mouse button fills), or paints the sea's flow in the direction of the stroke.
     /// </summary>
     public partial class WaterEditorPanel : UserControl
     {
@@ -28,8 +28,10 @@ namespace MapEditor
             // A null scene leaves the previous terrain in place.
             if (pScene != null)
             {
+                m_pScene = pScene;
                 m_pTerrainObject = pScene.GetTerrain();
                 m_pBrushRadiusSlider.TerrainObject = m_pTerrainObject;
+                checkBoxFlowOverlay.Checked = pScene.GetFlowMap().IsOverlayVisible();
 
                 // A map holds at most one sea; a loaded map brings its own.
                 m_pSea = null;
@@ -43,6 +45,12 @@ namespace MapEditor
                 }
 
                 UpdateSeaControls();
+
+                // A new terrain starts in Sculpt; with this panel showing it digs or paints the flow.
+                if (Visible)
+                {
+                    UpdateDigMode();
+                }
             }
         }
 
@@ -54,6 +62,7 @@ namespace MapEditor
             m_pSea = null;
             UpdateSeaControls();
 
+            m_pScene = null;
             m_pTerrainObject = null;
             m_pBrushRadiusSlider.TerrainObject = null;
         }
@@ -75,6 +84,8 @@ namespace MapEditor
                 radioButtonRiver.Text = pLocalisationManager.GetString((string)radioButtonRiver.Tag);
                 radioButtonMoat.Text = pLocalisationManager.GetString((string)radioButtonMoat.Tag);
                 radioButtonPitch.Text = pLocalisationManager.GetString((string)radioButtonPitch.Tag);
+                radioButtonFlow.Text = pLocalisationManager.GetString((string)radioButtonFlow.Tag);
+                checkBoxFlowOverlay.Text = pLocalisationManager.GetString((string)checkBoxFlowOverlay.Tag);
                 groupBoxBrushSize.Text = pLocalisationManager.GetString((string)groupBoxBrushSize.Tag);
             }
         }
@@ -83,12 +94,29 @@ namespace MapEditor
 
         #region Digging
 
+        private void OnParentChanged(object sender, EventArgs e)
+        {
+            // Mono tells a control nothing when the tab page holding it is hidden, so the page's
+            // own event tells this panel too.
+            if (Parent != null)
+            {
+                Parent.VisibleChanged += new EventHandler(this.OnVisibilityChanged);
+            }
+        }
+
+        // ------------------------------------------------------------
+
         private void OnVisibilityChanged(object sender, EventArgs e)
         {
-            // Only on becoming visible, so the terrain paints this panel's tiles whenever it is shown.
+            // Only on becoming visible, so the terrain paints this panel's tiles whenever it is shown;
+            // the other panels' strokes paint the terrain, not the flow.
             if (Visible)
             {
                 UpdateDigMode();
+            }
+            else if (m_pScene != null)
+            {
+                m_pScene.PaintMode = PaintMode_e.None;
             }
         }
 
@@ -103,7 +131,7 @@ namespace MapEditor
 
         /// <summary>
         /// The brush paints the tiles of the chosen excavation layer; its manager digs the river,
-        /// moat or pitch ditch shapes out of them.
+        /// moat or pitch ditch shapes out of them. In Sea Flow the scene paints its flow map instead.
         /// </summary>
         private void UpdateDigMode()
         {
@@ -124,7 +152,19 @@ namespace MapEditor
                     m_pTerrainObject.TilePainter.Layer = LAYER_PITCH;
                 }
 
+                m_pScene.PaintMode = radioButtonFlow.Checked ? PaintMode_e.FlowMap : PaintMode_e.None;
+
                 m_pBrushRadiusSlider.ApplySliderValue();
+            }
+        }
+
+        // ------------------------------------------------------------
+
+        private void OnFlowOverlayCheckedChanged(object sender, EventArgs e)
+        {
+            if (m_pScene != null)
+            {
+                m_pScene.GetFlowMap().SetShowOverlay(checkBoxFlowOverlay.Checked);
             }
         }
 
@@ -172,6 +212,7 @@ namespace MapEditor
             {
                 m_pSea = (SeaShape)ShapeManager.Instance().Create(typeof(SeaShape), null, false);
                 m_pSea.SetHeight((float)numericUpDownSeaHeight.Value);
+                m_pSea.SetFlowMap(m_pScene.GetFlowMap());
             }
             else if (m_pSea != null)
             {
@@ -231,6 +272,8 @@ namespace MapEditor
             this.radioButtonRiver = new System.Windows.Forms.RadioButton();
             this.radioButtonMoat = new System.Windows.Forms.RadioButton();
             this.radioButtonPitch = new System.Windows.Forms.RadioButton();
+            this.radioButtonFlow = new System.Windows.Forms.RadioButton();
+            this.checkBoxFlowOverlay = new System.Windows.Forms.CheckBox();
             this.groupBoxBrushSize = new System.Windows.Forms.GroupBox();
             this.groupBoxSea.SuspendLayout();
             this.groupBoxDig.SuspendLayout();
@@ -319,9 +362,11 @@ namespace MapEditor
             this.groupBoxDig.Controls.Add(this.radioButtonRiver);
             this.groupBoxDig.Controls.Add(this.radioButtonMoat);
             this.groupBoxDig.Controls.Add(this.radioButtonPitch);
+            this.groupBoxDig.Controls.Add(this.radioButtonFlow);
+            this.groupBoxDig.Controls.Add(this.checkBoxFlowOverlay);
             this.groupBoxDig.Location = new System.Drawing.Point(3, 339);
             this.groupBoxDig.Name = "groupBoxDig";
-            this.groupBoxDig.Size = new System.Drawing.Size(269, 92);
+            this.groupBoxDig.Size = new System.Drawing.Size(269, 115);
             this.groupBoxDig.TabIndex = 1;
             this.groupBoxDig.TabStop = false;
             this.groupBoxDig.Tag = "PANEL_WATER_DIG";
@@ -365,11 +410,35 @@ namespace MapEditor
             this.radioButtonPitch.UseVisualStyleBackColor = true;
             this.radioButtonPitch.CheckedChanged += new System.EventHandler(this.OnDigModeChanged);
             // 
+            // radioButtonFlow
+            // 
+            this.radioButtonFlow.AutoSize = true;
+            this.radioButtonFlow.Location = new System.Drawing.Point(6, 88);
+            this.radioButtonFlow.Name = "radioButtonFlow";
+            this.radioButtonFlow.Size = new System.Drawing.Size(80, 17);
+            this.radioButtonFlow.TabIndex = 3;
+            this.radioButtonFlow.Tag = "PANEL_WATER_FLOW";
+            this.radioButtonFlow.Text = "Sea Flow";
+            this.radioButtonFlow.UseVisualStyleBackColor = true;
+            this.radioButtonFlow.CheckedChanged += new System.EventHandler(this.OnDigModeChanged);
+            // 
+            // checkBoxFlowOverlay
+            // 
+            this.checkBoxFlowOverlay.AutoSize = true;
+            this.checkBoxFlowOverlay.Location = new System.Drawing.Point(120, 88);
+            this.checkBoxFlowOverlay.Name = "checkBoxFlowOverlay";
+            this.checkBoxFlowOverlay.Size = new System.Drawing.Size(120, 17);
+            this.checkBoxFlowOverlay.TabIndex = 4;
+            this.checkBoxFlowOverlay.Tag = "PANEL_WATER_SHOW_FLOW_OVERLAY";
+            this.checkBoxFlowOverlay.Text = "Show flow overlay";
+            this.checkBoxFlowOverlay.UseVisualStyleBackColor = true;
+            this.checkBoxFlowOverlay.CheckedChanged += new System.EventHandler(this.OnFlowOverlayCheckedChanged);
+            // 
             // groupBoxBrushSize
             // 
             this.groupBoxBrushSize.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxBrushSize.Location = new System.Drawing.Point(3, 437);
+            this.groupBoxBrushSize.Location = new System.Drawing.Point(3, 460);
             this.groupBoxBrushSize.Name = "groupBoxBrushSize";
             this.groupBoxBrushSize.Size = new System.Drawing.Size(269, 69);
             this.groupBoxBrushSize.TabIndex = 2;
@@ -387,6 +456,7 @@ namespace MapEditor
             this.Name = "WaterEditorPanel";
             this.Size = new System.Drawing.Size(275, 600);
             this.VisibleChanged += new System.EventHandler(this.OnVisibilityChanged);
+            this.ParentChanged += new System.EventHandler(this.OnParentChanged);
             this.groupBoxSea.ResumeLayout(false);
             this.groupBoxSea.PerformLayout();
             this.groupBoxDig.ResumeLayout(false);
@@ -407,6 +477,8 @@ namespace MapEditor
         private System.Windows.Forms.RadioButton radioButtonRiver;
         private System.Windows.Forms.RadioButton radioButtonMoat;
         private System.Windows.Forms.RadioButton radioButtonPitch;
+        private System.Windows.Forms.RadioButton radioButtonFlow;
+        private System.Windows.Forms.CheckBox checkBoxFlowOverlay;
         private System.Windows.Forms.GroupBox groupBoxBrushSize;
 
         // The excavation layers' tile bits (see RiverShape, MoatShape and PitchShape).
@@ -416,6 +488,7 @@ namespace MapEditor
 
         private BrushRadiusSlider m_pBrushRadiusSlider;
         private SeaShape m_pSea;
+        private Scene m_pScene;
         private TerrainShape m_pTerrainObject;
         private bool m_bIsUpdatingControls;
     }

@@ -279,7 +279,12 @@ public unsafe partial struct VEditableTerrain
     /// <summary>Blends the lightmap (tint) towards pColor by its alpha, or smooths it when bSmooth.</summary>
     public static void PaintLightmap(VEditableTerrain* pTerrain, TerrainBrush* pBrush, float fX, float fY, float fRadius, VisVector_cl* pColor, bool bSmooth)
     {
-        RalvoBex.EditableTexture* pTexture = (RalvoBex.EditableTexture*)pTerrain->m_pLightmapTexture;
+        PaintTexture(pTerrain, (RalvoBex.EditableTexture*)pTerrain->m_pLightmapTexture, pBrush, fX, fY, fRadius, pColor, bSmooth);
+    }
+
+    /// <summary>Blends a texture laid over the terrain, a texel per tile corner, towards pColor by its alpha, or smooths it when bSmooth.</summary>
+    public static void PaintTexture(VEditableTerrain* pTerrain, RalvoBex.EditableTexture* pTexture, TerrainBrush* pBrush, float fX, float fY, float fRadius, VisVector_cl* pColor, bool bSmooth)
+    {
         if (pTexture == null)
             return;
         uint[] auPixels = RalvoBex.EditableTexture.GetPixels(pTexture);

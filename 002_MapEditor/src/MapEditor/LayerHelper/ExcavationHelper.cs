@@ -39,9 +39,7 @@ namespace MapEditor.LayerHelper
             }
 
             Layer* pLayer = (Layer*)pArea->m_pLayer;
-            // Tiles claimed in this pass, before the shapes register them in the grid.
-            Dictionary<int, T> mapClaimed = new Dictionary<int, T>();
-            Dictionary<T, List<LocationNode>> mapNewNodes = new Dictionary<T, List<LocationNode>>();
+            List<LocationNode> lstAdded = new List<LocationNode>();
             for (int iY = pArea->m_iMinY; iY <= pArea->m_iMaxY; ++iY)
             {
                 for (int iX = pArea->m_iMinX; iX <= pArea->m_iMaxX; ++iX)
@@ -54,26 +52,47 @@ namespace MapEditor.LayerHelper
                         {
                             pDetachNode(pOwner, pNode);
                         }
-                        continue;
                     }
-                    if (pOwner != null)
+                    else if (pOwner == null)
                     {
-                        continue;
+                        lstAdded.Add(pNode);
                     }
+                }
+            }
 
-                    pOwner = FindNeighbourOwner(pxGrid, mapClaimed, iX, iY);
-                    if (pOwner == null)
+            // Tiles claimed in this call, before the shapes register them in the grid. Each pass lets
+            // the added tiles next to a shape (or to a tile claimed before) join it; only when a pass
+            // claims nothing does the first tile left start a new shape, so added tiles never make a
+            // shape of their own beside one they touch, whatever the order they are met in.
+            Dictionary<int, T> mapClaimed = new Dictionary<int, T>();
+            Dictionary<T, List<LocationNode>> mapNewNodes = new Dictionary<T, List<LocationNode>>();
+            bool bCreate = false;
+            while (lstAdded.Count > 0)
+            {
+                List<LocationNode> lstLeft = new List<LocationNode>();
+                foreach (LocationNode pNode in lstAdded)
+                {
+                    T pOwner = FindNeighbourOwner(pxGrid, mapClaimed, pNode.X, pNode.Y);
+                    if (pOwner == null && bCreate)
                     {
                         pOwner = (T)ShapeManager.Instance().Create(typeof(T), null, false);
+                        bCreate = false;
+                    }
+                    if (pOwner == null)
+                    {
+                        lstLeft.Add(pNode);
+                        continue;
                     }
                     List<LocationNode> lstNodes;
                     if (!mapNewNodes.TryGetValue(pOwner, out lstNodes))
                     {
                         mapNewNodes[pOwner] = lstNodes = new List<LocationNode>();
                     }
-                    mapClaimed[(iY << 16) | iX] = pOwner;
+                    mapClaimed[(pNode.Y << 16) | pNode.X] = pOwner;
                     lstNodes.Add(pNode);
                 }
+                bCreate = lstLeft.Count == lstAdded.Count;
+                lstAdded = lstLeft;
             }
 
             foreach (KeyValuePair<T, List<LocationNode>> kv in mapNewNodes)
