@@ -32,17 +32,20 @@ namespace MapEditor
         }
 
         /// <summary>
-        /// The list is rebuilt on every showing, so it follows the definitions the manager holds.
+        /// The list is rebuilt on every showing, so it follows the definitions the manager holds;
+        /// the chosen resource stays chosen.
         /// </summary>
         private void OnVisibleChanged(object sender, EventArgs e)
         {
             if (Visible)
             {
+                object pSelectedResource = listBoxResources.SelectedItem;
                 listBoxResources.Items.Clear();
                 foreach (string strResourceName in ResourceShapeManager.Instance().GetResourceNames())
                 {
                     listBoxResources.Items.Add(strResourceName);
                 }
+                listBoxResources.SelectedItem = pSelectedResource;
             }
         }
 
