@@ -255,6 +255,11 @@ namespace MapEditor
                     pNewPoint.OwnerRail = pRail;
                     SetPlacingShape(pNewPoint);
                 }
+                else if (m_pPlacingShape.GetType() == typeof(WallPointShape))
+                {
+                    // The wall builder joins the point to the wall being drawn.
+                    SetPlacingShape(m_pWallsPanel.AddWallPoint((WallPointShape)m_pPlacingShape));
+                }
                 else if (m_pPlacingShape.GetType() == typeof(PrefabShape))
                 {
                     PrefabShape prefab = (PrefabShape)m_pPlacingShape;

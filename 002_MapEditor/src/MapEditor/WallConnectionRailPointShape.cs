@@ -169,6 +169,23 @@ namespace MapEditor
         private WallConnectionRailShape m_oOwnerRail;
         private bool m_bDropToGround;
 
+        [Browsable(false)]
+        public override bool DisplayInTreeView
+        {
+            get { return true; }
+        }
+
+        [Browsable(false)]
+        public override string TreeViewCategory
+        {
+            get { return "Wall Rails"; }
+        }
+
+        public override string TypeName
+        {
+            get { return "WallConnectionRailPoint"; }
+        }
+
         /// <summary>
         /// Creates the native rail point, whose position is its first four floats, and the pin that
         /// shows it.

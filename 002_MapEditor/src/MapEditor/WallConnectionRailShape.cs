@@ -242,5 +242,22 @@ namespace MapEditor
         private unsafe TerrainCallbackHandler* m_pCallbackHandler;
         private unsafe VisBoundingBox_cl* m_pBoundingBox;
         private unsafe StrongholdBase.WallConnectionRail* m_pNativeInstance;
+
+        [Browsable(false)]
+        public override bool DisplayInTreeView
+        {
+            get { return true; }
+        }
+
+        [Browsable(false)]
+        public override string TreeViewCategory
+        {
+            get { return "Wall Rails"; }
+        }
+
+        public override string TypeName
+        {
+            get { return "WallConnectionRail"; }
+        }
     }
 }

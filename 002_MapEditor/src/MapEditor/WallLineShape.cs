@@ -249,6 +249,27 @@ namespace MapEditor
     private bool m_bFinalized;
 
     /// <summary>
+    /// Reads what GetObjectData writes: the wall builder makes the line again with its ID, its two
+    /// points' IDs and its definition, and the line takes back its flags and its estate.
+    /// </summary>
+    public unsafe WallLineShape(SerializationInfo info, StreamingContext ctxt)
+      : base(info, ctxt)
+    {
+      info.GetInt16("WallLineShape_Version");
+      // The points are known by their IDs only; they are made where the line stands.
+      StrongholdBase.RenderableWallPoint* pPoint0 = NativeBridge.BuildWallPoint(Position.NativeInstance, info.GetInt64("ConnectingPointID1"));
+      StrongholdBase.RenderableWallPoint* pPoint1 = NativeBridge.BuildWallPoint(Position.NativeInstance, info.GetInt64("ConnectingPointID2"));
+      m_spNativeInstance = (WallLineSmartPtr*)NativeBridge.VBaseAlloc_rel(4u);
+      NativeBridge.AssignWallLine(m_spNativeInstance, NativeBridge.BuildWallLine(pPoint0, pPoint1, info.GetString("DefinitionName"), info.GetInt64("ID")));
+      // The flags sit at bytes 56 to 58 of the wall line data, as GetObjectData and CanSelect read them.
+      byte* pData = (byte*)NativeBridge.GetWallLineData(NativeInstance);
+      pData[56] = (byte)(info.GetBoolean("ClampedToHeight") ? 1 : 0);
+      pData[57] = (byte)(info.GetBoolean("Finalized") ? 1 : 0);
+      pData[58] = (byte)(info.GetBoolean("AutoDelete") ? 1 : 0);
+      this.m_pEstate = (Estate)info.GetValue("Estate", typeof(Estate));
+    }
+
+    /// <summary>
     /// Lets go of the native wall line and frees the pointer cell and the bounding box; both
     /// fields are nulled so a second dispose frees nothing twice.
     /// </summary>

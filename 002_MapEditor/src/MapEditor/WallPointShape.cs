@@ -103,6 +103,59 @@ namespace MapEditor
     private bool m_bHasConnectionPoint;
 
     /// <summary>
+    /// Reads what GetObjectData writes; the wall builder makes the point again where it stands, with
+    /// its ID.
+    /// </summary>
+    public unsafe WallPointShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+      : base(info, ctxt)
+    {
+      this.m_bHasConnectionPoint = true;
+      info.GetInt16("WallPointShape_Version");
+      m_spNativeInstance = (WallPointSmartPtr*)NativeBridge.VBaseAlloc_rel(4u);
+      m_spNativeInstance->m_pPoint = NativeBridge.BuildWallPoint(Position.NativeInstance, info.GetInt64("ID"));
+      this.m_pEstate = (Estate)info.GetValue("Estate", typeof(Estate));
+    }
+
+    /// <summary>
+    /// Adds the point's ID, by which the wall lines name their connecting points, and its estate.
+    /// </summary>
+    public override unsafe void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+    {
+      base.GetObjectData(info, ctxt);
+      info.AddValue("WallPointShape_Version", (short)0);
+      // The point still following the cursor has no native wall point yet, so no ID.
+      info.AddValue("ID", (NativeInstance != null) ? *(long*)((byte*)NativeInstance + 32) : 0L);
+      info.AddValue("Estate", m_pEstate);
+    }
+
+    /// <summary>
+    /// The wall builder hands the shape its native wall point, built for the estate.
+    /// </summary>
+    internal unsafe void SetNativeInstance(StrongholdBase.RenderableWallPoint* pPoint, Estate pEstate)
+    {
+      m_spNativeInstance->m_pPoint = pPoint;
+      EstatePtr = pEstate;
+    }
+
+    [Browsable(false)]
+    public override bool DisplayInTreeView
+    {
+      get
+      {
+        return true;
+      }
+    }
+
+    [Browsable(false)]
+    public override string TreeViewCategory
+    {
+      get
+      {
+        return "Walls";
+      }
+    }
+
+    /// <summary>
     /// Frees the pointer cell and the bounding box; both fields are nulled so a second dispose
     /// frees nothing twice.
     /// </summary>

@@ -4,6 +4,7 @@
 // std::string the definition name is kept in.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace std
 {
@@ -15,6 +16,29 @@ namespace std
         [FieldOffset(0)] public byte* m_pText;
         [FieldOffset(16)] public uint m_uSize;
         [FieldOffset(20)] public uint m_uCapacity;
+
+        /// <summary>Takes the text (UTF-8): inline below 16 bytes, else in a block of its own.</summary>
+        public void Assign(string strText)
+        {
+            byte[] aBytes = Encoding.UTF8.GetBytes(strText);
+            byte* pTarget;
+            if (aBytes.Length < 16)
+            {
+                m_uCapacity = 15;
+                fixed (byte* pBuffer = m_aBuffer)
+                    pTarget = pBuffer;
+            }
+            else
+            {
+                m_uCapacity = (uint)aBytes.Length;
+                m_pText = (byte*)NativeHeap.Alloc(aBytes.Length + 1);
+                pTarget = m_pText;
+            }
+            for (int i = 0; i < aBytes.Length; i++)
+                pTarget[i] = aBytes[i];
+            pTarget[aBytes.Length] = 0;
+            m_uSize = (uint)aBytes.Length;
+        }
     }
 }
 
