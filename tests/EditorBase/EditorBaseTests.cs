@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -87,7 +86,7 @@ namespace Tests.EditorBase
             Assert.Same(pLoaded, pLoadedChild.Parent);
             Assert.Equal(6f, pLoadedChild.Position.Y);
             Assert.Equal("walls", pLoadedChild.Group.Name);
-            Assert.Contains(pLoadedChild, ShapesOfManager());
+            Assert.Contains(pLoadedChild, EditorSession.Shapes<object>());
         }
 
         [Fact]
@@ -174,11 +173,11 @@ namespace Tests.EditorBase
 
             // Destroying a shape removes its children too, which needs them destroyed as well.
             ShapeManager.Instance().Remove(pNow, ShapeRemovalMethod_e.Direct);
-            Assert.DoesNotContain(pNode, ShapesOfManager());
+            Assert.DoesNotContain(pNode, EditorSession.Shapes<object>());
             ShapeManager.Instance().Remove(pKept, ShapeRemovalMethod_e.ShapeRemoval_STANDARD);
-            Assert.DoesNotContain(pKept, ShapesOfManager());
+            Assert.DoesNotContain(pKept, EditorSession.Shapes<object>());
             ShapeManager.Instance().Remove(pOnFrame, ShapeRemovalMethod_e.RecycleIntoLimbo);
-            Assert.Contains(pOnFrame, ShapesOfManager());
+            Assert.Contains(pOnFrame, EditorSession.Shapes<object>());
 
             Form pForm = new Form();
             pForm.Controls.Add(pPanel);
@@ -186,21 +185,12 @@ namespace Tests.EditorBase
             pPanel.Refresh();
             pForm.Close();
             Assert.Equal(1, iTicks);
-            Assert.DoesNotContain(pOnFrame, ShapesOfManager());
+            Assert.DoesNotContain(pOnFrame, EditorSession.Shapes<object>());
             unsafe
             {
                 Assert.True(pOnFrame.SelectionBoundingBox == null);
                 Assert.True(pKept.SelectionBoundingBox != null);
             }
-        }
-
-        private static List<object> ShapesOfManager()
-        {
-            List<object> arr = new List<object>();
-            IEnumerator e = ShapeManager.Instance().Shapes;
-            while (e.MoveNext())
-                arr.Add(e.Current);
-            return arr;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
@@ -26,37 +25,13 @@ namespace Tests.FactionsTests
 
         public FactionsAndScenarioTests()
         {
-            m_pForm = MainForm.Instance();
-            m_pForm.Show();
-            Application.DoEvents();
-            Invoke("OnMenuNewClicked", "NewMapDialog");
+            m_pForm = EditorSession.Start();
+            EditorSession.NewMap(m_pForm);
         }
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
-        /// <summary>Runs a menu handler of the main window, accepting the modal dialog of the given type it opens.</summary>
-        private void Invoke(string strHandler, string strDialogType)
-        {
-            using (Timer pTimer = new Timer { Interval = 100 })
-            {
-                pTimer.Tick += delegate
-                {
-                    foreach (Form pDialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == strDialogType).ToArray())
-                    {
-                        if (pDialog.AcceptButton != null)
-                            pDialog.AcceptButton.PerformClick();
-                        else
-                            pDialog.DialogResult = DialogResult.OK;
-                    }
-                };
-                pTimer.Start();
-                typeof(MainForm).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
-            }
+            EditorSession.End(m_pForm);
         }
 
         [Fact]
@@ -88,14 +63,18 @@ namespace Tests.FactionsTests
             string strPath = Path.Combine(Path.GetTempPath(), "estate_removed_test.shmap");
             File.Delete(strPath);
             m_pForm.MapPath = strPath;
-            typeof(MainForm).GetMethod("OnMenuSaveClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
+            EditorSession.Call(m_pForm, "OnMenuSaveClicked", null, EventArgs.Empty);
             SavingDialog pSavingDialog = SavingDialog.GetActiveDialog();
             pSavingDialog.Invoke(new MethodInvoker(pSavingDialog.Close));
             Assert.True(File.Exists(strPath));
 
-            OpenFileDialog pOpenDialog = (OpenFileDialog)typeof(MainForm).GetField("openSceneDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_pForm);
-            pOpenDialog.FileName = strPath;
-            Invoke("OnMenuOpenClicked", "DialogForm");
+            EditorSession.Field<OpenFileDialog>(m_pForm, "openSceneDialog").FileName = strPath;
+            // Mono's file dialog is a form of its own; its Open button takes the file name.
+            EditorSession.Answer<Form>(m_pForm, "OnMenuOpenClicked", delegate (Form pDialog)
+            {
+                if (pDialog.GetType().Name == "DialogForm")
+                    pDialog.AcceptButton.PerformClick();
+            });
             Assert.Equal(strPath, m_pForm.MapPath);
             InstancedGameEntityShape pOpened = null;
             IEnumerator itShapes = ShapeManager.Instance().Shapes;
@@ -155,15 +134,6 @@ namespace Tests.FactionsTests
             Event pImported = Assert.Single(((IEnumerator)pEditor.GetEventEnum()).AsEnumerable<Event>());
             Assert.Equal((int)EParamType.PARAM_COUNT, Params(pImported).Select(p => p.Template.ParamType).Distinct().Count());
             Assert.Equal(strScript, pImported.GenerateScript(0));
-        }
-    }
-
-    internal static class EnumeratorExtensions
-    {
-        public static IEnumerable<T> AsEnumerable<T>(this IEnumerator itItems)
-        {
-            while (itItems.MoveNext())
-                yield return (T)itItems.Current;
         }
     }
 }

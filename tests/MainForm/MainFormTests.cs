@@ -24,12 +24,9 @@ namespace Tests.MainFormTests
         [Fact]
         public void StartSequenceBuildsTheMainWindow()
         {
-            MainForm pForm = MainForm.Instance();
-
             // Show raises Load (OnMainFormLoading); the events pumped after it raise Shown, which
             // closes the splash.
-            pForm.Show();
-            Application.DoEvents();
+            MainForm pForm = EditorSession.Start();
 
             try
             {
@@ -69,8 +66,7 @@ namespace Tests.MainFormTests
             finally
             {
                 // No window is left behind for the tests that follow; they get a fresh main window.
-                pForm.Close();
-                typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                EditorSession.End(pForm);
             }
         }
     }

@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EditorBase;
@@ -26,40 +23,20 @@ namespace Tests.MainFormTests
         /// <summary>Starts the main window and makes a new map through File → New, answering its dialog with OK.</summary>
         public NavigationContextTests()
         {
-            m_pForm = MainForm.Instance();
-            m_pForm.Show();
-            Application.DoEvents();
-            using (Timer pTimer = new Timer { Interval = 100 })
-            {
-                pTimer.Tick += delegate
-                {
-                    foreach (NewMapDialog pDialog in Application.OpenForms.OfType<NewMapDialog>().ToArray())
-                        pDialog.DialogResult = DialogResult.OK;
-                };
-                pTimer.Start();
-                typeof(MainForm).GetMethod("OnMenuNewClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
-            }
+            m_pForm = EditorSession.Start();
+            EditorSession.NewMap(m_pForm);
             m_pContext = m_pForm.GetNavigationContext();
             m_pPanel = m_pForm.m_pEnginePanel;
         }
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            EditorSession.End(m_pForm);
         }
 
         private ScrollingCamController Camera
         {
             get { return Marshal.ReadIntPtr(m_pForm.BaseScene.NativePointer + 380).AsNative<ScrollingCamController>(); }
-        }
-
-        private unsafe VisVector_cl Ground(int iX, int iY)
-        {
-            VisVector_cl vGround;
-            Camera.GetGroundPosition(iX, iY, m_pPanel.Width, m_pPanel.Height, &vGround);
-            return vGround;
         }
 
         private static MouseEventArgs Mouse(MouseButtons eButton, int iX, int iY, int iDelta = 0)
@@ -76,35 +53,13 @@ namespace Tests.MainFormTests
             m_pContext.MouseUp(m_pPanel, Mouse(eButton, iToX, iToY));
         }
 
-        private void Click(int iX, int iY)
-        {
-            m_pContext.MouseMove(m_pPanel, Mouse(MouseButtons.None, iX, iY));
-            m_pContext.MouseDown(m_pPanel, Mouse(MouseButtons.Left, iX, iY));
-            m_pContext.MouseClick(m_pPanel, Mouse(MouseButtons.Left, iX, iY));
-            m_pContext.MouseUp(m_pPanel, Mouse(MouseButtons.Left, iX, iY));
-        }
-
-        private static bool InScene(Shape pShape)
-        {
-            IEnumerator itShapes = ShapeManager.Instance().Shapes;
-            while (itShapes.MoveNext())
-            {
-                if (itShapes.Current == pShape)
-                    return true;
-            }
-            return false;
-        }
-
         [Fact]
         public void LeftDragPansRightDragOrbitsAndTheWheelZooms()
         {
-            unsafe
-            {
-                VisVector_cl vGrabbed = Ground(100, 100);
-                Drag(MouseButtons.Left, 100, 100, 160, 130);
-                Assert.Equal(vGrabbed.x, Ground(160, 130).x, 1);
-                Assert.Equal(vGrabbed.y, Ground(160, 130).y, 1);
-            }
+            VisVector_cl vGrabbed = EditorSession.Ground(m_pForm, 100, 100);
+            Drag(MouseButtons.Left, 100, 100, 160, 130);
+            Assert.Equal(vGrabbed.x, EditorSession.Ground(m_pForm, 160, 130).x, 1);
+            Assert.Equal(vGrabbed.y, EditorSession.Ground(m_pForm, 160, 130).y, 1);
 
             Drag(MouseButtons.Right, 100, 100, 120, 100);
             Assert.Equal(10f, Camera.Yaw, 3);
@@ -120,19 +75,19 @@ namespace Tests.MainFormTests
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             Shape pShape = ShapeManager.Instance().Create(typeof(MapMarkerShape), new object[] { 0, 1 }, false);
-            pShape.Position = new Vector3f(Ground(iX, iY).x, Ground(iX, iY).y, 0f);
+            pShape.Position = new Vector3f(EditorSession.Ground(m_pForm, iX, iY).x, EditorSession.Ground(m_pForm, iX, iY).y, 0f);
             m_pForm.SetSelectedShape(pShape, true);
             HistoryDialog pHistory = new HistoryDialog(m_pPanel.UndoStack);
             ListView pList = (ListView)pHistory.Controls[0];
 
             Drag(MouseButtons.Left, iX, iY, iX + 20, iY);
-            Assert.Equal(Ground(iX + 20, iY).x, pShape.Position.X, 1);
+            Assert.Equal(EditorSession.Ground(m_pForm, iX + 20, iY).x, pShape.Position.X, 1);
             Assert.Equal("Transform shape", ((EditorAction)Assert.Single(m_pPanel.UndoStack.Stack)).Description);
             Assert.Equal("Transform shape", pList.Items[0].Text);
             Assert.True(m_pForm.SceneDirty);
 
             m_pContext.KeyUp(m_pPanel, new KeyEventArgs(Keys.Z | Keys.Control));
-            Assert.Equal(Ground(iX, iY).x, pShape.Position.X, 1);
+            Assert.Equal(EditorSession.Ground(m_pForm, iX, iY).x, pShape.Position.X, 1);
             Assert.Equal(System.Drawing.Color.Red, pList.Items[0].ForeColor);
             pHistory.Dispose();
         }
@@ -146,22 +101,22 @@ namespace Tests.MainFormTests
             // A drag, even straight down, pans and places nothing.
             Drag(MouseButtons.Left, 200, 100, 200, 150);
             Assert.Same(pMarker, m_pForm.GetPlacingShape());
-            VisVector_cl vGround = Ground(200, 150);
-            Click(200, 150);
+            VisVector_cl vGround = EditorSession.Ground(m_pForm, 200, 150);
+            EditorSession.Click(m_pForm, 200, 150);
             Assert.Null(m_pForm.GetPlacingShape());
             Assert.Equal(vGround.x, pMarker.Position.X, 1);
             Assert.Equal(vGround.y, pMarker.Position.Y, 1);
             Assert.Equal("Add shape", ((EditorAction)Assert.Single(m_pPanel.UndoStack.Stack)).Description);
 
-            Click(400, 300);
+            EditorSession.Click(m_pForm, 400, 300);
             Assert.Equal(0, m_pForm.GetGizmo().GetSelectionCount());
-            Click(203, 152);
+            EditorSession.Click(m_pForm, 203, 152);
             Assert.Same(pMarker, m_pForm.GetFirstSelectedShape());
 
             m_pPanel.UndoStack.Undo();
-            Assert.False(InScene(pMarker));
+            Assert.DoesNotContain(pMarker, EditorSession.Shapes<Shape>());
             m_pPanel.UndoStack.Redo();
-            Assert.True(InScene(pMarker));
+            Assert.Contains(pMarker, EditorSession.Shapes<Shape>());
 
             // Deleting the shape being placed ends placing; closing the map empties the stack.
             Shape pNext = ShapeManager.Instance().Create(typeof(MapMarkerShape), new object[] { 1, 3 }, false);
@@ -177,7 +132,7 @@ namespace Tests.MainFormTests
         {
             Scene pScene = m_pForm.BaseScene;
             VEditableTerrain* pTerrain = pScene.GetTerrain().NativeTerrain;
-            VisVector_cl vGround = Ground(300, 200);
+            VisVector_cl vGround = EditorSession.Ground(m_pForm, 300, 200);
             float fHeight = VEditableTerrain.GetHeightAt(pTerrain, vGround.x, vGround.y);
 
             m_pContext.MouseDown(m_pPanel, Mouse(MouseButtons.Left, 300, 200));

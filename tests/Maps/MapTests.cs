@@ -28,23 +28,14 @@ namespace Tests.Maps
         public MapTests()
         {
             Directory.CreateDirectory(m_strFolder);
-            m_pForm = MainForm.Instance();
-            m_pForm.Show();
-            Application.DoEvents();
-            Answering("OnMenuNewClicked");
+            m_pForm = EditorSession.Start();
+            EditorSession.NewMap(m_pForm);
         }
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            EditorSession.End(m_pForm);
             Directory.Delete(m_strFolder, true);
-        }
-
-        private static object Field(object pObject, string strName)
-        {
-            return pObject.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pObject);
         }
 
         private static IEnumerable<Control> AllControls(Control pParent)
@@ -64,22 +55,16 @@ namespace Tests.Maps
         private void Answering(string strHandler, params string[] arrFiles)
         {
             Queue<string> queFiles = new Queue<string>(arrFiles);
-            using (Timer pTimer = new Timer { Interval = 100 })
+            EditorSession.Answer<Form>(m_pForm, strHandler, delegate (Form pDialog)
             {
-                pTimer.Tick += delegate
-                {
-                    foreach (Form pDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    {
-                        ComboBox pFileName = AllControls(pDialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                        string[] arrButtons = (pFileName != null && queFiles.Count == 0) ? new[] { "Cancel" } : new[] { "OK", "Yes", "Open", "Save" };
-                        if (pFileName != null && queFiles.Count > 0)
-                            pFileName.Text = queFiles.Dequeue();
-                        AllControls(pDialog).OfType<Button>().First(b => arrButtons.Contains(b.Text.Replace("&", ""))).PerformClick();
-                    }
-                };
-                pTimer.Start();
-                typeof(MainForm).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
-            }
+                if (!pDialog.Modal)
+                    return;
+                ComboBox pFileName = AllControls(pDialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                string[] arrButtons = (pFileName != null && queFiles.Count == 0) ? new[] { "Cancel" } : new[] { "OK", "Yes", "Open", "Save" };
+                if (pFileName != null && queFiles.Count > 0)
+                    pFileName.Text = queFiles.Dequeue();
+                AllControls(pDialog).OfType<Button>().First(b => arrButtons.Contains(b.Text.Replace("&", ""))).PerformClick();
+            });
         }
 
         /// <summary>Saves through File → Save; the save log ends finished and closes with OK.</summary>
@@ -88,16 +73,16 @@ namespace Tests.Maps
             m_pForm.MapPath = strPath;
             Answering("OnMenuSaveClicked");
             SavingDialog pLog = SavingDialog.GetActiveDialog();
-            Button pOK = (Button)Field(pLog, "buttonOK");
+            Button pOK = EditorSession.Field<Button>(pLog, "buttonOK");
             Assert.True(pOK.Enabled);
-            Assert.DoesNotContain("Exception", ((RichTextBox)Field(pLog, "richTextBoxLog")).Text);
+            Assert.DoesNotContain("Exception", EditorSession.Field<RichTextBox>(pLog, "richTextBoxLog").Text);
             pOK.PerformClick();
             Assert.Null(SavingDialog.GetActiveDialog());
         }
 
         private bool WorkspaceEnabled
         {
-            get { return ((ToolStrip)Field(m_pForm, "toolStripMain")).Enabled && ((TabControl)Field(m_pForm, "tabControlTools")).Enabled; }
+            get { return EditorSession.Field<ToolStrip>(m_pForm, "toolStripMain").Enabled && EditorSession.Field<TabControl>(m_pForm, "tabControlTools").Enabled; }
         }
 
         [Fact]
@@ -196,9 +181,9 @@ namespace Tests.Maps
             pManager.LoadLanguage((int)ELanguages.LANGUAGE_INDEX_GERMAN);
             try
             {
-                Assert.Equal("&Datei", ((MenuStrip)Field(m_pForm, "menuStripMain")).Items[0].Text);
-                Assert.Equal("Gebäude", ((TabControl)Field(m_pForm, "tabControlTools")).TabPages[0].Text);
-                Assert.Equal("Objekte", ((WeifenLuo.WinFormsUI.Docking.DockContent)Field(m_pForm, "m_pShapeTreeDockingControl")).TabText);
+                Assert.Equal("&Datei", EditorSession.Field<MenuStrip>(m_pForm, "menuStripMain").Items[0].Text);
+                Assert.Equal("Gebäude", EditorSession.Field<TabControl>(m_pForm, "tabControlTools").TabPages[0].Text);
+                Assert.Equal("Objekte", EditorSession.Field<WeifenLuo.WinFormsUI.Docking.DockContent>(m_pForm, "m_pShapeTreeDockingControl").TabText);
                 Assert.Equal("Karteneditor - ", m_pForm.Text);
                 Assert.Equal("Event Editor", pManager.GetString("DIALOG_EVENT_TITLE"));
                 Assert.Null(pManager.GetString("NO_SUCH_TAG"));
@@ -225,7 +210,7 @@ namespace Tests.Maps
                         pUpload.DialogResult = DialogResult.Cancel;
                 };
                 pTimer.Start();
-                typeof(MainForm).GetMethod("OnMenuUploadMapClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
+                EditorSession.Call(m_pForm, "OnMenuUploadMapClicked", null, EventArgs.Empty);
             }
 
             ProgressBar pBar = pUpload.GetProgressBar();

@@ -26,43 +26,13 @@ namespace Tests.PanelsTests
 
         public MapKeepsTests()
         {
-            m_pForm = MainForm.Instance();
-            m_pForm.Show();
-            Application.DoEvents();
-            NewMap();
+            m_pForm = EditorSession.Start();
+            EditorSession.NewMap(m_pForm);
         }
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", ANY).SetValue(null, null);
-        }
-
-        /// <summary>File → New, answering the new-map dialog with OK.</summary>
-        private void NewMap()
-        {
-            m_pForm.SceneDirty = false;
-            using (Timer pTimer = new Timer { Interval = 100 })
-            {
-                pTimer.Tick += delegate
-                {
-                    foreach (NewMapDialog pDialog in Application.OpenForms.OfType<NewMapDialog>().ToArray())
-                        pDialog.DialogResult = DialogResult.OK;
-                };
-                pTimer.Start();
-                Invoke(m_pForm, "OnMenuNewClicked", null, EventArgs.Empty);
-            }
-        }
-
-        private static T Get<T>(object pObject, string strName)
-        {
-            return (T)pObject.GetType().GetField(strName, ANY).GetValue(pObject);
-        }
-
-        private static object Invoke(object pObject, string strName, params object[] aArgs)
-        {
-            return pObject.GetType().GetMethod(strName, ANY).Invoke(pObject, aArgs);
+            EditorSession.End(m_pForm);
         }
 
         private static object WorldValue(string strName)
@@ -77,19 +47,19 @@ namespace Tests.PanelsTests
             ShapeManager.Instance().Create(typeof(MapMarkerShape), new object[] { 0, 1 }, false);
 
             // Blue 1 fires at blue 2, which explodes.
-            FireworksPanel pFireworks = Get<FireworksPanel>(m_pForm, "m_pFireworksPanel");
-            Get<RadioButton>(pFireworks, "radioButtonProjectileSource1").Checked = true;
-            Get<RadioButton>(pFireworks, "radioButtonProjectileTarget2").Checked = true;
-            Invoke(Get<CheckBox>(pFireworks, "checkBoxExplosion2"), "OnClick", EventArgs.Empty);
+            FireworksPanel pFireworks = EditorSession.Field<FireworksPanel>(m_pForm, "m_pFireworksPanel");
+            EditorSession.Field<RadioButton>(pFireworks, "radioButtonProjectileSource1").Checked = true;
+            EditorSession.Field<RadioButton>(pFireworks, "radioButtonProjectileTarget2").Checked = true;
+            EditorSession.Call(EditorSession.Field<CheckBox>(pFireworks, "checkBoxExplosion2"), "OnClick", EventArgs.Empty);
 
             // Two nodes at two views on the Camera tab; the second is the startup node.
-            CameraPanel pCamera = Get<CameraPanel>(m_pForm, "m_pCameraPanel");
-            Get<TabControl>(m_pForm, "tabControlTools").SelectedTab = (TabPage)pCamera.Parent;
+            CameraPanel pCamera = EditorSession.Field<CameraPanel>(m_pForm, "m_pCameraPanel");
+            EditorSession.Field<TabControl>(m_pForm, "tabControlTools").SelectedTab = (TabPage)pCamera.Parent;
             ScrollingCamController pController = Marshal.ReadIntPtr(m_pForm.BaseScene.NativePointer + 380).AsNative<ScrollingCamController>();
-            Get<Button>(pCamera, "buttonAddCameraNode").PerformClick();
+            EditorSession.Field<Button>(pCamera, "buttonAddCameraNode").PerformClick();
             pController.Target->x += 500f;
-            Get<Button>(pCamera, "buttonAddCameraNode").PerformClick();
-            Get<Button>(pCamera, "buttonSetAsStartupNode").PerformClick();
+            EditorSession.Field<Button>(pCamera, "buttonAddCameraNode").PerformClick();
+            EditorSession.Field<Button>(pCamera, "buttonSetAsStartupNode").PerformClick();
             float fSecondX = pController.Target->x;
 
             string strMapDirectory = Path.Combine(Path.GetTempPath(), "MapKeepsTests") + Path.DirectorySeparatorChar;
@@ -101,7 +71,7 @@ namespace Tests.PanelsTests
             }
 
             m_pForm.CloseScene();
-            ListView pNodes = Get<ListView>(pCamera, "listViewCameraNodes");
+            ListView pNodes = EditorSession.Field<ListView>(pCamera, "listViewCameraNodes");
             Assert.Empty(pNodes.Items);
 
             using (FileStream pStream = new FileStream(strMapDirectory + "scene.xml", FileMode.Open))
@@ -109,28 +79,28 @@ namespace Tests.PanelsTests
                 m_pForm.BaseScene = (Scene)pFormatter.Deserialize(pStream);
             }
             m_pForm.BaseScene.Init();
-            Invoke(m_pForm, "OnSceneLoaded");
+            EditorSession.Call(m_pForm, "OnSceneLoaded");
 
             Assert.Equal(new[] { 0, 1 }, pNodes.Items.Cast<ListViewItem>().Select(pItem => pItem.ImageIndex));
             Assert.Equal(fSecondX, m_pForm.GetCameraSystem()->Nodes[1].X);
-            Assert.True(Get<RadioButton>(pFireworks, "radioButtonProjectileSource1").Checked);
-            Assert.True(Get<RadioButton>(pFireworks, "radioButtonProjectileTarget2").Checked);
-            Assert.False(Get<CheckBox>(pFireworks, "checkBoxExplosion1").Checked);
-            Assert.True(Get<CheckBox>(pFireworks, "checkBoxExplosion2").Checked);
-            Assert.True(Get<RadioButton>(pFireworks, "radioButtonNone3").Checked);
+            Assert.True(EditorSession.Field<RadioButton>(pFireworks, "radioButtonProjectileSource1").Checked);
+            Assert.True(EditorSession.Field<RadioButton>(pFireworks, "radioButtonProjectileTarget2").Checked);
+            Assert.False(EditorSession.Field<CheckBox>(pFireworks, "checkBoxExplosion1").Checked);
+            Assert.True(EditorSession.Field<CheckBox>(pFireworks, "checkBoxExplosion2").Checked);
+            Assert.True(EditorSession.Field<RadioButton>(pFireworks, "radioButtonNone3").Checked);
             Directory.Delete(strMapDirectory, true);
         }
 
         [Fact]
         public void NewMapAfterADuskMapSetsTheWorldToTheNewMapsTimeOfDayAndWeather()
         {
-            AtmospherePanel pAtmosphere = Get<AtmospherePanel>(m_pForm, "m_pAtmospherePanel");
-            Get<RadioButton>(pAtmosphere, "radioButtonDusk").Checked = true;
-            Get<RadioButton>(pAtmosphere, "radioButtonRainy").Checked = true;
+            AtmospherePanel pAtmosphere = EditorSession.Field<AtmospherePanel>(m_pForm, "m_pAtmospherePanel");
+            EditorSession.Field<RadioButton>(pAtmosphere, "radioButtonDusk").Checked = true;
+            EditorSession.Field<RadioButton>(pAtmosphere, "radioButtonRainy").Checked = true;
             Assert.Equal(MapSettings.EToD.TOD_DUSK, WorldValue("s_iTimeOfDay"));
             Assert.Equal(MapSettings.EWeatherCondition.WC_RAINY, WorldValue("s_iWeatherCondition"));
 
-            NewMap();
+            EditorSession.NewMap(m_pForm);
             Assert.Equal(MapSettings.EToD.TOD_MIDDAY, WorldValue("s_iTimeOfDay"));
             Assert.Equal(MapSettings.EWeatherCondition.WC_CLEAR, WorldValue("s_iWeatherCondition"));
         }

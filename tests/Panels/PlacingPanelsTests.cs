@@ -24,37 +24,13 @@ namespace Tests.PanelsTests
 
         public PlacingPanelsTests()
         {
-            m_pForm = MainForm.Instance();
-            m_pForm.Show();
-            Application.DoEvents();
-            Answer<NewMapDialog>(delegate (NewMapDialog pDialog) { pDialog.DialogResult = DialogResult.OK; }, "OnMenuNewClicked");
+            m_pForm = EditorSession.Start();
+            EditorSession.NewMap(m_pForm);
         }
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
-        private static object Field(object pObject, string strName)
-        {
-            return pObject.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pObject);
-        }
-
-        /// <summary>Runs a menu handler of the main window, answering the dialog it opens.</summary>
-        private void Answer<T>(Action<T> pAnswer, string strHandler) where T : Form
-        {
-            using (Timer pTimer = new Timer { Interval = 100 })
-            {
-                pTimer.Tick += delegate
-                {
-                    foreach (T pDialog in Application.OpenForms.OfType<T>().ToArray())
-                        pAnswer(pDialog);
-                };
-                pTimer.Start();
-                typeof(MainForm).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, new object[] { null, EventArgs.Empty });
-            }
+            EditorSession.End(m_pForm);
         }
 
         /// <summary>Saves the map as File → Save As does, then opens it through File → Open.</summary>
@@ -62,16 +38,16 @@ namespace Tests.PanelsTests
         {
             string strPath = Path.Combine(Path.GetTempPath(), "placing_panels_test.shmap");
             m_pForm.MapPath = strPath;
-            typeof(MainForm).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_pForm, null);
-            // The save log's OK, which ends its thread.
+            EditorSession.Call(m_pForm, "Save");
+            // The save log's OK.
             SavingDialog pLog = SavingDialog.GetActiveDialog();
             pLog.Invoke(new MethodInvoker(pLog.Close));
-            OpenFileDialog pOpenDialog = (OpenFileDialog)Field(m_pForm, "openSceneDialog");
+            OpenFileDialog pOpenDialog = EditorSession.Field<OpenFileDialog>(m_pForm, "openSceneDialog");
             pOpenDialog.FileName = strPath;
             // Mono's file dialog is a form of its own; its Open button takes the file name. A message
             // box (a failed open) is closed and fails the test.
             bool bMessageShown = false;
-            Answer<Form>(delegate (Form pDialog)
+            EditorSession.Answer<Form>(m_pForm, "OnMenuOpenClicked", delegate (Form pDialog)
             {
                 if (pDialog.GetType().Name == "DialogForm")
                     pDialog.AcceptButton.PerformClick();
@@ -80,30 +56,9 @@ namespace Tests.PanelsTests
                     bMessageShown = true;
                     pDialog.Close();
                 }
-            }, "OnMenuOpenClicked");
+            });
             File.Delete(strPath);
             Assert.False(bMessageShown);
-        }
-
-        private void Click(int iX, int iY)
-        {
-            NavigationContext pContext = m_pForm.GetNavigationContext();
-            pContext.MouseMove(m_pForm.m_pEnginePanel, new MouseEventArgs(MouseButtons.None, 0, iX, iY, 0));
-            pContext.MouseDown(m_pForm.m_pEnginePanel, new MouseEventArgs(MouseButtons.Left, 1, iX, iY, 0));
-            pContext.MouseClick(m_pForm.m_pEnginePanel, new MouseEventArgs(MouseButtons.Left, 1, iX, iY, 0));
-            pContext.MouseUp(m_pForm.m_pEnginePanel, new MouseEventArgs(MouseButtons.Left, 1, iX, iY, 0));
-        }
-
-        private static List<T> Shapes<T>(string strTypeName = null)
-        {
-            List<T> lstShapes = new List<T>();
-            IEnumerator itShapes = ShapeManager.Instance().Shapes;
-            while (itShapes.MoveNext())
-            {
-                if (itShapes.Current is T && (strTypeName == null || itShapes.Current.GetType().Name == strTypeName))
-                    lstShapes.Add((T)itShapes.Current);
-            }
-            return lstShapes;
         }
 
         private static void ClickNode(BuildTreeView pTree, string strText)
@@ -121,22 +76,22 @@ namespace Tests.PanelsTests
         [Fact]
         public void TreeNodesPlaceEntitiesForThePickersEstate()
         {
-            BuildTreeView pBuildings = (BuildTreeView)Field(Field(m_pForm, "m_pBuildingPanel"), "m_pBuildingsTreeView");
+            BuildTreeView pBuildings = EditorSession.Field<BuildTreeView>(EditorSession.Field<BuildingPanel>(m_pForm, "m_pBuildingPanel"), "m_pBuildingsTreeView");
             ClickNode(pBuildings, "Keep");
-            Click(300, 200);
+            EditorSession.Click(m_pForm, 300, 200);
             ClickNode(pBuildings, "Ruined Chapel");
-            Click(350, 200);
-            InstancedGameEntityShape pKeep = Shapes<InstancedGameEntityShape>().Single(pShape => pShape.DefinitionName == "Keep01");
+            EditorSession.Click(m_pForm, 350, 200);
+            InstancedGameEntityShape pKeep = EditorSession.Shapes<InstancedGameEntityShape>().Single(pShape => pShape.DefinitionName == "Keep01");
             Assert.Same(EstateManager.Instance().GetWorkingEstate(), pKeep.Estate);
-            Assert.Same(PlayerManager.Instance().GetNeutralPlayer().PrimaryEstate, Shapes<InstancedGameEntityShape>().Single(pShape => pShape.DefinitionName == "RuinedChapel01").Estate);
+            Assert.Same(PlayerManager.Instance().GetNeutralPlayer().PrimaryEstate, EditorSession.Shapes<InstancedGameEntityShape>().Single(pShape => pShape.DefinitionName == "RuinedChapel01").Estate);
             Assert.Null(m_pForm.GetPlacingShape());
 
             // A unit follows the cursor for the chosen player, and another player re-owns it.
-            UnitPanel pUnits = (UnitPanel)Field(m_pForm, "m_pUnitPanel");
-            ListView pPlayers = (ListView)Field(pUnits, "listViewPlayers");
+            UnitPanel pUnits = EditorSession.Field<UnitPanel>(m_pForm, "m_pUnitPanel");
+            ListView pPlayers = EditorSession.Field<ListView>(pUnits, "listViewPlayers");
             // Showing the tab lists the players and chooses the first.
-            ((TabControl)Field(m_pForm, "tabControlTools")).SelectedTab = (TabPage)pUnits.Parent;
-            ClickNode((BuildTreeView)Field(pUnits, "m_pUnitsTreeView"), "Trebuchet");
+            EditorSession.Field<TabControl>(m_pForm, "tabControlTools").SelectedTab = (TabPage)pUnits.Parent;
+            ClickNode(EditorSession.Field<BuildTreeView>(pUnits, "m_pUnitsTreeView"), "Trebuchet");
             InstancedGameEntityShape pTrebuchet = (InstancedGameEntityShape)m_pForm.GetPlacingShape();
             Assert.Same(((Player)pPlayers.Items[0].Tag).PrimaryEstate, pTrebuchet.Estate);
             pPlayers.Items[1].Selected = true;
@@ -146,34 +101,34 @@ namespace Tests.PanelsTests
         [Fact]
         public void DepositsOfTheDefinitionFileAreRemovedByName()
         {
-            ResourcesPanel pPanel = (ResourcesPanel)Field(m_pForm, "m_pResourcesPanel");
-            ListBox pList = (ListBox)Field(pPanel, "listBoxResources");
+            ResourcesPanel pPanel = EditorSession.Field<ResourcesPanel>(m_pForm, "m_pResourcesPanel");
+            ListBox pList = EditorSession.Field<ListBox>(pPanel, "listBoxResources");
             MethodInfo pListClicked = typeof(ResourcesPanel).GetMethod("OnResourceListClicked", BindingFlags.NonPublic | BindingFlags.Instance);
             MethodInfo pVisibleChanged = typeof(ResourcesPanel).GetMethod("OnVisibleChanged", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object), typeof(EventArgs) }, null);
-            ((TabControl)Field(m_pForm, "tabControlTools")).SelectedTab = (TabPage)pPanel.Parent;
+            EditorSession.Field<TabControl>(m_pForm, "tabControlTools").SelectedTab = (TabPage)pPanel.Parent;
             foreach (string strResource in new[] { "stone", "iron" })
             {
                 pList.SelectedItem = strResource;
                 pListClicked.Invoke(pPanel, new object[] { pList, EventArgs.Empty });
                 for (int i = 0; i < 3; i++)
-                    Click(200 + 40 * i, 300);
+                    EditorSession.Click(m_pForm, 200 + 40 * i, 300);
             }
             // Showing the panel again keeps the chosen resource, which is still being placed.
             pVisibleChanged.Invoke(pPanel, new object[] { pPanel, EventArgs.Empty });
             Assert.Equal("iron", pList.SelectedItem);
-            Assert.Equal(7, Shapes<ResourceShape>().Count);
+            Assert.Equal(7, EditorSession.Shapes<ResourceShape>().Count);
 
             ResourceShapeManager.Instance().RemoveShapesByName("Stone");
             ShapeManager.Instance().Update();
-            Assert.Equal(new[] { "iron", "iron", "iron", "iron" }, Shapes<ResourceShape>().Select(pShape => pShape.ResourceName));
+            Assert.Equal(new[] { "iron", "iron", "iron", "iron" }, EditorSession.Shapes<ResourceShape>().Select(pShape => pShape.ResourceName));
         }
 
         [Fact]
         public void ExtensionSettingsReachTheEntityAndSurviveSaveAndOpen()
         {
-            ClickNode((BuildTreeView)Field(Field(m_pForm, "m_pBuildingPanel"), "m_pBuildingsTreeView"), "Bandit Camp");
-            Click(300, 200);
-            InstancedGameEntityShape pCamp = Shapes<InstancedGameEntityShape>().Single();
+            ClickNode(EditorSession.Field<BuildTreeView>(EditorSession.Field<BuildingPanel>(m_pForm, "m_pBuildingPanel"), "m_pBuildingsTreeView"), "Bandit Camp");
+            EditorSession.Click(m_pForm, 300, 200);
+            InstancedGameEntityShape pCamp = EditorSession.Shapes<InstancedGameEntityShape>().Single();
             PropertyDescriptorCollection pSettings = TypeDescriptor.GetProperties(pCamp.ExtraProperties);
             // Every editor and converter the file names is found.
             Assert.All(pSettings.Cast<PropertyDescriptor>().Skip(1), pSetting => Assert.NotNull(pSetting.GetEditor(typeof(System.Drawing.Design.UITypeEditor))));
@@ -184,7 +139,7 @@ namespace Tests.PanelsTests
             Assert.Equal("Archer", DynamicProperty(pCamp, "bandit_type"));
 
             SaveAndOpen();
-            pCamp = Shapes<InstancedGameEntityShape>().Single();
+            pCamp = EditorSession.Shapes<InstancedGameEntityShape>().Single();
             Assert.Equal(25, pCamp.ExtraProperties["Max Members"]);
             Assert.Equal(25, DynamicProperty(pCamp, "max_members"));
             Assert.Equal("Archer", DynamicProperty(pCamp, "bandit_type"));
@@ -194,41 +149,41 @@ namespace Tests.PanelsTests
         [Fact]
         public void ThreeClicksMakeAWallOfTwoLinesForTheWorkingEstateSavedWithTheMapLikeARail()
         {
-            WallsPanel pPanel = (WallsPanel)Field(m_pForm, "m_pWallsPanel");
+            WallsPanel pPanel = EditorSession.Field<WallsPanel>(m_pForm, "m_pWallsPanel");
             Action<string> pButton = delegate (string strHandler)
             {
                 typeof(WallsPanel).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pPanel, new object[] { null, EventArgs.Empty });
             };
             Estate pEstate = EstateManager.Instance().GetWorkingEstate();
             pButton("OnNewWallClicked");
-            Click(200, 200);
-            Click(300, 200);
-            Click(300, 300);
+            EditorSession.Click(m_pForm, 200, 200);
+            EditorSession.Click(m_pForm, 300, 200);
+            EditorSession.Click(m_pForm, 300, 300);
             pButton("OnFinishWallClicked");
             pButton("OnNewRailClicked");
             for (int i = 0; i < 4; i++)
-                Click(400 + 50 * (i / 2), 200 + 50 * (i % 2));
+                EditorSession.Click(m_pForm, 400 + 50 * (i / 2), 200 + 50 * (i % 2));
             pButton("OnFinishRailClicked");
-            Shapes<WallConnectionRailShape>().Single().ClosedShape = true;
+            EditorSession.Shapes<WallConnectionRailShape>().Single().ClosedShape = true;
             Assert.Null(m_pForm.GetPlacingShape());
-            Assert.Equal(3, Shapes<WallPointShape>().Count);
-            List<Shape> lstLines = Shapes<Shape>("WallLineShape");
+            Assert.Equal(3, EditorSession.Shapes<WallPointShape>().Count);
+            List<Shape> lstLines = EditorSession.Shapes<Shape>().FindAll(pShape => pShape.GetType().Name == "WallLineShape");
             Assert.Equal(2, lstLines.Count);
             PropertyInfo pEstateProperty = lstLines[0].GetType().GetProperty("EstatePtr");
             Assert.All(lstLines, pLine => Assert.Same(pEstate, pEstateProperty.GetValue(pLine)));
 
             uint uEstateID = pEstate.EstateID;
             SaveAndOpen();
-            List<WallPointShape> lstPoints = Shapes<WallPointShape>();
+            List<WallPointShape> lstPoints = EditorSession.Shapes<WallPointShape>();
             Assert.Equal(3, lstPoints.Count);
             Assert.All(lstPoints, pPoint => Assert.Equal(uEstateID, pPoint.EstatePtr.EstateID));
-            lstLines = Shapes<Shape>("WallLineShape");
+            lstLines = EditorSession.Shapes<Shape>().FindAll(pShape => pShape.GetType().Name == "WallLineShape");
             Assert.Equal(2, lstLines.Count);
             Assert.All(lstLines, pLine => Assert.Equal(uEstateID, ((Estate)pEstateProperty.GetValue(pLine)).EstateID));
             Assert.All(lstLines, pLine => Assert.True(pLine.CanSelect));
-            WallConnectionRailShape pRail = Shapes<WallConnectionRailShape>().Single();
+            WallConnectionRailShape pRail = EditorSession.Shapes<WallConnectionRailShape>().Single();
             Assert.True(pRail.ClosedShape);
-            Assert.Equal(4, Shapes<WallConnectionRailPointShape>().Count(pPoint => pPoint.OwnerRail == pRail));
+            Assert.Equal(4, EditorSession.Shapes<WallConnectionRailPointShape>().Count(pPoint => pPoint.OwnerRail == pRail));
         }
     }
 }

@@ -1,14 +1,11 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using EditorBase;
-using Editor.Helper;
 using MapEditor;
 using Xunit;
 
@@ -17,19 +14,11 @@ namespace Tests.Panels
     /// <summary>One main window for the tests of a class, as one session of the editor.</summary>
     public class EditorWindow : IDisposable
     {
-        public readonly MainForm m_pForm = MainForm.Instance();
-
-        public EditorWindow()
-        {
-            m_pForm.Show();
-            Application.DoEvents();
-        }
+        public readonly MainForm m_pForm = EditorSession.Start();
 
         public void Dispose()
         {
-            m_pForm.SceneDirty = false;
-            m_pForm.Close();
-            typeof(MainForm).GetField("sm_singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            EditorSession.End(m_pForm);
         }
     }
 
@@ -49,36 +38,16 @@ namespace Tests.Panels
         public TerrainPanelsTests(EditorWindow pWindow)
         {
             m_pForm = pWindow.m_pForm;
-            m_pForm.SceneDirty = false;
-            using (Timer pTimer = new Timer { Interval = 100 })
-            {
-                pTimer.Tick += delegate
-                {
-                    foreach (NewMapDialog pDialog in Application.OpenForms.OfType<NewMapDialog>().ToArray())
-                        pDialog.DialogResult = DialogResult.OK;
-                };
-                pTimer.Start();
-                Call(m_pForm, "OnMenuNewClicked", null, EventArgs.Empty);
-            }
+            EditorSession.NewMap(m_pForm);
             m_pContext = m_pForm.GetNavigationContext();
             m_pPanel = m_pForm.m_pEnginePanel;
-        }
-
-        private static T Field<T>(object pObject, string strName)
-        {
-            return (T)pObject.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pObject);
-        }
-
-        private static object Call(object pObject, string strName, params object[] aArgs)
-        {
-            return pObject.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pObject, aArgs);
         }
 
         /// <summary>Shows the tool tab, as a click on it does, and gives back its panel.</summary>
         private T ShowTab<T>(string strTabPage) where T : Control
         {
-            TabPage pPage = Field<TabPage>(m_pForm, strTabPage);
-            Field<TabControl>(m_pForm, "tabControlTools").SelectedTab = pPage;
+            TabPage pPage = EditorSession.Field<TabPage>(m_pForm, strTabPage);
+            EditorSession.Field<TabControl>(m_pForm, "tabControlTools").SelectedTab = pPage;
             Application.DoEvents();
             return (T)pPage.Controls[0];
         }
@@ -91,13 +60,6 @@ namespace Tests.Panels
         private VEditableTerrain* Terrain
         {
             get { return Scene.GetTerrain().NativeTerrain; }
-        }
-
-        private VisVector_cl Ground(int iX, int iY)
-        {
-            VisVector_cl vGround;
-            Marshal.ReadIntPtr(Scene.NativePointer + 380).AsNative<ScrollingCamController>().GetGroundPosition(iX, iY, m_pPanel.Width, m_pPanel.Height, &vGround);
-            return vGround;
         }
 
         private float HeightAt(VisVector_cl vPoint)
@@ -132,31 +94,19 @@ namespace Tests.Panels
             ShapeManager.Instance().Update();
         }
 
-        private static List<T> Shapes<T>()
-        {
-            List<T> lstShapes = new List<T>();
-            IEnumerator itShapes = ShapeManager.Instance().Shapes;
-            while (itShapes.MoveNext())
-            {
-                if (itShapes.Current is T)
-                    lstShapes.Add((T)itShapes.Current);
-            }
-            return lstShapes;
-        }
-
         [Fact]
         public void AbsoluteHeightPicksWithTheRightButtonAndFlattensToItAsOneUndoStep()
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             TerrainEditorPanelFreeStyle pLandscape = ShowTab<TerrainEditorPanelFreeStyle>("tabPageLandscape");
             Stroke(MouseButtons.Left, iX, iY, iX, iY);
-            float fHill = HeightAt(Ground(iX, iY));
+            float fHill = HeightAt(EditorSession.Ground(m_pForm, iX, iY));
             Assert.True(fHill > 0.0f);
 
-            Field<RadioButton>(pLandscape, "radioButtonAbsoluteHeight").Checked = true;
+            EditorSession.Field<RadioButton>(pLandscape, "radioButtonAbsoluteHeight").Checked = true;
             Stroke(MouseButtons.Right, iX, iY, iX, iY, 1);
             Assert.Equal(fHill, Scene.GetTerrain().AbsoluteHeight);
-            VisVector_cl vFlat = Ground(iX - 60, iY);
+            VisVector_cl vFlat = EditorSession.Ground(m_pForm, iX - 60, iY);
             Stroke(MouseButtons.Left, iX - 60, iY, iX - 60, iY, 40);
             Assert.InRange(HeightAt(vFlat), fHill * 0.9f, fHill);
 
@@ -164,7 +114,7 @@ namespace Tests.Panels
             Assert.Equal(2, m_pPanel.UndoStack.Stack.Count);
             m_pPanel.UndoStack.Undo();
             Assert.Equal(0.0f, HeightAt(vFlat));
-            Assert.Equal(fHill, HeightAt(Ground(iX, iY)));
+            Assert.Equal(fHill, HeightAt(EditorSession.Ground(m_pForm, iX, iY)));
         }
 
         [Fact]
@@ -172,19 +122,19 @@ namespace Tests.Panels
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             TerrainPaintingPanel pPanel = ShowTab<TerrainPaintingPanel>("tabPageTexture");
-            Field<TabControl>(pPanel, "tabControlMode").SelectedTab = Field<TabPage>(pPanel, "tabPageTexturePaint");
-            Control pButtons = Field<Control>(Field<Control>(pPanel, "m_pTextureList"), "flowLayoutPanelButtons");
+            EditorSession.Field<TabControl>(pPanel, "tabControlMode").SelectedTab = EditorSession.Field<TabPage>(pPanel, "tabPageTexturePaint");
+            Control pButtons = EditorSession.Field<Control>(EditorSession.Field<Control>(pPanel, "m_pTextureList"), "flowLayoutPanelButtons");
             RadioButton pDirt = (RadioButton)pButtons.Controls[1];
             pDirt.Checked = true;
-            VisVector_cl vPoint = Ground(iX, iY);
+            VisVector_cl vPoint = EditorSession.Ground(m_pForm, iX, iY);
             int iTileX = (int)(vPoint.x / TerrainShape.TILE_SIZE), iTileY = (int)(vPoint.y / TerrainShape.TILE_SIZE);
             Assert.NotEqual(((DetailTexture)pDirt.Tag).TextureID, VEditableTerrain.GetDominantTexture(Terrain, iTileX, iTileY));
             Stroke(MouseButtons.Left, iX, iY, iX, iY, 20);
             Assert.Equal(((DetailTexture)pDirt.Tag).TextureID, VEditableTerrain.GetDominantTexture(Terrain, iTileX, iTileY));
 
-            Field<TabControl>(pPanel, "tabControlMode").SelectedTab = Field<TabPage>(pPanel, "tabPageTinting");
+            EditorSession.Field<TabControl>(pPanel, "tabControlMode").SelectedTab = EditorSession.Field<TabPage>(pPanel, "tabPageTinting");
             Application.DoEvents();
-            Field<Button>(pPanel, "buttonColor9").PerformClick();
+            EditorSession.Field<Button>(pPanel, "buttonColor9").PerformClick();
             uint[] auTint = RalvoBex.EditableTexture.GetPixels(Scene.GetTerrain().GetTintMap().GetTexture());
             int iCorner = (int)Math.Round(vPoint.y / TerrainShape.TILE_SIZE) * (Scene.GetTerrain().MapSize + 1) + (int)Math.Round(vPoint.x / TerrainShape.TILE_SIZE);
             Stroke(MouseButtons.Left, iX, iY, iX, iY);
@@ -197,7 +147,7 @@ namespace Tests.Panels
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             VegetationPaintingPanel pVegetation = ShowTab<VegetationPaintingPanel>("tabPageVegetation");
-            Field<TabControl>(pVegetation, "tabControlMode").SelectedTab = Field<TabPage>(pVegetation, "tabPageVegetation");
+            EditorSession.Field<TabControl>(pVegetation, "tabControlMode").SelectedTab = EditorSession.Field<TabPage>(pVegetation, "tabPageVegetation");
             VTerrainSectorManager* pSectors = &((VTerrain*)Terrain)->m_SectorManager;
             Assert.Equal(0, VTerrainSectorManager.GetTotalDecorationCount(pSectors));
             Stroke(MouseButtons.Left, iX, iY, iX + 10, iY);
@@ -209,15 +159,15 @@ namespace Tests.Panels
         public void RiverTilesBecomeOneDugRiverAndErasingTheMiddleSplitsIt()
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
-            Field<RadioButton>(ShowTab<WaterEditorPanel>("tabPageWater"), "radioButtonRiver").Checked = true;
+            EditorSession.Field<RadioButton>(ShowTab<WaterEditorPanel>("tabPageWater"), "radioButtonRiver").Checked = true;
             // Down the view the new tiles are met before those they join.
             Stroke(MouseButtons.Left, iX, iY - 60, iX, iY + 60, 24);
-            Assert.Single(Shapes<RiverShape>());
-            Assert.True(HeightAt(Ground(iX, iY)) < 0.0f);
+            Assert.Single(EditorSession.Shapes<RiverShape>());
+            Assert.True(HeightAt(EditorSession.Ground(m_pForm, iX, iY)) < 0.0f);
 
             Stroke(MouseButtons.Right, iX - 40, iY, iX + 40, iY, 16);
-            Assert.Equal(2, Shapes<RiverShape>().Count);
-            Assert.Equal(0.0f, HeightAt(Ground(iX, iY)));
+            Assert.Equal(2, EditorSession.Shapes<RiverShape>().Count);
+            Assert.Equal(0.0f, HeightAt(EditorSession.Ground(m_pForm, iX, iY)));
         }
 
         [Fact]
@@ -225,20 +175,20 @@ namespace Tests.Panels
         {
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             WaterEditorPanel pWater = ShowTab<WaterEditorPanel>("tabPageWater");
-            Field<CheckBox>(pWater, "checkBoxSea").Checked = true;
-            Field<RadioButton>(pWater, "radioButtonFlow").Checked = true;
+            EditorSession.Field<CheckBox>(pWater, "checkBoxSea").Checked = true;
+            EditorSession.Field<RadioButton>(pWater, "radioButtonFlow").Checked = true;
             FlowMap pFlowMap = Scene.GetFlowMap();
-            Assert.Same(pFlowMap, Field<FlowMap>(Assert.Single(Shapes<SeaShape>()), "m_pFlowMap"));
+            Assert.Same(pFlowMap, EditorSession.Field<FlowMap>(Assert.Single(EditorSession.Shapes<SeaShape>()), "m_pFlowMap"));
 
-            VisVector_cl vFrom = Ground(iX - 30, iY), vTo = Ground(iX + 30, iY);
+            VisVector_cl vFrom = EditorSession.Ground(m_pForm, iX - 30, iY), vTo = EditorSession.Ground(m_pForm, iX + 30, iY);
             Stroke(MouseButtons.Left, iX - 30, iY, iX + 30, iY);
             uint uFlow = RalvoBex.EditableTexture.GetPixels(pFlowMap.GetTexture())[(int)Math.Round((vFrom.y + vTo.y) / 2 / TerrainShape.TILE_SIZE) * (Scene.GetTerrain().MapSize + 1) + (int)Math.Round((vFrom.x + vTo.x) / 2 / TerrainShape.TILE_SIZE)];
             // Red and green hold the direction from 0x80 (none): the stroke ran along x.
             Assert.True(vTo.x > vFrom.x);
             Assert.InRange(uFlow & 0xFF, 0x90u, 0xFFu);
             Assert.InRange((uFlow >> 8) & 0xFF, 0x7Eu, 0x82u);
-            Assert.Equal(0.0f, HeightAt(Ground(iX, iY)));
-            Assert.Empty(Shapes<RiverShape>());
+            Assert.Equal(0.0f, HeightAt(EditorSession.Ground(m_pForm, iX, iY)));
+            Assert.Empty(EditorSession.Shapes<RiverShape>());
 
             // Another tab's strokes paint the terrain again.
             ShowTab<TerrainEditorPanelFreeStyle>("tabPageLandscape");
@@ -257,7 +207,7 @@ namespace Tests.Panels
             bool bWalkable = itTextures.Current.Walkable;
             RalvoBex.EditableTexture.GetPixels(Scene.GetFlowMap().GetTexture())[5] = 0xFF0080FFu;
             VegetationPaintingPanel pVegetation = ShowTab<VegetationPaintingPanel>("tabPageVegetation");
-            Field<TabControl>(pVegetation, "tabControlMode").SelectedTab = Field<TabPage>(pVegetation, "tabPageShrubs");
+            EditorSession.Field<TabControl>(pVegetation, "tabControlMode").SelectedTab = EditorSession.Field<TabPage>(pVegetation, "tabPageShrubs");
             Assert.IsType<ShrubShape>(m_pForm.GetPlacingShape());
 
             // What File → Save and File → Open do, without their file dialogs and zip.
@@ -265,25 +215,25 @@ namespace Tests.Panels
             using (FileStream pStream = new FileStream(strDirectory + "scene.xml", FileMode.Create))
                 pFormatter.Serialize(pStream, Scene);
             WaterEditorPanel pWater = ShowTab<WaterEditorPanel>("tabPageWater");
-            Field<RadioButton>(pWater, "radioButtonPitch").Checked = true;
+            EditorSession.Field<RadioButton>(pWater, "radioButtonPitch").Checked = true;
             m_pForm.CloseScene();
             using (FileStream pStream = new FileStream(strDirectory + "scene.xml", FileMode.Open))
                 m_pForm.BaseScene = (Scene)pFormatter.Deserialize(pStream);
             Scene.Init();
-            Call(m_pForm, "OnSceneLoaded");
+            EditorSession.Call(m_pForm, "OnSceneLoaded");
 
             itTextures = (IEnumerator<DetailTexture>)Scene.GetTerrain().DetailTextureEnumerator;
             itTextures.MoveNext();
             Assert.Equal(3.0f, itTextures.Current.XTiling);
             Assert.Equal(bWalkable, itTextures.Current.Walkable);
             Assert.Equal(0xFF0080FFu, RalvoBex.EditableTexture.GetPixels(Scene.GetFlowMap().GetTexture())[5]);
-            Assert.Empty(Shapes<ShrubShape>());
+            Assert.Empty(EditorSession.Shapes<ShrubShape>());
 
             // The Water tab showed Pitch Ditch before the open: a stroke digs a ditch, it raises no hill.
             int iX = m_pPanel.Width / 2, iY = m_pPanel.Height / 2;
             Stroke(MouseButtons.Left, iX, iY, iX, iY);
-            Assert.Single(Shapes<PitchShape>());
-            Assert.True(HeightAt(Ground(iX, iY)) < 0.0f);
+            Assert.Single(EditorSession.Shapes<PitchShape>());
+            Assert.True(HeightAt(EditorSession.Ground(m_pForm, iX, iY)) < 0.0f);
             Directory.Delete(strDirectory, true);
         }
     }
