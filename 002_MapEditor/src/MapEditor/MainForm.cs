@@ -2217,13 +2217,18 @@ namespace MapEditor
 
         /// <summary>
         /// Leaving a tab drops the shape its panel was placing, so a shape picked in one tab is
-        /// never put down from another.
+        /// never put down from another. Leaving the Sounds tab hides its emitters, since a hidden tab
+        /// page raises no VisibleChanged on its panel under Mono.
         /// </summary>
         private void UpdateTabSettings()
         {
             if (tabControlTools.SelectedTab != m_pPreviousSelectedTab)
             {
                 RemovePlacingShapeFromScene();
+                if (m_pPreviousSelectedTab == tabPageSound)
+                {
+                    m_pSoundPanel.OnHidden();
+                }
                 m_pPreviousSelectedTab = tabControlTools.SelectedTab;
             }
         }

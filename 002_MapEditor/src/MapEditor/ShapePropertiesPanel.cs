@@ -115,7 +115,7 @@ namespace MapEditor
 
 		private void OnPropertyValueChanged(object s, PropertyValueChangedEventArgs e)
 		{
-
+			MainForm.Instance().SceneDirty = true;
 		}
 
 		private void OnSelectedObjectPropertyChanged(object s, PropertyChangedEventArgs e)
