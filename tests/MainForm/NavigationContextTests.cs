@@ -128,6 +128,17 @@ namespace Tests.MainFormTests
         }
 
         [Fact]
+        public void AValueChangedInThePropertiesPaneMarksTheMapChanged()
+        {
+            PropertyGrid pGrid = EditorSession.Field<PropertyGrid>(EditorSession.Field<ShapePropertiesPanel>(m_pForm, "m_pShapePropertiesPanel"), "propertyGridMain");
+            // What the grid raises once the user has entered a new value.
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(pGrid, new object[] { new PropertyValueChangedEventArgs(null, 0f) });
+            Assert.True(m_pForm.SceneDirty);
+            Assert.EndsWith(" *", m_pForm.Text);
+        }
+
+        [Fact]
         public unsafe void CtrlStrokeRaisesTheGroundUntilReleaseAsOneUndoStep()
         {
             Scene pScene = m_pForm.BaseScene;

@@ -147,6 +147,31 @@ namespace Tests.PanelsTests
         }
 
         [Fact]
+        public void LeavingTheSoundsTabHidesItsEmittersAndShowingItShowsThem()
+        {
+            SoundEmitterPanel pPanel = EditorSession.Field<SoundEmitterPanel>(m_pForm, "m_pSoundPanel");
+            TabControl pTools = EditorSession.Field<TabControl>(m_pForm, "tabControlTools");
+            pTools.SelectedTab = (TabPage)pPanel.Parent;
+            ListBox pList = EditorSession.Field<ListBox>(pPanel, "listBoxSoundEmitters");
+            for (int i = 0; i < 2; i++)
+            {
+                pList.SelectedIndex = i;
+                EditorSession.Call(pPanel, "OnSoundEmitterListClicked", pList, EventArgs.Empty);
+                EditorSession.Click(m_pForm, 200 + 100 * i, 200);
+            }
+            List<SoundEmitterShape> lstEmitters = EditorSession.Shapes<SoundEmitterShape>();
+            Assert.Equal(2, lstEmitters.Count);
+            Assert.All(lstEmitters, pEmitter => Assert.False(pEmitter.m_bTemporaryHiddenInEditor));
+
+            pTools.SelectedTab = EditorSession.Field<TabPage>(m_pForm, "tabPageCamera");
+            Application.DoEvents();
+            Assert.All(lstEmitters, pEmitter => Assert.True(pEmitter.m_bTemporaryHiddenInEditor));
+            pTools.SelectedTab = (TabPage)pPanel.Parent;
+            Application.DoEvents();
+            Assert.All(lstEmitters, pEmitter => Assert.False(pEmitter.m_bTemporaryHiddenInEditor));
+        }
+
+        [Fact]
         public void ThreeClicksMakeAWallOfTwoLinesForTheWorkingEstateSavedWithTheMapLikeARail()
         {
             WallsPanel pPanel = EditorSession.Field<WallsPanel>(m_pForm, "m_pWallsPanel");
