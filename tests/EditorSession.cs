@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 using EditorBase;
 using Editor.Helper;
 using MapEditor;
+using Xunit;
 
 namespace Tests
 {
@@ -65,6 +67,37 @@ namespace Tests
         {
             pForm.SceneDirty = false;
             Answer<NewMapDialog>(pForm, "OnMenuNewClicked", delegate (NewMapDialog pDialog) { pDialog.DialogResult = DialogResult.OK; });
+        }
+
+        /// <summary>
+        /// File → Save to strPath with the save log closed, then File → Open of that file; the file is
+        /// deleted after. A message box (a failed open) is closed and fails the test.
+        /// </summary>
+        public static void SaveAndOpen(MainForm pForm, string strPath)
+        {
+            File.Delete(strPath);
+            pForm.MapPath = strPath;
+            Call(pForm, "OnMenuSaveClicked", null, EventArgs.Empty);
+            SavingDialog pLog = SavingDialog.GetActiveDialog();
+            pLog.Invoke(new MethodInvoker(pLog.Close));
+            Assert.True(File.Exists(strPath));
+
+            Field<OpenFileDialog>(pForm, "openSceneDialog").FileName = strPath;
+            // Mono's file dialog is a form of its own; its Open button takes the file name.
+            bool bMessageShown = false;
+            Answer<Form>(pForm, "OnMenuOpenClicked", delegate (Form pDialog)
+            {
+                if (pDialog.GetType().Name == "DialogForm")
+                    pDialog.AcceptButton.PerformClick();
+                else if (pDialog.Modal)
+                {
+                    bMessageShown = true;
+                    pDialog.Close();
+                }
+            });
+            File.Delete(strPath);
+            Assert.False(bMessageShown);
+            Assert.Equal(strPath, pForm.MapPath);
         }
 
         /// <summary>The ground point under a pixel of the 3D view, as the scene's camera sees it.</summary>

@@ -60,22 +60,7 @@ namespace Tests.FactionsTests
             Assert.Equal(1u, pOwner.GetEstateCount());
             Assert.Equal(1u, pNeutral.GetEstateCount());
 
-            string strPath = Path.Combine(Path.GetTempPath(), "estate_removed_test.shmap");
-            File.Delete(strPath);
-            m_pForm.MapPath = strPath;
-            EditorSession.Call(m_pForm, "OnMenuSaveClicked", null, EventArgs.Empty);
-            SavingDialog pSavingDialog = SavingDialog.GetActiveDialog();
-            pSavingDialog.Invoke(new MethodInvoker(pSavingDialog.Close));
-            Assert.True(File.Exists(strPath));
-
-            EditorSession.Field<OpenFileDialog>(m_pForm, "openSceneDialog").FileName = strPath;
-            // Mono's file dialog is a form of its own; its Open button takes the file name.
-            EditorSession.Answer<Form>(m_pForm, "OnMenuOpenClicked", delegate (Form pDialog)
-            {
-                if (pDialog.GetType().Name == "DialogForm")
-                    pDialog.AcceptButton.PerformClick();
-            });
-            Assert.Equal(strPath, m_pForm.MapPath);
+            EditorSession.SaveAndOpen(m_pForm, Path.Combine(Path.GetTempPath(), "estate_removed_test.shmap"));
             InstancedGameEntityShape pOpened = null;
             IEnumerator itShapes = ShapeManager.Instance().Shapes;
             while (itShapes.MoveNext())
@@ -83,7 +68,6 @@ namespace Tests.FactionsTests
             Assert.NotSame(pShape, pOpened);
             Assert.Same(EstateManager.Instance().GetDefaultEstate(), pOpened.Estate);
             Assert.Equal(10, EstateManager.Instance().GetEstateArray().Length);
-            File.Delete(strPath);
         }
 
         [Fact]

@@ -33,34 +33,6 @@ namespace Tests.PanelsTests
             EditorSession.End(m_pForm);
         }
 
-        /// <summary>Saves the map as File → Save As does, then opens it through File → Open.</summary>
-        private void SaveAndOpen()
-        {
-            string strPath = Path.Combine(Path.GetTempPath(), "placing_panels_test.shmap");
-            m_pForm.MapPath = strPath;
-            EditorSession.Call(m_pForm, "Save");
-            // The save log's OK.
-            SavingDialog pLog = SavingDialog.GetActiveDialog();
-            pLog.Invoke(new MethodInvoker(pLog.Close));
-            OpenFileDialog pOpenDialog = EditorSession.Field<OpenFileDialog>(m_pForm, "openSceneDialog");
-            pOpenDialog.FileName = strPath;
-            // Mono's file dialog is a form of its own; its Open button takes the file name. A message
-            // box (a failed open) is closed and fails the test.
-            bool bMessageShown = false;
-            EditorSession.Answer<Form>(m_pForm, "OnMenuOpenClicked", delegate (Form pDialog)
-            {
-                if (pDialog.GetType().Name == "DialogForm")
-                    pDialog.AcceptButton.PerformClick();
-                else if (pDialog.Modal)
-                {
-                    bMessageShown = true;
-                    pDialog.Close();
-                }
-            });
-            File.Delete(strPath);
-            Assert.False(bMessageShown);
-        }
-
         private static void ClickNode(BuildTreeView pTree, string strText)
         {
             TreeNode pNode = pTree.Nodes.Cast<TreeNode>().SelectMany(pGroup => pGroup.Nodes.Cast<TreeNode>()).First(pLeaf => pLeaf.Text == strText);
@@ -138,7 +110,7 @@ namespace Tests.PanelsTests
             Assert.Equal(25, DynamicProperty(pCamp, "max_members"));
             Assert.Equal("Archer", DynamicProperty(pCamp, "bandit_type"));
 
-            SaveAndOpen();
+            EditorSession.SaveAndOpen(m_pForm, Path.Combine(Path.GetTempPath(), "placing_panels_test.shmap"));
             pCamp = EditorSession.Shapes<InstancedGameEntityShape>().Single();
             Assert.Equal(25, pCamp.ExtraProperties["Max Members"]);
             Assert.Equal(25, DynamicProperty(pCamp, "max_members"));
@@ -198,7 +170,7 @@ namespace Tests.PanelsTests
             Assert.All(lstLines, pLine => Assert.Same(pEstate, pEstateProperty.GetValue(pLine)));
 
             uint uEstateID = pEstate.EstateID;
-            SaveAndOpen();
+            EditorSession.SaveAndOpen(m_pForm, Path.Combine(Path.GetTempPath(), "placing_panels_test.shmap"));
             List<WallPointShape> lstPoints = EditorSession.Shapes<WallPointShape>();
             Assert.Equal(3, lstPoints.Count);
             Assert.All(lstPoints, pPoint => Assert.Equal(uEstateID, pPoint.EstatePtr.EstateID));
