@@ -65,15 +65,15 @@ namespace EditorBase
 				m_pTrackBar = new TrackBar();
 				// Releasing the mouse on the slider closes the drop-down, so one drag is one edit.
 				m_pTrackBar.MouseUp += new MouseEventHandler(MouseUp);
-				// context.Instance is cast to TrackBar, so the editor only works when the edited
-				// object is a TrackBar.
-				SetEditorProps((TrackBar)context.Instance, m_pTrackBar);
+				// context.Instance is passed as a TrackBar when it is one, otherwise as null.
+				SetEditorProps(context.Instance as TrackBar, m_pTrackBar);
 				// The property is boxed as double; it is unboxed to double first, then truncated
 				// to int, so 45.9 shows as 45. A value outside 0 to 179 makes the TrackBar throw.
 				m_pTrackBar.Value = (int)(double)value;
 				m_pService.DropDownControl(m_pTrackBar);
+				value = (double)m_pTrackBar.Value;
 			}
-			// The original value is always returned; the slider position is never written back.
+			// The slider position is returned as a double when the drop-down was shown.
 			return value;
 		}
 		protected virtual void SetEditorProps(TrackBar editingInstance, TrackBar editor)
