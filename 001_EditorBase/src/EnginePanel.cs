@@ -93,12 +93,13 @@ namespace EditorBase
       {
         if (m_pInteractionContext != null)
         {
-          MouseMove    -= m_pInteractionContext.m_ehMouseMove;
-          MouseWheel   -= m_pInteractionContext.m_ehMouseWheel;
-          MouseClick   -= m_pInteractionContext.m_ehMouseClick;
-          MouseUp      -= m_pInteractionContext.m_ehMouseUp;
-          MouseDown    -= m_pInteractionContext.m_ehMouseDown;
-          KeyUp        -= m_pInteractionContext.m_ehKeyUp;
+          EnginePanel pOldParent = m_pInteractionContext.Parent ?? this;
+          pOldParent.MouseMove    -= m_pInteractionContext.m_ehMouseMove;
+          pOldParent.MouseWheel   -= m_pInteractionContext.m_ehMouseWheel;
+          pOldParent.MouseClick   -= m_pInteractionContext.m_ehMouseClick;
+          pOldParent.MouseUp      -= m_pInteractionContext.m_ehMouseUp;
+          pOldParent.MouseDown    -= m_pInteractionContext.m_ehMouseDown;
+          pOldParent.KeyUp        -= m_pInteractionContext.m_ehKeyUp;
 						
           m_pInteractionContext.Parent = null;
         }
