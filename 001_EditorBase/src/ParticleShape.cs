@@ -240,20 +240,20 @@ namespace EditorBase
         if (m_pSelectionBoundingBox == null)
           return null;
 
-        // Resets to the inverted extremes on every call, so earlier results never build up.
-        m_pSelectionBoundingBox->m_vMax.x  =  float.MinValue;
-        m_pSelectionBoundingBox->m_vMax.y  =  float.MinValue;
-        m_pSelectionBoundingBox->m_vMax.z  =  float.MinValue; 
+        // Resets to zero on every call, so earlier results never build up.
+        m_pSelectionBoundingBox->m_vMax.x  =  0.0f;
+        m_pSelectionBoundingBox->m_vMax.y  =  0.0f;
+        m_pSelectionBoundingBox->m_vMax.z  =  0.0f; 
 
-        m_pSelectionBoundingBox->m_vMin.x =  float.MaxValue;
-        m_pSelectionBoundingBox->m_vMin.y =  float.MaxValue;
-        m_pSelectionBoundingBox->m_vMin.z =  float.MaxValue;  
+        m_pSelectionBoundingBox->m_vMin.x =  0.0f;
+        m_pSelectionBoundingBox->m_vMin.y =  0.0f;
+        m_pSelectionBoundingBox->m_vMin.z =  0.0f;  
 
         VisVector_cl* pPosition = Position.NativeInstance;
 
         // Get Bounding Box
         m_pSelectionBoundingBox->m_vMin.AddToThis(pPosition);
-        // Adding the position to the extremes moves the box onto the shape's position before it is
+        // Adding the position to the zeroed corners moves the box onto the shape's position before it is
         // padded.
         m_pSelectionBoundingBox->m_vMax.AddToThis(pPosition);
 
