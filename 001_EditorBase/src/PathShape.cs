@@ -216,7 +216,7 @@ namespace EditorBase
         private void UpdateNodeLocks()
         {
             int count = m_arrNodes.Count;
-            bool flag = count <= 2;
+            bool flag = count > 2;
             for (int i = 0; i < count; i++)
             {
                 ((Shape)m_arrNodes[i]).CanManuallyDelete = flag;
