@@ -209,13 +209,13 @@ namespace EditorBase
           return null;
 
         // Refreshed on every call from the current position; the earlier contents are thrown away.
-        m_pSelectionBoundingBox->m_vMax.x  =  float.MinValue;
-        m_pSelectionBoundingBox->m_vMax.y  =  float.MinValue;
-        m_pSelectionBoundingBox->m_vMax.z  =  float.MinValue; 
+        m_pSelectionBoundingBox->m_vMax.x  =  0.0f;
+        m_pSelectionBoundingBox->m_vMax.y  =  0.0f;
+        m_pSelectionBoundingBox->m_vMax.z  =  0.0f; 
 
-        m_pSelectionBoundingBox->m_vMin.x =  float.MaxValue;
-        m_pSelectionBoundingBox->m_vMin.y =  float.MaxValue;
-        m_pSelectionBoundingBox->m_vMin.z =  float.MaxValue;  
+        m_pSelectionBoundingBox->m_vMin.x =  0.0f;
+        m_pSelectionBoundingBox->m_vMin.y =  0.0f;
+        m_pSelectionBoundingBox->m_vMin.z =  0.0f;  
 
         VisVector_cl* pPosition = Position.NativeInstance;
 
