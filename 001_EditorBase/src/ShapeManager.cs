@@ -111,8 +111,8 @@ namespace EditorBase
 				do
 				{
 					pCurrent = (Shape)m_shapes[0];
-					// A shape already in the destroy list is never removed from m_shapes here, so
-					// the do-while depends on that list being empty after UpdateShapeList.
+					// A shape already in the destroy list only leaves m_shapes here; the loop
+					// below destroys it.
 					if ((pCurrent != null) && (!(m_shapesToDestroy.Contains(pCurrent))))
 					{
 						ShapeEventHandler e = ShapeRemoved;
@@ -121,6 +121,8 @@ namespace EditorBase
 						pCurrent.DeInit();
 						pCurrent.Dispose();
 					}
+					else
+						m_shapes.RemoveAt(0);
 
 				} while(m_shapes.Count > 0);
 			}
@@ -130,8 +132,9 @@ namespace EditorBase
 				do
 				{
 					pCurrent = (Shape)m_shapesToDestroy[0];
-					// Every element here is in m_shapesToDestroy, so this test is always false for
-					// non-null entries.
+					m_shapesToDestroy.RemoveAt(0);
+					// The entry is taken out first, so this test only skips a shape that is queued
+					// again later in the list.
 					if ((pCurrent != null) && (!(m_shapesToDestroy.Contains(pCurrent))))
 					{
 						ShapeEventHandler e = ShapeRemoved;
