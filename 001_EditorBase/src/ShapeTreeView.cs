@@ -48,8 +48,7 @@ namespace EditorBase
 				InitializeComponent();
 
 				// Register event handler
-				if ( ShapeManager.Instance().ShapeHierarchyChanged != null )
-					ShapeManager.Instance().ShapeHierarchyChanged += new ShapeEventHandler(OnShapeHierarchyChanged);
+				ShapeManager.Instance().ShapeHierarchyChanged += new ShapeEventHandler(OnShapeHierarchyChanged);
 			}
 			catch
 			{
@@ -70,8 +69,11 @@ namespace EditorBase
 			TreeNode pNode = GetNode(pShape);
 			if ( pNode != null )
 			{
-				pNode.Parent.Nodes.Remove(pNode);
-				pParentNode.Nodes.Add(pNode);
+				pNode.Remove();
+				if ( pParentNode != null )
+					pParentNode.Nodes.Add(pNode);
+				else
+					Nodes.Add(pNode);
 			}
 		}
 
@@ -358,7 +360,7 @@ namespace EditorBase
 				// A Shift-click keeps the previous anchor. Any other click makes this node the
 				// anchor.
 				m_pLastNode = e.Node;
-				if ( bShift != true)
+				if ( bShift != true || m_pFirstNode == null)
 					m_pFirstNode = e.Node;
 			}
 		}
@@ -621,7 +623,9 @@ namespace EditorBase
 
 			if ( pTargetNode != null
 				&& pSourceNode != pTargetNode
-				&& !pSourceNode.Nodes.Contains(pTargetNode) )
+				&& !pSourceNode.Nodes.Contains(pTargetNode)
+				&& pSourceNode.Tag is Shape
+				&& pTargetNode.Tag is Shape )
 			{
 				// Assign the new parent shape
 				((Shape)pSourceNode.Tag).Parent = (Shape)pTargetNode.Tag;
@@ -660,19 +664,22 @@ namespace EditorBase
 			{
 				Object pTag = pNode.Tag;
 
-				// Non-shape nodes remove their children one by one through index 0, because each
-				// removal shifts the collection. Their tag is then disposed if it is IDisposable.
+				// Non-shape nodes remove their children one by one from a copy of the collection,
+				// because each removal shifts it. Their tag is then disposed if it is IDisposable.
 				if (pTag.GetType() != typeof(Shape) && !pTag.GetType().IsSubclassOf(typeof(Shape))) 
 				{
 					if ( pNode.GetNodeCount(false) > 0 )
 					{
-						while(pNode.GetNodeCount(false) > 0)
-							RemoveNode(pNode.Nodes[0]);
+						foreach(TreeNode pChild in new ArrayList(pNode.Nodes))
+							RemoveNode(pChild);
+						if ( pNode.GetNodeCount(false) > 0 )
+							return;
 					}
 
 					pNode.Tag = null;
 					if ( pTag is IDisposable )
 						((IDisposable)pTag).Dispose();
+					m_arrSelected.Remove(pNode);
 					Nodes.Remove(pNode);
 				}
 				else
