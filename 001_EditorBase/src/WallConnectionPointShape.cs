@@ -167,7 +167,8 @@ namespace EditorBase
 			pParent = base.Export (pDocument, pParent);
 
 			XmlElement pEmbeddedPosition = pDocument.CreateElement("embedded_position");
-			m_vEmbeddedPosition.Export(pDocument, pEmbeddedPosition);
+			if (m_vEmbeddedPosition != null)
+				m_vEmbeddedPosition.Export(pDocument, pEmbeddedPosition);
 			pParent.AppendChild(pEmbeddedPosition);
 
 			XmlElement pScriptUserData = pDocument.CreateElement ("script_userdata");
