@@ -35,9 +35,9 @@ namespace EditorBase
             {
                 // Ignore comment nodes.
                 XmlNode pChildXMLNode = pXMLNode.ChildNodes[iChildIndex];
-                // Only comments are skipped; any other child, including whitespace or text nodes,
-                // becomes a tree node too.
-                if (pChildXMLNode.NodeType != XmlNodeType.Comment)
+                // Only element children become tree nodes; comments, text, whitespace and
+                // processing instructions are skipped.
+                if (pChildXMLNode.NodeType == XmlNodeType.Element)
                 {
                     string pText = null;
 
