@@ -1145,12 +1145,13 @@ namespace MapEditor
 				pIconPicker.Location = xButtonScreenPoint;
 
 				// get the icon name!
-				pIconPicker.ShowDialog(this);
-				// The picked name is stored whatever the dialog result. An empty name clears the
-				// override flag, so cancelling out of the picker with no selection removes any
-				// custom icon.
-				m_pEvent.ObjectiveIconName = pIconPicker.SelectedIconName;
-				m_pEvent.IsObjectiveIconOverriden = !String.IsNullOrEmpty(m_pEvent.ObjectiveIconName);
+				// The picked name is stored, and an empty name clears the override flag. A picker
+				// closed without a pick returns Cancel and leaves the icon as it was.
+				if (pIconPicker.ShowDialog(this) != DialogResult.Cancel)
+				{
+					m_pEvent.ObjectiveIconName = pIconPicker.SelectedIconName;
+					m_pEvent.IsObjectiveIconOverriden = !String.IsNullOrEmpty(m_pEvent.ObjectiveIconName);
+				}
 
 				UpdateObjectiveIconButton();
 			}

@@ -233,6 +233,7 @@ namespace MapEditor
                     {
                         m_pSelectedIconName = null;
                     }
+                    DialogResult = DialogResult.OK;
                     Close();
                 }
             }
