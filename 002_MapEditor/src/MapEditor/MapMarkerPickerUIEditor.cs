@@ -23,12 +23,12 @@ namespace MapEditor
 			if(e.Value != null)
 			{
 				int iValue = (int)e.Value;
-				if(iValue > 32)
-					iValue = 32;
+				if(iValue > 31)
+					iValue = 31;
 				if(iValue < 0)
 					iValue = 0;
 
-				// Clamped to 0..32, so 32 gives colour 4, which no case below handles; e.g. 19
+				// Clamped to 0..31, so the colour is always 0..3, which the cases below handle; e.g. 19
 				// gives colour 2 (red).
 				iMarkerIndex = iValue/8;
 			}
