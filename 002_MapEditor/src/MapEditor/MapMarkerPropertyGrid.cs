@@ -110,10 +110,10 @@ namespace MapEditor
         {
             if (pValue.GetType() == typeof(string))
             {
-                // Reads only the first two characters of the " per minute" text. "12 per minute"
-                // gives 12, and "5 per minute" gives "5 ", which Int32.Parse accepts because
-                // trailing white space is allowed. A one-character string throws.
-                return Int32.Parse(((String)pValue).Substring(0, 2));
+                // Reads the number before the first space of the " per minute" text. "12 per minute"
+                // gives 12, "5 per minute" gives 5 and "120 per minute" gives 120. A non-numeric
+                // leading part throws FormatException.
+                return Int32.Parse(((String)pValue).Split(' ')[0]);
             }
             return base.ConvertFrom(pContext, pCulture, pValue);
         }
