@@ -59,6 +59,14 @@ namespace MapEditor
 
         protected virtual void Dispose(bool disposing)
         {
+            unsafe
+            {
+                if (m_pSectorActions != null)
+                {
+                    Module1.delete((void*)m_pSectorActions);
+                    m_pSectorActions = null;
+                }
+            }
         }
 
         public void Dispose()
