@@ -359,6 +359,8 @@ namespace MapEditor.Scenario
                 case EParamType.PARAM_ESTATE_PICKER:
                 case EParamType.PARAM_PLAYER_PICKER:
                 case EParamType.PARAM_OBJECTIVE_PICKER:
+                case EParamType.PARAM_HUMAN_PLAYER_PICKER:
+                case EParamType.PARAM_COMPUTER_PLAYER_PICKER:
                     xValue.I = int.Parse(pValueString); break;
                 case EParamType.PARAM_FLOAT:
                     xValue.F = float.Parse(pValueString); break;
