@@ -94,7 +94,7 @@ namespace MapEditor.Scenario
         public EventUnitTemplate GetActionTemplateFromID(string pID)
         {
             int pIndex = GetActionTemplateIndexFromID(pID);
-            return pIndex > 0 ? m_xActionTemplateList[pIndex] : null;
+            return pIndex >= 0 ? m_xActionTemplateList[pIndex] : null;
         }
 
         public Event GetEventByIndex(int iIndex)
