@@ -58,7 +58,8 @@ namespace MapEditor
 		}
 		private void OnEditEventButtonClicked(object sender, System.EventArgs e)
 		{
-			EditRowOnEventGrid( dataGridViewEvents.CurrentRow.Index );
+			if( dataGridViewEvents.CurrentRow != null )
+				EditRowOnEventGrid( dataGridViewEvents.CurrentRow.Index );
 		}
 		private void OnRemoveAllEventsButtonClicked(object sender, System.EventArgs e)
 		{
@@ -81,7 +82,8 @@ namespace MapEditor
 		}
 		private void OnRemoveEventButtonClicked(object sender, System.EventArgs e)
 		{
-			DeleteRowOnEventGrid( dataGridViewEvents.CurrentRow.Index );
+			if( dataGridViewEvents.CurrentRow != null )
+				DeleteRowOnEventGrid( dataGridViewEvents.CurrentRow.Index );
 		}
 		private void OnFormClosing( object sender, System.Windows.Forms.FormClosingEventArgs e )
 		{
