@@ -716,6 +716,7 @@ public partial class ScenarioDialog : Form
 		this.checkBoxDeleteBuilding.Tag = "SCENARIO_AVAILABILITY_DELETE_BUILDING";
 		this.checkBoxDeleteBuilding.Text = "Delete";
 		this.checkBoxDeleteBuilding.UseVisualStyleBackColor = true;
+		this.checkBoxDeleteBuilding.Click += new System.EventHandler(this.OnAvailabilityChanged);
 		// 
 		// checkBoxRepairBuilding
 		// 
@@ -727,6 +728,7 @@ public partial class ScenarioDialog : Form
 		this.checkBoxRepairBuilding.Tag = "SCENARIO_AVAILABILITY_REPAIR_BUILDING";
 		this.checkBoxRepairBuilding.Text = "Repair";
 		this.checkBoxRepairBuilding.UseVisualStyleBackColor = true;
+		this.checkBoxRepairBuilding.Click += new System.EventHandler(this.OnAvailabilityChanged);
 		// 
 		// panel3
 		// 

@@ -906,6 +906,7 @@ namespace MapEditor
             this.checkBoxBanners.Tag = "SCENARIO_AVAILABILITY_BANNERS";
             this.checkBoxBanners.Text = "Banners";
             this.checkBoxBanners.UseVisualStyleBackColor = true;
+            this.checkBoxBanners.Click += new System.EventHandler(this.OnAvailabilityChanged);
             //
             // checkBoxDecorations
             //
@@ -953,6 +954,7 @@ namespace MapEditor
             this.checkBoxRewards.Tag = "SCENARIO_AVAILABILITY_REWARDS";
             this.checkBoxRewards.Text = "Rewards";
             this.checkBoxRewards.UseVisualStyleBackColor = true;
+            this.checkBoxRewards.Click += new System.EventHandler(this.OnAvailabilityChanged);
             //
             // buttonUnselectAllTown
             //
