@@ -55,6 +55,11 @@ namespace MapEditor
 					ShaderProperties = (WaterShaderProperties)info.GetValue("ShaderProperties", typeof(WaterShaderProperties));
 					ShaderProperties.OnPropertiesModified += UpdateShader;
 				}
+				else
+				{
+					ShaderProperties = new WaterShaderProperties();
+					ShaderProperties.OnPropertiesModified += UpdateShader;
+				}
 
 				// The native object is created only after the saved fields are read so it is built
 				// from loaded values.
