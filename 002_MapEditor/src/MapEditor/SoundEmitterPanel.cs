@@ -130,6 +130,7 @@ namespace MapEditor
 		private void ClearEmitterList()
 		{
 			// Items are cleared before the old binding list is disposed.
+			listBoxSoundEmitters.DataSource = null;
 			listBoxSoundEmitters.Items.Clear();
 			if (null != m_pSoundEmitterEntries)
 			{
