@@ -107,7 +107,7 @@ namespace MapEditor
             xmlDoc.Load( strXMLPath );
 
             // begin looping over the vegetation section
-            foreach( XmlElement pNode in xmlDoc.FirstChild.ChildNodes )
+            foreach( XmlElement pNode in xmlDoc.DocumentElement.ChildNodes )
             {
                 // A child lacking either attribute throws a null reference here.
                 string strLocalisationTag = pNode.Attributes["localisationTag"].Value;
