@@ -269,13 +269,13 @@ namespace MapEditor
 
 						for (int jDownY = 0; jDownY < iDOWNSAMPLING_FACTOR; ++jDownY)
 						{
-							int iDownSamplePixelY = iSampleY + jDownY;
+							int iDownSamplePixelY = Math.Min(iSampleY + jDownY, pInputImage.Height - 1);
 
 							for (int kDownX = 0;
 								 kDownX < iDOWNSAMPLING_FACTOR;
 								 ++kDownX)
 							{
-								Color color = pInputImage.GetPixel(iSampleX + kDownX, iDownSamplePixelY);
+								Color color = pInputImage.GetPixel(Math.Min(iSampleX + kDownX, pInputImage.Width - 1), iDownSamplePixelY);
 
 								iAlpha += color.A;
 								iRed += color.R;
