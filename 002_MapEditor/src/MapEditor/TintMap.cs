@@ -61,6 +61,7 @@ namespace MapEditor
                     if (m_vTargetColor != null)
                     {
                         Marshal.FreeHGlobal((IntPtr)m_vTargetColor);
+                        m_vTargetColor = null;
                     }
                 }
                 finally
