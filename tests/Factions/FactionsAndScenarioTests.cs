@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
@@ -118,6 +119,54 @@ namespace Tests.FactionsTests
             Event pImported = Assert.Single(((IEnumerator)pEditor.GetEventEnum()).AsEnumerable<Event>());
             Assert.Equal((int)EParamType.PARAM_COUNT, Params(pImported).Select(p => p.Template.ParamType).Distinct().Count());
             Assert.Equal(strScript, pImported.GenerateScript(0));
+        }
+
+        [Fact]
+        public void ObjectiveIconPickerClosedWithoutAPickKeepsTheIconAndAPickReplacesIt()
+        {
+            Event pEvent = new Event();
+            pEvent.ObjectiveIconName = "gold";
+            pEvent.IsObjectiveIconOverriden = true;
+            EventEditorDialog pEditor = new EventEditorDialog(pEvent);
+            pEditor.Show();
+            List<string> lstIcons = new List<string>();
+            // The picker closed without a pick, then its second icon picked, as the Icon button opens it.
+            foreach (Action<ObjectiveIconPickerDialog> pAnswer in new Action<ObjectiveIconPickerDialog>[] {
+                pPicker => pPicker.Close(),
+                pPicker => pPicker.Controls[0].Controls.OfType<RadioButton>().ElementAt(1).Checked = true })
+            {
+                using (Timer pTimer = new Timer { Interval = 100 })
+                {
+                    pTimer.Tick += delegate { Application.OpenForms.OfType<ObjectiveIconPickerDialog>().ToList().ForEach(pAnswer); };
+                    pTimer.Start();
+                    EditorSession.Call(pEditor, "OnIconButtonClicked", EditorSession.Field<Button>(pEditor, "buttonObjectiveIcon"), EventArgs.Empty);
+                }
+                lstIcons.Add(pEvent.ObjectiveIconName);
+            }
+            pEditor.Close();
+            Assert.Equal(new[] { "gold", "time" }, lstIcons);
+            Assert.True(pEvent.IsObjectiveIconOverriden);
+        }
+
+        [Fact]
+        public void EveryAvailabilityBoxMarksTheMapChanged()
+        {
+            List<string> lstUnmarked = new List<string>();
+            EditorSession.Answer<ScenarioDialog>(m_pForm, "OnMenuEditScenarioClicked", delegate (ScenarioDialog pDialog)
+            {
+                foreach (FieldInfo pField in typeof(ScenarioDialog).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(pField => pField.FieldType == typeof(CheckBox)))
+                {
+                    CheckBox pBox = (CheckBox)pField.GetValue(pDialog);
+                    if (!(pBox.Tag is string strTag && strTag.StartsWith("SCENARIO_AVAILABILITY")))
+                        continue;
+                    m_pForm.SceneDirty = false;
+                    EditorSession.Call(pBox, "OnClick", EventArgs.Empty);
+                    if (!m_pForm.SceneDirty)
+                        lstUnmarked.Add(pBox.Name);
+                }
+                pDialog.Close();
+            });
+            Assert.Empty(lstUnmarked);
         }
     }
 }

@@ -182,5 +182,22 @@ namespace Tests.PanelsTests
             Assert.True(pRail.ClosedShape);
             Assert.Equal(4, EditorSession.Shapes<WallConnectionRailPointShape>().Count(pPoint => pPoint.OwnerRail == pRail));
         }
+
+        [Fact]
+        public void AddTunnelPlacesAPathWhoseNodesDeleteDownToTwo()
+        {
+            EditorSession.Call(EditorSession.Field<PathingPanel>(m_pForm, "m_pPathingPanel"), "OnAddTunnelClicked", null, EventArgs.Empty);
+            EditorSession.Click(m_pForm, 300, 200);
+            TunnelShape pTunnel = EditorSession.Shapes<TunnelShape>().Single();
+            Assert.Equal(3, pTunnel.NodeCount);
+            // A node selected and the Delete key pressed in the 3D view, twice: a path keeps two nodes.
+            for (int i = 0; i < 2; i++)
+            {
+                m_pForm.SetSelectedShape(EditorSession.Shapes<PathNodeShape>().First(), true);
+                m_pForm.GetNavigationContext().KeyUp(m_pForm.m_pEnginePanel, new KeyEventArgs(Keys.Delete));
+            }
+            Assert.Equal(2, pTunnel.NodeCount);
+            Assert.Equal(2, EditorSession.Shapes<PathNodeShape>().Count);
+        }
     }
 }
