@@ -1,4 +1,4 @@
-// Stand-in for the native helpers the engine glue in 002_MapEditor/src/StrongholdEngine calls but does not
+// Stand-in for the native helpers the engine glue in MapEditor/src/StrongholdEngine calls but does not
 // hold (the engine's allocator and reference counting, the C++ runtime's std containers and memmove, the
 // engine's pointer arrays and resources; all absent): the missing members of StrongholdEngine.Module1.
 using System;

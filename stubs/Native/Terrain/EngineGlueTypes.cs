@@ -1,4 +1,4 @@
-// Stand-in for the native types the engine glue in 002_MapEditor/src/StrongholdEngine handles (the native
+// Stand-in for the native types the engine glue in MapEditor/src/StrongholdEngine handles (the native
 // engine, the game libraries and the C++ runtime are absent): MSVC std::string (28 bytes, SSO 16) and the
 // vectors of the glue, msclr's gcroot wrappers, the game's resource package and property, VString, and the
 // short-named template instances (smart pointers, gcroot slots, channel and pointer arrays).
