@@ -1,388 +1,693 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
+using System.Collections;
+using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Xml;
 
 namespace MapEditor.Scenario
 {
-    // I and F variables are sharing the same memory
-    [StructLayout(LayoutKind.Explicit, Pack=8)]
-    public struct ParamValue
-    {
-        /// <summary>
-        /// Equals the FieldOffset of the string field.
-        /// </summary>
-        static int iSTRING_BIT_OFFSET = 32;
-
-        /// <summary>
-        /// The string reference starts after the numeric slot, so it never overlaps the int/float
-        /// storage.
-        /// </summary>
-        [FieldOffset(32)]
-        string m_pStr;
-        [FieldOffset(0)]
-        int m_i;
-        [FieldOffset(0)]
-        float m_f;
-
-        public ParamValue(string pStr) : this()
-        {
-            // The conditional stores the argument as it is, null included.
-            m_pStr = (pStr == null ? null : pStr);
-        }
-
-        public ParamValue(float f) : this()
-        {
-            m_f = f;
-        }
-
-        public ParamValue(int i) : this()
-        {
-            m_i = i;
-        }
-
-        public int I
-        {
-            // Setting a number drops any string, so a value holds either a number or a string,
-            // never both.
-            set { m_i = value; ResetString(); }
-            get { return m_i; }
-        }
-
-        public float F
-        {
-            set { m_f = value; ResetString(); }
-            get { return m_f; }
-        }
-
-        public string S
-        {
-            // Unlike the numeric setters, setting the string does not clear the numeric slot.
-            set { m_pStr = (value == null ? null : value); }
-            // A null string reads back as "", so callers never get null from S.
-            get { return (m_pStr == null ? "" : m_pStr); }
-        }
-
-        /// <summary>
-        /// Only the shared 4 bytes are compared, so the string is ignored and a float is compared
-        /// by bit pattern. Passing a boxed value of any other type throws InvalidCastException.
-        /// </summary>
-        public bool op_Equality(ValueType pParamValue)
-        {
-            return (((ParamValue)pParamValue).m_i == m_i);
-        }
-
-        public bool op_Equality(ref ParamValue xParamValue)
-        {
-            return (xParamValue.m_i == m_i);
-        }
-
-        private void ResetString()
-        {
-            m_pStr = null;
-        }
-
-        /// <summary>
-        /// Same test as op_Equality: only the shared 4 bytes are compared.
-        /// </summary>
-        public static bool operator ==(ParamValue xFirst, ParamValue xSecond)
-        {
-            return xFirst.m_i == xSecond.m_i;
-        }
-
-        public static bool operator !=(ParamValue xFirst, ParamValue xSecond)
-        {
-            return xFirst.m_i != xSecond.m_i;
-        }
-    }
-
-
     /// <summary>
-    /// Describes one scenario parameter: its type, range, default, step, selectable options and the
-    /// groups of other parameters it depends on.
+    /// The class used to instantiate an event unit. 
     /// </summary>
-    public class ParameterTemplate
+    public partial class Parameter : IDisposable
     {
-        public class ParamOption
-        {
-            public ParamOption(string pDescription, string pValue,
-                                string pLocalisedText, string pImageID, bool bNeedsLocalisation)
-            {
-                m_pDescription = pDescription;
-                m_pValue = pValue;
-                m_pLocalisedText = pLocalisedText;
-                m_pImageID = pImageID;
-                m_bNeedsLocalisation = bNeedsLocalisation;
-            }
-
-            public string Description
-            {
-                // When the flag is set the stored description is a localisation key and is looked
-                // up on every read.
-                get { return (m_bNeedsLocalisation ? LocalisationManager.Instance().GetString(m_pDescription) : m_pDescription); }
-            }
-
-            public string Value
-            {
-                get { return m_pValue; }
-            }
-
-            public string LocalisedText
-            {
-                get { return m_pLocalisedText; }
-            }
-
-            public string ImageID
-            {
-                get { return m_pImageID; }
-            }
-
-            public override string ToString()
-            {
-                return Description;
-            }
-
-            private string m_pDescription;
-            private string m_pValue;
-            private string m_pLocalisedText;
-            private string m_pImageID;
-
-            private bool m_bNeedsLocalisation;
-        }
-
-        public enum EParamType
-        {
-            PARAM_INT,
-            PARAM_FLOAT,
-            PARAM_BOOLEAN,
-            PARAM_INT_PICKER,
-            PARAM_MAP_MARKER_PICKER,
-            PARAM_ESTATE_PICKER,
-            PARAM_PLAYER_PICKER,
-            PARAM_OBJECTIVE_PICKER,
-            PARAM_OPTION_PICKER,
-            PARAM_INVASION_NAME_EDITOR,
-            PARAM_INVASION_NAME_PICKER,
-            PARAM_HUMAN_PLAYER_PICKER,
-            PARAM_COMPUTER_PLAYER_PICKER,
-            PARAM_DUMMY_BUTTON,
-            PARAM_COUNT
-        };
-
-        public class DependencyTemplate
-        {
-            public string m_pParameterName;
-            public string m_pParameterValueString;
-        }
-
+#region Core methods/members
 
         /// <summary>
-        /// Reads a &lt;param&gt; element of the templates file: type (an EParamType name), text (the
-        /// placeholder in the script), description (a localisation tag), context (a script context
-        /// name), default, min, max and increment; &lt;option description= value= localised_text=
-        /// image_id= localise=&gt; children, and &lt;dependency_group&gt; children holding
-        /// &lt;dependency param= value=&gt; elements.
+        /// 'Generic value' variable to represent this parameter's state.
         /// </summary>
-        public ParameterTemplate(XmlNode pNode)
-        {
-            XmlElement pElement = (XmlElement)pNode;
-            m_eType = (EParamType)Enum.Parse(typeof(EParamType), pElement.GetAttribute("type"));
-            m_pText = pElement.GetAttribute("text");
-            m_pDescriptionLocalisationTag = pElement.GetAttribute("description");
-            m_iContextIndex = ScenarioEditor.Instance().GetContextIndexFromScript(pElement.GetAttribute("context"));
-            m_xOptionList = new List<ParamOption>();
-            m_xDependencyTreeTemplate = new List<List<DependencyTemplate>>();
+        private ParamValue m_xValue;
 
-            foreach (XmlNode pChild in pNode.ChildNodes)
+        /// <summary>
+        /// Handle to this parameter's template.
+        /// </summary>
+        private ParameterTemplate m_pTemplate;
+
+        /// <summary>
+        /// 'Double dispatch' member used to allow parameters to be classified into sets
+        /// based on their values.
+        /// </summary>
+        public class Dependency
+        {
+            public Parameter m_pParameter;
+            /// <summary>
+            /// The value the referenced parameter must hold for this dependency to be met; compared
+            /// with ==.
+            /// </summary>
+            public ParamValue m_xValue;
+        }
+
+        /// <summary>
+        /// Each item in the list represents a list of parameterd which must be
+        /// satisfied for the event unit to be pushed onto its parent objective.
+        /// </summary>
+        private readonly List<List<Dependency>> m_xDependencyTree;
+
+        /// <summary>
+        /// Used to speed up script generation.
+        /// </summary>
+        private bool m_bHasOtherParamatersDependant;
+
+        /// <summary>
+        /// Whether the object is a clone or not.
+        /// </summary>
+        private bool m_bIsClone;
+
+        /// <summary>
+        /// Boolean get/set.
+        /// </summary>
+        public bool ValueBoolean
+        {
+            // Stored in the integer slot: 0 reads as false, any other value as true, and setting
+            // writes 1 or 0.
+            [return: MarshalAs(UnmanagedType.U1)] get { return (m_xValue.I == 0 ? false : true); }
+            [param: MarshalAs(UnmanagedType.U1)] set { m_xValue.I = value ? 1 : 0; }
+        }
+
+        /// <summary>
+        /// Integer value accessor.
+        /// </summary>
+        public int ValueInt
+        {
+            set { m_xValue.I = value; }
+            get { return m_xValue.I; }
+        }
+
+        /// <summary>
+        /// Float value accessor.
+        /// </summary>
+        public float ValueFloat
+        {
+            get { return m_xValue.F; }
+            set { m_xValue.F = value; }
+        }
+
+        /// <summary>
+        /// String get/set.
+        /// </summary>
+        public string ValueString
+        {
+            get { return m_xValue.S; }
+            set
             {
-                if (pChild.NodeType == XmlNodeType.Element && pChild.Name == "option")
+                // Assigning the same string does nothing, so an unchanged name is not released and
+                // reserved again.
+                if (m_xValue.S != value)
                 {
-                    XmlElement pOption = (XmlElement)pChild;
-                    m_xOptionList.Add(new ParamOption(pOption.GetAttribute("description"), pOption.GetAttribute("value"),
-                        pOption.GetAttribute("localised_text"), pOption.GetAttribute("image_id"), pOption.GetAttribute("localise") == "true"));
-                }
-                else if (pChild.NodeType == XmlNodeType.Element && pChild.Name == "dependency_group")
-                {
-                    List<DependencyTemplate> xGroup = new List<DependencyTemplate>();
-                    foreach (XmlNode pDependencyNode in pChild.ChildNodes)
+                    // Only a non-clone invasion name editor owns a reservation in the invasion
+                    // namespace; clones and other types just store the string.
+                    if ((m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR) &&
+                        (! m_bIsClone))
                     {
-                        if (pDependencyNode.NodeType == XmlNodeType.Element && pDependencyNode.Name == "dependency")
+                        // The old name is released before the new one is reserved, so the
+                        // namespace holds one name per owning parameter.
+                        ScenarioEditor.Instance().GetInvasionNamespace().ReleaseName(m_xValue.S);
+                        m_xValue.S = value;
+                        ScenarioEditor.Instance().GetInvasionNamespace().ReserveName(m_xValue.S);
+                    }
+                    else
+                    {
+                        m_xValue.S = value;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Getter.
+        /// </summary>
+        public ParameterTemplate Template
+        {
+            get { return m_pTemplate; }
+        }
+
+        // Flags on checking the state of this parameter.
+        public bool IsZero
+        {
+            // Float parameters test the float slot; every other type, and a parameter with no
+            // template, tests the integer slot.
+            [return: MarshalAs(UnmanagedType.U1)] get { if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_FLOAT) return (m_xValue.F == 0) ? true : false; else return (m_xValue.I == 0) ? true : false; }
+        }
+
+        /// <summary>
+        /// Parameters which have certain values may produce undesirable descriptions; this flag helps
+        /// to determine whether it should be included in a description of this event unit's properties.
+        /// </summary>
+        public bool ProducesCoherentDescription
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                if (m_pTemplate != null)
+                {
+                    // Zero values may not produce coherent descriptions.
+                    if (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INT)
+                    {
+                        return (!IsZero);
+                    }
+
+                    // Zero values (i.e. none of the players are selected), are still coherent for this parameter type.
+                    if (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INT_PICKER ||
+                        m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_OBJECTIVE_PICKER)
+                    {
+                        return true;
+                    }
+
+                    // Option picker types are acceptable regardless of non-zero state (false being 0 value is a valid state)
+                    if (IsOptionPickerType())
+                    {
+                        return true;
+                    }
+                }
+                // No template, or any type not listed above (float, boolean, the player, estate
+                // and map marker pickers, invasion names), is left out of descriptions.
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Certain parameters may need to be executed in a definite pre-determined manner;
+        /// in scripting, the order of the execution is important.
+        /// </summary>
+        public bool AreOtherParametersDependentOnThis
+        {
+            [return: MarshalAs(UnmanagedType.U1)] get { return m_bHasOtherParamatersDependant; }
+            [param: MarshalAs(UnmanagedType.U1)] set { m_bHasOtherParamatersDependant = value; }
+        }
+
+        /// <summary>
+        /// Used in deciding whether we can output a 'with' string for an event unit.
+        /// </summary>
+        public bool IsDependentOnOtherParameters
+        {
+            // True once ResolveDependencies has added at least one dependency group.
+            [return: MarshalAs(UnmanagedType.U1)] get { return (m_xDependencyTree.Count > 0) ? true : false; }
+        }
+
+        /// <summary>
+        /// Clones the input object.
+        /// </summary>
+        public bool IsClone
+        {
+            [return: MarshalAs(UnmanagedType.U1)] get { return m_bIsClone; }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                // Only a real change of state touches the namespace, so setting the same value
+                // twice does not reserve or release twice.
+                if (m_bIsClone != value)
+                {
+                    if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR)
+                    {
+                        // Turning a clone into a non-clone makes it the owner, so it reserves its
+                        // name; turning an owner into a clone releases the name.
+                        if (m_bIsClone == true)
                         {
-                            DependencyTemplate pDependency = new DependencyTemplate();
-                            pDependency.m_pParameterName = ((XmlElement)pDependencyNode).GetAttribute("param");
-                            pDependency.m_pParameterValueString = ((XmlElement)pDependencyNode).GetAttribute("value");
-                            xGroup.Add(pDependency);
+                            ScenarioEditor.Instance().GetInvasionNamespace().ReserveName(m_xValue.S);
+                        }
+                        else
+                        {
+                            ScenarioEditor.Instance().GetInvasionNamespace().ReleaseName(m_xValue.S);
                         }
                     }
-                    m_xDependencyTreeTemplate.Add(xGroup);
+
+                    m_bIsClone = value;
                 }
             }
-
-            // Read after the options, because an option picker's default names an option value.
-            if (pElement.HasAttribute("default"))
-                m_xDefaultValue = ConvertStringToValue(pElement.GetAttribute("default"));
-            if (pElement.HasAttribute("min"))
-                m_xMinValue = ConvertStringToValue(pElement.GetAttribute("min"));
-            if (pElement.HasAttribute("max"))
-                m_xMaxValue = ConvertStringToValue(pElement.GetAttribute("max"));
-            if (pElement.HasAttribute("increment"))
-                m_xIncrement = ConvertStringToValue(pElement.GetAttribute("increment"));
-        }
-
-        public string Description
-        {
-            get { return LocalisationManager.Instance().GetString(m_pDescriptionLocalisationTag); }
-        }
-
-        public string Text
-        {
-            get { return m_pText; }
         }
 
         /// <summary>
-        /// These return references to the fields themselves, so callers can change the template's
-        /// stored values in place.
+        /// Template-type checking functions to closed-off access to the nastier enum data members.
         /// </summary>
-        public ref ParamValue DefaultValue
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsIntType()
         {
-            get { return ref m_xDefaultValue; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INT);
         }
-
-        public ref ParamValue MinValue
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsFloatType()
         {
-            get { return ref m_xMinValue; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_FLOAT);
         }
-
-        public ref ParamValue MaxValue
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsBooleanType()
         {
-            get { return ref m_xMaxValue; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_BOOLEAN);
         }
-
-        public ref ParamValue Increment
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsIntPickerType()
         {
-            get { return ref m_xIncrement; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INT_PICKER);
         }
-
-        public EParamType ParamType
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsMapMarkerPickerType()
         {
-            get { return m_eType; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_MAP_MARKER_PICKER);
         }
-
-        public int ContextIndex
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsEstatePickerType()
         {
-            get { return m_iContextIndex; }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_ESTATE_PICKER);
         }
-
-        public IEnumerator<ParamOption> InputEnumerator
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsPlayerPickerType()
         {
-            get { return m_xOptionList.GetEnumerator(); }
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_PLAYER_PICKER);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsHumanPlayerPickerType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsComputerPlayerPickerType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsObjectivePickerType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_OBJECTIVE_PICKER);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsOptionPickerType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_OPTION_PICKER);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsInvasionNameEditorType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsInvasionNamePickerType()
+        {
+            return (m_pTemplate != null) && (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_PICKER);
         }
 
         /// <summary>
-        /// Each inner list is one group of dependencies, each naming a parameter and the text of
-        /// the value it needs.
+        /// Dispose routine.
         /// </summary>
-        public IEnumerator<List<DependencyTemplate>> DependencyGroupTemplateEnum
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
         {
-            get { return m_xDependencyTreeTemplate.GetEnumerator(); }
-        }
-
-        public int GetOptionCount()
-        {
-            return m_xOptionList.Count;
-        }
-
-        public string GetOptionDescription(int iIndex)
-        {
-            // These option getters return null for an index out of range instead of throwing, so
-            // -1 from GetIndexOfOptionValue is safe to pass in.
-            return (iIndex < m_xOptionList.Count && iIndex >= 0 ? m_xOptionList[iIndex].Description : null);
-        }
-
-        public string GetOptionValue(int iIndex)
-        {
-            return (iIndex < m_xOptionList.Count && iIndex >= 0 ? m_xOptionList[iIndex].Value : null);
-        }
-
-        public string GetOptionLocalisedText(int iIndex)
-        {
-            return (iIndex < m_xOptionList.Count && iIndex >= 0 ? m_xOptionList[iIndex].LocalisedText : null);
-        }
-
-        public string GetOptionImageID(int iIndex)
-        {
-            return (iIndex < m_xOptionList.Count && iIndex >= 0 ? m_xOptionList[iIndex].ImageID : null);
-        }
-
-        /// <summary>
-        /// Returns the position of the first option whose Value equals the string exactly (ordinal,
-        /// case-sensitive), or -1 if none matches or the list is empty.
-        /// </summary>
-        public int GetIndexOfOptionValue(string pString)
-        {
-            int iIndex = 0;
-
-            using (IEnumerator<ParamOption> it = m_xOptionList.GetEnumerator())
+            if (b)
             {
-                if (it.MoveNext())
+                // Only non-clones release, matching the rule that only they hold a reservation; a
+                // clone releasing would free a name its original still uses.
+                if (! IsClone)
                 {
-                    do
+                    // De-allocate this parameter's memberships if it has any.
+                    if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR)
                     {
-                        if (it.Current.Value == pString)
-                        {
-                            return iIndex;
-                        }
-                        ++iIndex;
+                        string ptr = m_xValue.S;
+                        ScenarioEditor.Instance().GetInvasionNamespace().ReleaseName(ptr);
                     }
-                    while (it.MoveNext());
                 }
             }
-
-            return -1;
         }
 
         /// <summary>
-        /// The result depends on the type. Int-like types and pickers parse with int.Parse, and
-        /// bool becomes 1 or 0. An option picker stores the option index, -1 when not found. The
-        /// other types return an all-zero value. Parse methods throw on null or malformed text and
-        /// follow the current culture, so "1.5" may fail where the comma is the decimal separator.
+        /// Called by users of this class to de-allocate any elements.
         /// </summary>
-        public ParamValue ConvertStringToValue(string pValueString)
+        public void Dispose()
         {
-            ParamValue xValue = new ParamValue();
-            switch (m_eType)
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+#endregion
+
+#region Script and GUI generation
+
+        /// <summary>
+        /// Generates the content for the scripting version of this paramter.
+        /// </summary>
+        public string GenerateScript()
+        {
+            // Generation continues whatever ReportValidity finds, unless it throws.
+            ReportValidity();
+
+            string pStringValue = null;
+            if (!IsInvasionNameEditorType() && !IsInvasionNamePickerType())
             {
-                case EParamType.PARAM_INT:
-                case EParamType.PARAM_INT_PICKER:
-                case EParamType.PARAM_MAP_MARKER_PICKER:
-                case EParamType.PARAM_ESTATE_PICKER:
-                case EParamType.PARAM_PLAYER_PICKER:
-                case EParamType.PARAM_OBJECTIVE_PICKER:
-                case EParamType.PARAM_HUMAN_PLAYER_PICKER:
-                case EParamType.PARAM_COMPUTER_PLAYER_PICKER:
-                    xValue.I = int.Parse(pValueString); break;
-                case EParamType.PARAM_FLOAT:
-                    xValue.F = float.Parse(pValueString); break;
-                case EParamType.PARAM_BOOLEAN:
-                    xValue.I = (bool.Parse(pValueString) == true ? 1 : 0); break;
-                case EParamType.PARAM_OPTION_PICKER:
-                    xValue.I = GetIndexOfOptionValue(pValueString); break;
-            };
-            return xValue;
+                // 0.0 is a valid float, so ignore the zero test.
+                if (IsFloatType())
+                {
+                    // Formatted with the current culture, as float.ToString() does by default, so
+                    // the decimal separator follows the machine's settings.
+                    return m_xValue.F.ToString();
+                }
+
+                if (IsOptionPickerType())
+                {
+                    int iIndex = m_xValue.I;
+                    // The stored int is an option index; the script gets the template's value for
+                    // that option, not the index.
+                    return m_pTemplate.GetOptionValue(iIndex);
+                }
+
+                // Boolean values are only acceptable in the lua scripting, but not to be displayed in description.
+                if (IsBooleanType())
+                {
+                    // Any non-zero value is written as the script literal true.
+                    if (m_xValue.I == 0) return "false";
+                    else return "true";
+                }
+                    
+                // Everything else is an int.
+                return m_xValue.I.ToString();
+            }
+            else
+            {
+                // Invasion names are emitted as quoted string literals; a stored name North
+                // becomes "North".
+                pStringValue = m_xValue.S;
+            }
+
+            return string.Format("\"{0}\"", pStringValue);
         }
 
+        /// <summary>
+        /// Generates a piece of text for the specified value.
+        /// </summary>
+        public string GenerateDescription()
+        {
+            // Returns the template's description, not the value; m_pTemplate must be non-null
+            // here.
+            return m_pTemplate.Description;
+        }
 
-        private string m_pDescriptionLocalisationTag;
-        private string m_pText;
-        private EParamType m_eType;
-        private int m_iContextIndex;
-        private readonly List<ParamOption> m_xOptionList;
-        private readonly List<List<DependencyTemplate>> m_xDependencyTreeTemplate;
+        /// <summary>
+        /// Used for the actual in-game version of description/content.
+        /// </summary>
+        public unsafe string GenerateStringValueForInGame()
+        {
+            // For player parameters, we should return the player index instead of the 
+            // player name when outputting the data.
+            if (m_pTemplate != null)
+            {
+                // Player pickers store a player ID; the in-game text needs the player's index,
+                // obtained from the native player instance.
+                if (m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_PLAYER_PICKER || 
+                    m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER ||
+                    m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER)
+                {
+                    int iID = m_xValue.I;
+                    // The ID is cast to uint unchecked, so a negative ID such as -1 looks up
+                    // player 4294967295.
+                    Player pPlayer = PlayerManager.Instance().GetPlayerByID((uint)iID);
+                    if (pPlayer != null && pPlayer.NativeInstance != null)
+                    {
+                        return mmPlayerGetIndex((IntPtr)pPlayer.NativeInstance).ToString();
+                    }
+                }
+            }
 
-        private ParamValue m_xMinValue;
-        private ParamValue m_xMaxValue;
-        private ParamValue m_xDefaultValue;
-        private ParamValue m_xIncrement;
+            // Non-player types, and players with no match or no native instance, fall back to the
+            // plain string value.
+            return GenerateStringValue();
+        }
+
+        /// <summary>
+        /// Returns the localised text element of the given parameter.
+        /// </summary>
+        public string GetLocalisedText()
+        {
+            // Only if this type of parameter supports 'double dispatch'.
+            if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_OPTION_PICKER)
+            {
+                // The stored int is an option index passed straight to the template.
+                int iIndex = m_xValue.I;
+                return m_pTemplate.GetOptionLocalisedText(iIndex);
+            }
+
+            // Other types show a warning box and return null; string.Replace with a null
+            // replacement removes the variable name from the text.
+            MessageBox.Show("WARNING: Application is trying to get hold of a 'Localized text ID' of a parameter that doesn't support this feature.");
+            return null;
+        }
+
+        /// <summary>
+        /// Returns the image ID element of the given parameter.
+        /// </summary>
+        public string GetImageID()
+        {
+            if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_OPTION_PICKER)
+            {
+                int iIndex = m_xValue.I;
+                return m_pTemplate.GetOptionImageID(iIndex);
+            }
+
+            // Same fallback as GetLocalisedText: a warning box, then null.
+            MessageBox.Show("WARNING: Application is trying to get hold of a 'Localized text ID' of a parameter that doesn't support this feature.");
+            return null;
+        }
+#endregion
+
+#region Factory methods
+
+        /// <summary>
+        /// Checks whether this parameter has been set to a valid value for it to be added
+        /// as a member of a certain objective's dependencies.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool DoDependenciesPass()
+        {
+            // Find a set of dependencies which results in a successful pass.
+            List<List<Dependency>>.Enumerator iter = m_xDependencyTree.GetEnumerator();
+            // Groups are alternatives: the first group whose dependencies all match makes the
+            // check pass. With no groups the result is true; with groups and no match it is false.
+            while (iter.MoveNext())
+            {
+                List<Dependency> xDepSet = iter.Current;
+			    
+			    // Assume that this is a successful evaluation, but set to false if stuff goes wrong.
+			    bool bResult = true;
+                List<Dependency>.Enumerator iterDeps = xDepSet.GetEnumerator();
+                // Within a group every dependency must match; the first mismatch ends that group.
+                while (iterDeps.MoveNext())
+                {
+                    Dependency dep = iterDeps.Current;
+
+				    Parameter pParam = dep.m_pParameter;
+				    // A dependency without a parameter is skipped and counts as met;
+				    // ResolveDependencies never creates one.
+				    if(pParam != null)
+				    {
+					    // Attempt to find the relevant dependee parameter and check if it satisfies the value.
+					    bResult = pParam.m_xValue == dep.m_xValue;
+					    if(!bResult)
+					    {
+						    break;
+					    }
+				    }
+                }
+			    // An empty group would also pass, since bResult starts true; ResolveDependencies
+			    // never adds one.
+			    if(bResult == true)
+			    {
+				    // The event is dependent on this template being in a certain state; let's test it.
+				    return true;
+			    }
+            }
+
+            // If the template is completely independent of any other templates; it will always satisfy whatever first.
+            return (m_xDependencyTree.Count == 0);
+        }
+
+        /// <summary>
+        /// Given a list of parameters, produces a list of pointers back to these parameters which
+        /// define the dependencies of this parameter.
+        /// </summary>
+        public void ResolveDependencies(List<Parameter> xParameterList)
+        {
+            // Cleared first so that calling this again rebuilds the groups instead of appending
+            // duplicates.
+            m_xDependencyTree.Clear();
+            if(m_pTemplate != null)
+            {
+                // Enumerate all dependency lists.
+                IEnumerator<List<ParameterTemplate.DependencyTemplate>> iter = m_pTemplate.DependencyGroupTemplateEnum;
+                while(iter.MoveNext())
+                {
+                    // Created lazily, so a group whose dependencies all fail to resolve adds
+                    // nothing; if every group is dropped the parameter counts as independent.
+                    List<Dependency> pLocalList = null;
+
+                    // Enumerate dependencies within these lists.
+                    List<ParameterTemplate.DependencyTemplate>.Enumerator iterDeps = iter.Current.GetEnumerator();
+                    while (iterDeps.MoveNext())
+                    {
+                        ParameterTemplate.DependencyTemplate depTemplate = iterDeps.Current;
+
+					    // Find the parameter which contains this template.
+					    Parameter pFound = null;
+                        List<Parameter>.Enumerator xFindIter = xParameterList.GetEnumerator();
+                        while (xFindIter.MoveNext())
+                        {
+                            Parameter param = xFindIter.Current;
+
+                            // Names match case-insensitively and the first parameter with a
+                            // matching Text wins. Every parameter in the list must have a
+                            // template.
+                            if (param.m_pTemplate.Text.ToUpper() == depTemplate.m_pParameterName.ToUpper())
+                            {
+                                pFound = param;
+                                break;
+                            }
+                        }
+					    
+					    // A dependency naming no parameter in the list is dropped without notice.
+					    if(pFound != null && pFound.m_pTemplate != null)
+					    {
+						    // Create a template for this dependency.
+						    Dependency pDependency = new Dependency(); 
+						    pDependency.m_pParameter = pFound;
+						    // Marks the dependee so script generation can tell other parameters
+						    // rely on it; this method only sets the flag, never resets it.
+						    pFound.m_bHasOtherParamatersDependant = true;
+						    // The required value is kept as text in the template and converted by
+						    // the dependee's own template, so it is read according to that
+						    // parameter's type.
+						    pDependency.m_xValue = pFound.m_pTemplate.ConvertStringToValue(depTemplate.m_pParameterValueString);
+
+						    // Create list if it doesn't already exist.
+						    if(pLocalList == null)
+						    {
+							    pLocalList = new List<Dependency>();
+						    }
+						    pLocalList.Add(pDependency);
+					    }
+                    }
+
+                    // Push the dependency list onto the list of dependency groups.
+                    if(pLocalList != null)
+                    {
+                        m_xDependencyTree.Add(pLocalList);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Instance test.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsValueEqualTo(ref ParamValue xValue)
+        {
+            return m_xValue == xValue;
+        }
+
+#endregion
+
+#region Construction, validity and value text
+
+        /// <summary>
+        /// A parameter at its template's default value. A new invasion name editor that is not a
+        /// clone takes, and reserves, the next free invasion name.
+        /// </summary>
+        public Parameter(ParameterTemplate pTemplate, [MarshalAs(UnmanagedType.U1)] bool bIsClone)
+        {
+            m_pTemplate = pTemplate;
+            m_xValue = pTemplate.DefaultValue;
+            m_xDependencyTree = new List<List<Dependency>>();
+            m_bHasOtherParamatersDependant = false;
+            m_bIsClone = bIsClone;
+
+            if (IsInvasionNameEditorType() && !m_bIsClone)
+            {
+                ValueString = ScenarioEditor.Instance().GetInvasionNamespace().GetNextValidName();
+            }
+        }
+
+        /// <summary>
+        /// Warns when the value cannot give a working script: a number outside the template's range,
+        /// an option, player or estate that does not exist, or an empty invasion name.
+        /// </summary>
+        public void ReportValidity()
+        {
+            bool bValid = true;
+            if (m_pTemplate != null)
+            {
+                switch (m_pTemplate.ParamType)
+                {
+                    case ParameterTemplate.EParamType.PARAM_INT:
+                    case ParameterTemplate.EParamType.PARAM_INT_PICKER:
+                        bValid = (m_xValue.I >= m_pTemplate.MinValue.I && m_xValue.I <= m_pTemplate.MaxValue.I);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_FLOAT:
+                        bValid = (m_xValue.F >= m_pTemplate.MinValue.F && m_xValue.F <= m_pTemplate.MaxValue.F);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_OPTION_PICKER:
+                        bValid = (m_pTemplate.GetOptionValue(m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER:
+                        bValid = (PlayerManager.Instance().GetPlayerByID((uint)m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_ESTATE_PICKER:
+                        bValid = (EstateManager.Instance().GetEstateFromID((uint)m_xValue.I) != null);
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR:
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_PICKER:
+                        bValid = !string.IsNullOrEmpty(m_xValue.S);
+                        break;
+                }
+
+                if (!bValid)
+                {
+                    MessageBox.Show("WARNING: The scenario parameter '" + m_pTemplate.Description + "' does not hold a valid value.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The value as text for descriptions: the option's description, the name of the picked
+        /// player or estate, the invasion name, or the number.
+        /// </summary>
+        public string GenerateStringValue()
+        {
+            if (m_pTemplate != null)
+            {
+                switch (m_pTemplate.ParamType)
+                {
+                    case ParameterTemplate.EParamType.PARAM_FLOAT:
+                        return m_xValue.F.ToString();
+                    case ParameterTemplate.EParamType.PARAM_OPTION_PICKER:
+                        return m_pTemplate.GetOptionDescription(m_xValue.I);
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR:
+                    case ParameterTemplate.EParamType.PARAM_INVASION_NAME_PICKER:
+                        return m_xValue.S;
+                    case ParameterTemplate.EParamType.PARAM_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_HUMAN_PLAYER_PICKER:
+                    case ParameterTemplate.EParamType.PARAM_COMPUTER_PLAYER_PICKER:
+                        Player pPlayer = PlayerManager.Instance().GetPlayerByID((uint)m_xValue.I);
+                        if (pPlayer != null)
+                        {
+                            return pPlayer.Name;
+                        }
+                        break;
+                    case ParameterTemplate.EParamType.PARAM_ESTATE_PICKER:
+                        Estate pEstate = EstateManager.Instance().GetEstateFromID((uint)m_xValue.I);
+                        if (pEstate != null)
+                        {
+                            return pEstate.ToString();
+                        }
+                        break;
+                }
+            }
+
+            return m_xValue.I.ToString();
+        }
+#endregion
+
+#region Native methods
+
+        /// <summary>
+        /// Player management.
+        /// </summary>
+        [DllImport("MMDrone.dll")]
+        private static extern uint mmPlayerGetIndex(System.IntPtr pPlayer);
+#endregion
     }
 }
