@@ -132,10 +132,10 @@ namespace EditorBase
 			// This runs even when the version is not 1; m_pParent is then null and this line
 			// throws, so every saved stream must carry version 1.
 			VisLightSource_cl* light = m_pParent.NativeInstance;
-			Module1.wu(light);
+			Module1.VisLightSource_cl_EnsureIntensityAnimation(light);
 			// The word at byte offset 372 of the native light holds the intensity-animation
-			// pointer; it is read only after Module1.wu, so the pointer is fetched once wu has run
-			// on this light.
+			// pointer; it is read only after Module1.VisLightSource_cl_EnsureIntensityAnimation,
+			// so the pointer is fetched once that has run on this light.
 			m_pInstance = (VisLightSrc_AnimIntensity_cl*)*(int*)((byte*)light + 372);
 		}
 		public unsafe LightAnimIntensity(LightShape pParent)
@@ -152,7 +152,7 @@ namespace EditorBase
 			m_fCandleSingleLoopTime = 0f;
 			m_pParent = pParent;
 			VisLightSource_cl* light = pParent.NativeInstance;
-			Module1.wu(light);
+			Module1.VisLightSource_cl_EnsureIntensityAnimation(light);
 			m_pInstance = (VisLightSrc_AnimIntensity_cl*)*(int*)((byte*)light + 372);
 		}
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
@@ -200,7 +200,7 @@ namespace EditorBase
 				// The native call takes all three flicker values at once, so each setter passes
 				// the stored values of the other two; the field is updated first so the getter and
 				// native state agree.
-				Module1.xt(m_pInstance, value, m_iFlickerMaxInt, m_fFlickerSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, value, m_iFlickerMaxInt, m_fFlickerSingleLoopTime);
 			}
 		}
 		[Category("Flicker")]
@@ -215,7 +215,7 @@ namespace EditorBase
 			set
 			{
 				m_iFlickerMaxInt = value;
-				Module1.xt(m_pInstance, m_iFlickerMinInt, value, m_fFlickerSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iFlickerMinInt, value, m_fFlickerSingleLoopTime);
 			}
 		}
 		[Description("Duration of one flicker phase in seconds.")]
@@ -230,7 +230,7 @@ namespace EditorBase
 			set
 			{
 				m_fFlickerSingleLoopTime = value;
-				Module1.xt(m_pInstance, m_iFlickerMinInt, m_iFlickerMaxInt, value);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iFlickerMinInt, m_iFlickerMaxInt, value);
 			}
 		}
 		[Description("Intensity start value between 0 and 16384.")]
@@ -247,7 +247,7 @@ namespace EditorBase
 				m_iPuslateStartInt = value;
 				// Pulsate sends all four values together; -1 as the duration keeps the animation
 				// running until stopped.
-				Module1.xs(m_pInstance, value, m_iPuslateEndInt, m_fPulsateSingleLoopTime, m_fPulsateAnimDuration);
+				Module1.VisLightSrc_AnimIntensity_cl_Pulsate(m_pInstance, value, m_iPuslateEndInt, m_fPulsateSingleLoopTime, m_fPulsateAnimDuration);
 			}
 		}
 		[DisplayName("End Intensity")]
@@ -262,7 +262,7 @@ namespace EditorBase
 			set
 			{
 				m_iPuslateEndInt = value;
-				Module1.xs(m_pInstance, m_iPuslateStartInt, value, m_fPulsateSingleLoopTime, m_fPulsateAnimDuration);
+				Module1.VisLightSrc_AnimIntensity_cl_Pulsate(m_pInstance, m_iPuslateStartInt, value, m_fPulsateSingleLoopTime, m_fPulsateAnimDuration);
 			}
 		}
 		[Category("Pulsate")]
@@ -277,7 +277,7 @@ namespace EditorBase
 			set
 			{
 				m_fPulsateSingleLoopTime = value;
-				Module1.xs(m_pInstance, m_iPuslateStartInt, m_iPuslateEndInt, value, m_fPulsateAnimDuration);
+				Module1.VisLightSrc_AnimIntensity_cl_Pulsate(m_pInstance, m_iPuslateStartInt, m_iPuslateEndInt, value, m_fPulsateAnimDuration);
 			}
 		}
 		[Category("Pulsate")]
@@ -292,7 +292,7 @@ namespace EditorBase
 			set
 			{
 				m_fPulsateAnimDuration = value;
-				Module1.xs(m_pInstance, m_iPuslateStartInt, m_iPuslateEndInt, m_fPulsateSingleLoopTime, value);
+				Module1.VisLightSrc_AnimIntensity_cl_Pulsate(m_pInstance, m_iPuslateStartInt, m_iPuslateEndInt, m_fPulsateSingleLoopTime, value);
 			}
 		}
 		[Category("Candle")]
@@ -310,7 +310,7 @@ namespace EditorBase
 				// Candle settings go through the same native call as flicker, xt, so changing a
 				// candle value sends the candle triple to the animation last set by flicker as
 				// well.
-				Module1.xt(m_pInstance, value, m_iCandleMaxInt, m_fCandleSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, value, m_iCandleMaxInt, m_fCandleSingleLoopTime);
 			}
 		}
 		[DisplayName("Max Intensity")]
@@ -325,7 +325,7 @@ namespace EditorBase
 			set
 			{
 				m_iCandleMaxInt = value;
-				Module1.xt(m_pInstance, m_iCandleMinInt, value, m_fCandleSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iCandleMinInt, value, m_fCandleSingleLoopTime);
 			}
 		}
 		[DisplayName("Single Loop Time")]
@@ -340,7 +340,7 @@ namespace EditorBase
 			set
 			{
 				m_fCandleSingleLoopTime = value;
-				Module1.xt(m_pInstance, m_iCandleMinInt, m_iCandleMaxInt, value);
+				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iCandleMinInt, m_iCandleMaxInt, value);
 			}
 		}
 	}
@@ -361,9 +361,10 @@ namespace EditorBase
 		{
 			m_pParent = pParent;
 			VisLightSource_cl* light = pParent.NativeInstance;
-			Module1.wt(light);
+			Module1.VisLightSource_cl_EnsureColorAnimation(light);
 			// The colour animation pointer lives at byte offset 376, right after the intensity
-			// pointer at 372, and is read only after Module1.wt has run on the light.
+			// pointer at 372, and is read only after Module1.VisLightSource_cl_EnsureColorAnimation
+			// has run on the light.
 			m_pInstance = (VisLightSrc_AnimColor_cl*)*(int*)((byte*)light + 376);
 		}
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)

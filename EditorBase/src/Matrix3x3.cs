@@ -150,14 +150,14 @@ namespace EditorBase
 		[SpecialName]
 		public Matrix3x3 op_MultiplicationAssignment(float fScalar)
 		{
-			Module1.og(m_pInstance, fScalar);
+			Module1.VisMatrix3x3_cl_Multiply(m_pInstance, fScalar);
 			return this;
 		}
 
 		[SpecialName]
 		public Matrix3x3 op_MultiplicationAssignment(Matrix3x3 other)
 		{
-			Module1.og(m_pInstance, other.m_pInstance);
+			Module1.VisMatrix3x3_cl_Multiply(m_pInstance, other.m_pInstance);
 			return this;
 		}
 
@@ -165,12 +165,12 @@ namespace EditorBase
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool op_Equality(Matrix3x3 other)
 		{
-			return Module1.nz(m_pInstance, other.m_pInstance) == 1;
+			return Module1.VisMatrix3x3_cl_Equals(m_pInstance, other.m_pInstance) == 1;
 		}
 
 		public void Normalize()
 		{
-			Module1.nq(m_pInstance);
+			Module1.VisMatrix3x3_cl_Normalize(m_pInstance);
 		}
 
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)

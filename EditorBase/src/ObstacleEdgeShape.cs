@@ -35,7 +35,7 @@ namespace EditorBase
 				{
 					if (ptr != null)
 					{
-						ptr2 = Module1.mz(ptr, vStart.NativeInstance, vEnd.NativeInstance);
+						ptr2 = Module1.VisBoundingBox_cl_VisBoundingBox_cl(ptr, vStart.NativeInstance, vEnd.NativeInstance);
 						flag2 = true;
 					}
 					else
@@ -54,7 +54,7 @@ namespace EditorBase
 				m_pBoundingBox = ptr2;
 				// Grows the box around the edge so a thin or zero-length edge still has an area to
 				// pick in the editor.
-				Module1.nb(ptr2, 50f);
+				Module1.VisBoundingBox_cl_ExpandBy(ptr2, 50f);
 				flag = true;
 			}
 			finally
@@ -82,8 +82,8 @@ namespace EditorBase
 			m_vStart = (Vector3f)info.GetValue("m_vStart", typeof(Vector3f));
 			m_vEnd = (Vector3f)info.GetValue("m_vEnd", typeof(Vector3f));
 			m_bIsOpen = info.GetBoolean("m_bIsOpen");
-			m_pBoundingBox = Module1.mz((VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u), m_vStart.NativeInstance, m_vEnd.NativeInstance);
-			Module1.nb(m_pBoundingBox, 50f);
+			m_pBoundingBox = Module1.VisBoundingBox_cl_VisBoundingBox_cl((VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u), m_vStart.NativeInstance, m_vEnd.NativeInstance);
+			Module1.VisBoundingBox_cl_ExpandBy(m_pBoundingBox, 50f);
 		}
 
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)

@@ -137,7 +137,7 @@ namespace EditorBase
 				{
 					if (ptr5 != null)
 					{
-						ptr7 = Module1.yf(ptr5);
+						ptr7 = Module1.ConvexHull2D_ConvexHull2D(ptr5);
 						flag5 = true;
 					}
 					else
@@ -191,7 +191,7 @@ namespace EditorBase
 			if (ptr != null)
 			{
 				StrongholdBase.ConvexHull2D* ptr2 = ptr;
-				Module1.pq(ptr2);
+				Module1.ConvexHull2D_Destruct(ptr2);
 				Module1.VBaseDealloc_rel((void*)ptr2);
 				m_pNativeInstance = null;
 			}
@@ -377,7 +377,7 @@ namespace EditorBase
 		{
 			if (m_pNativeInstance == null)
 			{
-				m_pNativeInstance = Module1.yf((StrongholdBase.ConvexHull2D*)Module1.VBaseAlloc_rel(48u));
+				m_pNativeInstance = Module1.ConvexHull2D_ConvexHull2D((StrongholdBase.ConvexHull2D*)Module1.VBaseAlloc_rel(48u));
 			}
 			if (m_pBoundingBox == null)
 			{

@@ -59,7 +59,7 @@ namespace EditorBase
 		public unsafe VolumetricConeShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt)
 		{
 			Init();
-			Module1.tq((VisObject3D_cl*)m_pInstance, m_vPosition.NativeInstance);
+			Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pInstance, m_vPosition.NativeInstance);
 		}
 
 		public override void Init() 
@@ -162,7 +162,7 @@ namespace EditorBase
 				m_pInstance->m_fConeAngleY = m_pInstance->m_fConeAngleY; 
 				// Degrees times PI/360 is half the angle in radians: 90 degrees gives about 0.785.
 				// The returned value is doubled into m_fHalfAngle.
-				m_pInstance->m_fHalfAngle = Module1.qv((float)(value * Math.PI / 360.0f)) * 2.0f; 
+				m_pInstance->m_fHalfAngle = (float)Math.Tan((float)(value * Math.PI / 360.0f)) * 2.0f; 
 				m_pInstance->m_bDirtyCone = false; 
 			}
 		}
@@ -178,7 +178,7 @@ namespace EditorBase
 				m_pInstance->m_fConeAngleX = m_pInstance->m_fConeAngleX; 
 				// m_fHalfAngle is derived from the X angle in both setters, so changing Y alone
 				// leaves it unchanged.
-				m_pInstance->m_fHalfAngle = Module1.qv((float)(m_pInstance->m_fConeAngleX * Math.PI / 360.0f)) * 2.0f; 
+				m_pInstance->m_fHalfAngle = (float)Math.Tan((float)(m_pInstance->m_fConeAngleX * Math.PI / 360.0f)) * 2.0f; 
 				m_pInstance->m_bDirtyCone = false; 
 			}
 		}
@@ -212,9 +212,9 @@ namespace EditorBase
 		public unsafe float StartDistance
 		{
 			get { return m_pInstance->m_fStartDist; }
-			// Written through Module1.yx rather than the field; the getter reads m_fStartDist
-			// directly.
-			set { Module1.yx((VolumetricCone_cl*)m_pInstance,(float)(value), true); }
+			// Written through Module1.VolumetricCone_cl_SetStartDistance rather than the field; the
+			// getter reads m_fStartDist directly.
+			set { Module1.VolumetricCone_cl_SetStartDistance((VolumetricCone_cl*)m_pInstance,(float)(value), true); }
 		}
 
 		[Editor(typeof(FileNameEditor), typeof(UITypeEditor)),
@@ -234,7 +234,7 @@ namespace EditorBase
 				// native object.
 				base.Position = value;
 
-				Module1.tq((VisObject3D_cl*)m_pInstance, (VisVector_cl*)value.NativeInstance); 
+				Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pInstance, (VisVector_cl*)value.NativeInstance); 
 			}
 		}
 
@@ -250,7 +250,7 @@ namespace EditorBase
 		[Browsable(false)]
 		public override unsafe VisBoundingBox_cl *SelectionBoundingBox
 		{
-			get { return Module1.yw((VolumetricCone_cl *)m_pInstance); }
+			get { return Module1.VolumetricCone_cl_GetBoundingBox((VolumetricCone_cl *)m_pInstance); }
 		}
 		#endregion
 

@@ -208,9 +208,9 @@ namespace EditorBase
 
 				//Calc
 				VisVector_cl *pPos = Position.NativeInstance;
-				Module1.nc((VisVector_cl*)&m_pSelectionBoundingBox->m_vMin, pPos);
-				Module1.nd((VisVector_cl*)&m_pSelectionBoundingBox->m_vMax, pPos);
-				Module1.nb(m_pSelectionBoundingBox, 25.0f);
+				Natives.VisVector_cl_SetMin((VisVector_cl*)&m_pSelectionBoundingBox->m_vMin, pPos);
+				Natives.VisVector_cl_SetMax((VisVector_cl*)&m_pSelectionBoundingBox->m_vMax, pPos);
+				Module1.VisBoundingBox_cl_ExpandBy(m_pSelectionBoundingBox, 25.0f);
 
 				return m_pSelectionBoundingBox;
 			}

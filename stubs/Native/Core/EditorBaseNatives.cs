@@ -80,7 +80,7 @@ namespace EditorBase
         }
 
         /// <summary>Constructs the box spanned by two corner points.</summary>
-        public static VisBoundingBox_cl* mz(VisBoundingBox_cl* pBox, VisVector_cl* pCorner1, VisVector_cl* pCorner2)
+        public static VisBoundingBox_cl* VisBoundingBox_cl_VisBoundingBox_cl(VisBoundingBox_cl* pBox, VisVector_cl* pCorner1, VisVector_cl* pCorner2)
         {
             pBox->SetInvalid();
             pBox->Inflate(pCorner1->x, pCorner1->y, pCorner1->z);
@@ -89,56 +89,44 @@ namespace EditorBase
         }
 
         /// <summary>Grows the box by the distance on every side.</summary>
-        public static void nb(VisBoundingBox_cl* pBox, float fDistance)
+        public static void VisBoundingBox_cl_ExpandBy(VisBoundingBox_cl* pBox, float fDistance)
         {
             pBox->ExpandBy(fDistance);
         }
 
-        /// <summary>Component-wise minimum into the first vector.</summary>
-        public static void nc(VisVector_cl* pVector, VisVector_cl* pOther)
-        {
-            pVector->SetMin(pOther);
-        }
-
-        /// <summary>Component-wise maximum into the first vector.</summary>
-        public static void nd(VisVector_cl* pVector, VisVector_cl* pOther)
-        {
-            pVector->SetMax(pOther);
-        }
-
         /// <summary>Orthonormalises the matrix.</summary>
-        public static void nq(VisMatrix3x3_cl* pMatrix)
+        public static void VisMatrix3x3_cl_Normalize(VisMatrix3x3_cl* pMatrix)
         {
             pMatrix->Normalize();
         }
 
         /// <summary>Matrix *= matrix.</summary>
-        public static void og(VisMatrix3x3_cl* pMatrix, VisMatrix3x3_cl* pOther)
+        public static void VisMatrix3x3_cl_Multiply(VisMatrix3x3_cl* pMatrix, VisMatrix3x3_cl* pOther)
         {
             pMatrix->Multiply(pOther);
         }
 
         /// <summary>Matrix *= scalar.</summary>
-        public static void og(VisMatrix3x3_cl* pMatrix, float fScalar)
+        public static void VisMatrix3x3_cl_Multiply(VisMatrix3x3_cl* pMatrix, float fScalar)
         {
             for (int i = 0; i < 9; i++)
                 pMatrix->m[i] *= fScalar;
         }
 
         /// <summary>Matrix == matrix, as 1 or 0.</summary>
-        public static int nz(VisMatrix3x3_cl* pMatrix, VisMatrix3x3_cl* pOther)
+        public static int VisMatrix3x3_cl_Equals(VisMatrix3x3_cl* pMatrix, VisMatrix3x3_cl* pOther)
         {
             return pMatrix->EqualsMatrix(pOther);
         }
 
         /// <summary>ConvexHull2D destructor.</summary>
-        public static void pq(ConvexHull2D* pHull)
+        public static void ConvexHull2D_Destruct(ConvexHull2D* pHull)
         {
             pHull->Destruct();
         }
 
         /// <summary>ConvexHull2D constructor: an empty hull.</summary>
-        public static ConvexHull2D* yf(ConvexHull2D* pHull)
+        public static ConvexHull2D* ConvexHull2D_ConvexHull2D(ConvexHull2D* pHull)
         {
             pHull->m_pPoints = 0;
             pHull->m_iNumPoints = 0;
@@ -146,20 +134,8 @@ namespace EditorBase
             return pHull;
         }
 
-        /// <summary>Tangent of an angle in radians.</summary>
-        public static float qv(float fRadians)
-        {
-            return (float)Math.Tan(fRadians);
-        }
-
-        /// <summary>VisObject3D_cl::SetPosition.</summary>
-        public static void tq(VisObject3D_cl* pObject, VisVector_cl* pPos)
-        {
-            pObject->SetPosition(pPos);
-        }
-
         /// <summary>Gives the light its colour animation (pointer at +376) if it has none yet.</summary>
-        public static void wt(VisLightSource_cl* pLight)
+        public static void VisLightSource_cl_EnsureColorAnimation(VisLightSource_cl* pLight)
         {
             if (pLight->m_pColorAnim == 0)
             {
@@ -170,7 +146,7 @@ namespace EditorBase
         }
 
         /// <summary>Gives the light its intensity animation (pointer at +372) if it has none yet.</summary>
-        public static void wu(VisLightSource_cl* pLight)
+        public static void VisLightSource_cl_EnsureIntensityAnimation(VisLightSource_cl* pLight)
         {
             if (pLight->m_pIntensityAnim == 0)
             {
@@ -181,25 +157,25 @@ namespace EditorBase
         }
 
         /// <summary>Pulsating intensity animation (start, end, seconds per phase, duration or -1).</summary>
-        public static void xs(VisLightSrc_AnimIntensity_cl* pAnim, int iStartIntensity, int iEndIntensity, float fLoopTime, float fDuration)
+        public static void VisLightSrc_AnimIntensity_cl_Pulsate(VisLightSrc_AnimIntensity_cl* pAnim, int iStartIntensity, int iEndIntensity, float fLoopTime, float fDuration)
         {
             pAnim->Pulsate(iStartIntensity, iEndIntensity, fLoopTime, fDuration);
         }
 
         /// <summary>Flickering intensity animation (min, max, seconds per phase).</summary>
-        public static void xt(VisLightSrc_AnimIntensity_cl* pAnim, int iMinIntensity, int iMaxIntensity, float fLoopTime)
+        public static void VisLightSrc_AnimIntensity_cl_Flicker(VisLightSrc_AnimIntensity_cl* pAnim, int iMinIntensity, int iMaxIntensity, float fLoopTime)
         {
             pAnim->Flicker(iMinIntensity, iMaxIntensity, fLoopTime);
         }
 
         /// <summary>The cone's bounding box.</summary>
-        public static VisBoundingBox_cl* yw(VolumetricCone_cl* pCone)
+        public static VisBoundingBox_cl* VolumetricCone_cl_GetBoundingBox(VolumetricCone_cl* pCone)
         {
             return pCone->GetBoundingBox();
         }
 
         /// <summary>Sets the distance where the cone starts; bUpdate rebuilds its box at once.</summary>
-        public static void yx(VolumetricCone_cl* pCone, float fStartDistance, bool bUpdate)
+        public static void VolumetricCone_cl_SetStartDistance(VolumetricCone_cl* pCone, float fStartDistance, bool bUpdate)
         {
             pCone->m_fStartDist = fStartDistance;
             if (bUpdate)
