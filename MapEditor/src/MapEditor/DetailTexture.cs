@@ -70,7 +70,7 @@ namespace MapEditor
             if (pProps != null)
             {
                 pToFree = pProps;
-                Module1.aie(pToFree);
+                Module1.DetailTextureProperties_t_Release(pToFree);
                 Module1.VBaseDealloc_rel((void*) pToFree);
                 this.m_pProps = null;
             }
@@ -92,18 +92,18 @@ namespace MapEditor
             if (pProps != null)
             {
                 VTextureWeightmapChannelResource.DetailTextureProperties_t* pToFree;
-                VEditableTerrain* pTerrain = (VEditableTerrain*) *((int*) Module1.aqy((VResourceList*) (((IntPtr) Module1.aqx()) + 12), 0));
+                VEditableTerrain* pTerrain = (VEditableTerrain*) *((int*) Module1.GetResourceListEntry((VResourceList*) (((IntPtr) Module1.GetTerrainResourceManager()) + 12), 0));
                 if (pTerrain != null)
                 {
                     // The channel is built from the saved settings before they are freed, because
                     // the build reads them.
                     VTextureWeightmapChannelResource.DetailTextureProperties_t* pSavedProps = this.m_pProps;
-                    this.m_pTextureWeightmapChannelResource = Module1.auq((VTextureWeightmapChannelResourceCollection*) (((IntPtr) pTerrain) + 0x92c), pSavedProps);
+                    this.m_pTextureWeightmapChannelResource = Module1.VTextureWeightmapChannelResourceCollection_CreateOrUpdate((VTextureWeightmapChannelResourceCollection*) (((IntPtr) pTerrain) + 0x92c), pSavedProps);
                     pProps = this.m_pProps;
                     if (pProps != null)
                     {
                         pToFree = pProps;
-                        Module1.aie(pToFree);
+                        Module1.DetailTextureProperties_t_Release(pToFree);
                         Module1.VBaseDealloc_rel((void*) pToFree);
                         this.m_pProps = null;
                     }
@@ -121,7 +121,7 @@ namespace MapEditor
         {
             if (this.m_pTextureWeightmapChannelResource != null)
             {
-                VEditableTerrain* pTerrain = (VEditableTerrain*) *((int*) Module1.aqy((VResourceList*) (((IntPtr) Module1.aqx()) + 12), 0));
+                VEditableTerrain* pTerrain = (VEditableTerrain*) *((int*) Module1.GetResourceListEntry((VResourceList*) (((IntPtr) Module1.GetTerrainResourceManager()) + 12), 0));
                 if (pTerrain != null)
                 {
                     this.m_xGUID.op_Assign(xGUID);
@@ -129,7 +129,7 @@ namespace MapEditor
                     this.m_pPreviewImageName = pPreviewImageName;
                     this.m_bIsWalkable = bIsWalkable;
                     *((int*) xProps) = *(((int*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 8)));
-                    this.m_pTextureWeightmapChannelResource = Module1.auq((VTextureWeightmapChannelResourceCollection*) (((IntPtr) pTerrain) + 0x92c), xProps);
+                    this.m_pTextureWeightmapChannelResource = Module1.VTextureWeightmapChannelResourceCollection_CreateOrUpdate((VTextureWeightmapChannelResourceCollection*) (((IntPtr) pTerrain) + 0x92c), xProps);
                 }
             }
         }

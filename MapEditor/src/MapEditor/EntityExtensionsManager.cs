@@ -42,7 +42,7 @@ namespace MapEditor
         /// </summary>
         public void Init()
         {
-            string xFilePath = Module1.abh("editor_data/entity_extensions.xml");
+            string xFilePath = Util.GetDataFilePath("editor_data/entity_extensions.xml");
 
             bool bRet = LoadDefinitionsFromXMLFile(xFilePath);
 

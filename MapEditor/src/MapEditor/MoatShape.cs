@@ -114,7 +114,7 @@ namespace MapEditor
         {
             if (m_bHasNodeListShrunk)
             {
-                List<List<LocationNode>> pLL = Module1.akt(m_pNodeList);
+                List<List<LocationNode>> pLL = NativeBridge.SplitIntoConnectedNodeLists(m_pNodeList);
                 // No connected groups are left, so the now-empty moat removes itself.
                 if (pLL.Count == 0)
                 {
@@ -202,14 +202,14 @@ namespace MapEditor
             {
                 unsafe
                 {
-                    return Module1.apb(m_pNativeInstance);
+                    return NativeBridge.GetTiledMeshGUID(m_pNativeInstance);
                 }
             }
             set
             {
                 unsafe
                 {
-                    Module1.apc(m_pNativeInstance, value);
+                    NativeBridge.SetTiledMeshGUID(m_pNativeInstance, value);
                 }
             }
         }
@@ -293,7 +293,7 @@ namespace MapEditor
         {
             if (m_pNativeInstance != null)
             {
-                Module1.apf(m_pNativeInstance);
+                NativeBridge.ResetTiledMesh(m_pNativeInstance);
                 UpdateShader();
             }
         }
@@ -302,7 +302,7 @@ namespace MapEditor
 
             // Tiles are dug 200 below the water level, so with a water level of 160 they go down
             // to -40.
-            Module1.akx(Module1.akv(pNodeList, 1), 128u, GetDigHeight(), m_fMoatHeight, bPreserveHeight);
+            NativeBridge.ModifyTerrainTiles(NativeBridge.BuildTileVertexList(pNodeList, 1), 128u, GetDigHeight(), m_fMoatHeight, bPreserveHeight);
         }
         private void DigAllTiles(bool bRecalculateMoatHeight, bool bModifyTerrain)
         {
@@ -317,7 +317,7 @@ namespace MapEditor
         }
         private void CalculateMoatHeight()
         {
-            m_fMoatHeight = Module1.akw(m_pNodeList);
+            m_fMoatHeight = NativeBridge.CalculateAverageNodeHeight(m_pNodeList);
         }
         private float GetDigHeight()
         {

@@ -45,11 +45,11 @@ namespace MapEditor
         public static unsafe void Init()
         {
             DeInit();
-            sm_bIsInitialised = LoadIconDefinitionsFromFile(MapEditor.Module1.abh(new String(MapEditor.Module1.szOBJECTIVE_ICON_DEFINITIONS_FILE)));
+            sm_bIsInitialised = LoadIconDefinitionsFromFile(Util.GetDataFilePath(new String(MapEditor.Module1.szOBJECTIVE_ICON_DEFINITIONS_FILE)));
 
             if (sm_bIsInitialised)
             {
-                sm_bIsInitialised = LoadIconsFromFile(MapEditor.Module1.abh(new String(MapEditor.Module1.szOBJECTIVE_ICON_IMAGE_FILE)));
+                sm_bIsInitialised = LoadIconsFromFile(Util.GetDataFilePath(new String(MapEditor.Module1.szOBJECTIVE_ICON_IMAGE_FILE)));
             }
         }
         public static void DeInit()
@@ -168,7 +168,7 @@ namespace MapEditor
             {
                 System.Xml.XmlDocument pDocument = new System.Xml.XmlDocument();
                 pDocument.XmlResolver = null;
-                pDocument.Load(MapEditor.Module1.ahr(pIconDefinitionsFileName));
+                pDocument.Load(Util.GetDataFilePath(pIconDefinitionsFileName));
                 System.Xml.XmlElement pXmlRoot = pDocument.DocumentElement;
                 if (pXmlRoot != null)
                 {

@@ -133,7 +133,7 @@ namespace MapEditor
 
         public void UpdateTerrainTextureData()
         {
-            CorrectTerrainTextureData( Module1.abh( "editor_data/terrain_textures.xml" ), false );
+            CorrectTerrainTextureData( Util.GetDataFilePath( "editor_data/terrain_textures.xml" ), false );
         }
 
         public void UpdateCursor()
@@ -175,7 +175,7 @@ namespace MapEditor
 
         public unsafe void SetLODScaling(float fScaling)
         {
-            VTerrain* pTerrain = Module1.aqy(&Module1.aqx()->m_tEntityCategories, 0)->NativeTerrain;
+            VTerrain* pTerrain = Module1.GetResourceListEntry(&Module1.GetTerrainResourceManager()->m_tEntityCategories, 0)->NativeTerrain;
             if (pTerrain != null)
             {
                 pTerrain->m_fCurrentLODScaling = fScaling;
@@ -411,7 +411,7 @@ namespace MapEditor
             AttachTintMap();
 
             // Saved textures lack what only the definitions hold, such as the preview image.
-            CorrectTerrainTextureData( Module1.abh( "editor_data/terrain_textures.xml" ), true );
+            CorrectTerrainTextureData( Util.GetDataFilePath( "editor_data/terrain_textures.xml" ), true );
         }
 
         /// <summary>
@@ -435,11 +435,11 @@ namespace MapEditor
         private unsafe void CreateNativeTerrain( VEditableTerrain* pNativeTerrain )
         {
             m_pNativeTerrain = pNativeTerrain;
-            *Module1.yx = m_iMapSize;
+            *Module1.sm_pMapSizeInTiles = m_iMapSize;
             m_pTilePainter = new TerrainTilePainter( this );
             m_pCallbackHandler = TerrainShapeCallbackHandler.Create( this );
 
-            string strVegetationPath = Module1.abh( ConversionUtilities.VEGETATION_FILE );
+            string strVegetationPath = Util.GetDataFilePath( ConversionUtilities.VEGETATION_FILE );
             LoadVegetationTypes( strVegetationPath );
             CorrectVegetationData( strVegetationPath );
 
@@ -543,7 +543,7 @@ namespace MapEditor
                     {
                         pTexture.UpdateProperties( xGUID, pProps, strNameTag, bWalkable, strPreviewImage );
                     }
-                    Module1.aie( pProps );
+                    Module1.DetailTextureProperties_t_Release( pProps );
                     Module1.VBaseDealloc_rel( (void*)pProps );
                 }
                 else
@@ -706,7 +706,7 @@ namespace MapEditor
         /// </summary>
         public void ReloadBorderDefinitions()
         {
-            string strXMLPath = Module1.abh( "editor_data/borders.xml" );
+            string strXMLPath = Util.GetDataFilePath( "editor_data/borders.xml" );
             if ( File.Exists( strXMLPath ) == false )
             {
                 MessageBox.Show( "Failed to find border file!" );
@@ -770,7 +770,7 @@ namespace MapEditor
 
             VEditableTerrain.Destroy( m_pNativeTerrain );
             m_pNativeTerrain = null;
-            *Module1.yx = 0;
+            *Module1.sm_pMapSizeInTiles = 0;
         }
     }
 }

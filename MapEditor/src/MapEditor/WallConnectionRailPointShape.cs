@@ -134,7 +134,7 @@ namespace MapEditor
                 base.Position = value;
 
                 // update the pin entity's position
-                Module1.aox(m_pPinEntity, value.NativeInstance);
+                Natives.VisObject3D_cl_SetPosition(m_pPinEntity, value.NativeInstance);
 
                 *(VisVector_cl*)m_pNativeInstance = *(VisVector_cl*)value.NativeInstance;
             }

@@ -95,7 +95,7 @@ namespace MapEditor
                 TerrainCallbackHandler* pHandler = (TerrainCallbackHandler*)Module1.VBaseAlloc_rel(sizeof(TerrainCallbackHandler));
                 try
                 {
-                    m_pCallbackHandler = Module1.aft(pHandler, this);
+                    m_pCallbackHandler = Module1.TerrainCallbackHandler_TerrainCallbackHandler(pHandler, this);
                 }
                 catch
                 {
@@ -155,28 +155,28 @@ namespace MapEditor
             m_lstPoints.Add(pPoint);
             pPoint.OwnerRail = this;
 
-            Module1.azo(m_pNativeInstance, pPoint.GetNativeInstance());
+            Module1.WallConnectionRail_AddPoint(m_pNativeInstance, pPoint.GetNativeInstance());
         }
 
         public unsafe void RemovePoint(WallConnectionRailPointShape pPoint)
         {
             // The native rail drops the point first, then the managed list. The point's OwnerRail
             // is left as it was.
-            Module1.azn(m_pNativeInstance, pPoint.GetNativeInstance());
+            Module1.WallConnectionRail_RemovePoint(m_pNativeInstance, pPoint.GetNativeInstance());
 
             m_lstPoints.Remove(pPoint);
         }
 
         public unsafe bool ClosedShape
         {
-            get { return Module1.azl(m_pNativeInstance); }
-            set { Module1.azk(m_pNativeInstance, value); }
+            get { return Module1.WallConnectionRail_IsClosedShape(m_pNativeInstance); }
+            set { Module1.WallConnectionRail_SetClosedShape(m_pNativeInstance, value); }
         }
 
         public unsafe float EmbedDistance
         {
-            get { return Module1.azj(m_pNativeInstance); }
-            set { Module1.azi(m_pNativeInstance, value); }
+            get { return Module1.WallConnectionRail_GetEmbedDistance(m_pNativeInstance); }
+            set { Module1.WallConnectionRail_SetEmbedDistance(m_pNativeInstance, value); }
         }
 
         unsafe private void CreateNativeInstance()
@@ -206,7 +206,7 @@ namespace MapEditor
             StrongholdBase.WallConnectionRail* pNewInstance = (StrongholdBase.WallConnectionRail*)Module1.VBaseAlloc_rel(sizeof(StrongholdBase.WallConnectionRail));
             try
             {
-                m_pNativeInstance = Module1.azp(pNewInstance);
+                m_pNativeInstance = Module1.WallConnectionRail_WallConnectionRail(pNewInstance);
             }
             catch
             {

@@ -40,24 +40,6 @@ namespace MapEditor
             return (int)((s_uRandSeed >> 16) & 0x7FFF);
         }
 
-        /// <summary>A data-relative path as a full path.</summary>
-        public static string abh(string strPath)
-        {
-            return NativeGlobals.ResolveDataPath(strPath);
-        }
-
-        /// <summary>A file name as the path to open (data-relative names resolve against the data folder).</summary>
-        public static string ahr(string strPath)
-        {
-            return NativeGlobals.ResolveDataPath(strPath);
-        }
-
-        /// <summary>VisObject3D_cl::SetPosition for a pin entity.</summary>
-        public static void aox(VisObject3D_cl* pObject, VisVector_cl* pPos)
-        {
-            pObject->SetPosition(pPos);
-        }
-
         /// <summary>std::vector destructor: its elements are gone (last = first) before the caller frees the buffer.</summary>
         public static void vector_Destroy(std._Container_base0* pVector)
         {
@@ -66,7 +48,7 @@ namespace MapEditor
         }
 
         /// <summary>WallConnectionRail constructor: an open rail with no points and no embedding.</summary>
-        public static WallConnectionRail* azp(WallConnectionRail* pRail)
+        public static WallConnectionRail* WallConnectionRail_WallConnectionRail(WallConnectionRail* pRail)
         {
             pRail->m_iPointsHandle = NativeTable.Add(new List<int>());
             pRail->m_bClosedShape = 0;
@@ -75,35 +57,35 @@ namespace MapEditor
         }
 
         /// <summary>Whether the rail is a closed loop.</summary>
-        public static bool azl(WallConnectionRail* pRail)
+        public static bool WallConnectionRail_IsClosedShape(WallConnectionRail* pRail)
         {
             return pRail->m_bClosedShape != 0;
         }
 
-        public static void azk(WallConnectionRail* pRail, bool bClosed)
+        public static void WallConnectionRail_SetClosedShape(WallConnectionRail* pRail, bool bClosed)
         {
             pRail->m_bClosedShape = bClosed ? 1 : 0;
         }
 
         /// <summary>How deep walls on the rail are embedded.</summary>
-        public static float azj(WallConnectionRail* pRail)
+        public static float WallConnectionRail_GetEmbedDistance(WallConnectionRail* pRail)
         {
             return pRail->m_fEmbedDistance;
         }
 
-        public static void azi(WallConnectionRail* pRail, float fDistance)
+        public static void WallConnectionRail_SetEmbedDistance(WallConnectionRail* pRail, float fDistance)
         {
             pRail->m_fEmbedDistance = fDistance;
         }
 
         /// <summary>Removes the point from the rail.</summary>
-        public static void azn(WallConnectionRail* pRail, WallConnectionRailPoint* pPoint)
+        public static void WallConnectionRail_RemovePoint(WallConnectionRail* pRail, WallConnectionRailPoint* pPoint)
         {
             pRail->Points.Remove((int)pPoint);
         }
 
         /// <summary>Appends the point to the rail.</summary>
-        public static void azo(WallConnectionRail* pRail, WallConnectionRailPoint* pPoint)
+        public static void WallConnectionRail_AddPoint(WallConnectionRail* pRail, WallConnectionRailPoint* pPoint)
         {
             pRail->Points.Add((int)pPoint);
         }

@@ -1,7 +1,7 @@
 // Stand-in for the engine's global file functions (the native engine is absent): the one resolver of data
 // paths ("editor_data/..." against the data folder named by appSettings DataDirectory, default "data"
 // beside the exe) and the user data folder (appSettings UserDataDirectory, default "MapEditor" in the
-// user's home). Util, App, ConversionUtilities and Module1.abh/ahr resolve through ResolveDataPath.
+// user's home). Util, App and ConversionUtilities resolve through ResolveDataPath.
 using System;
 using System.Configuration;
 using System.IO;

@@ -1,8 +1,7 @@
 // Stand-in for the native functions around the terrain that the editor reaches through MapEditor.Module1,
 // NativeBridge, SimInterface, EngineManaged, ConversionUtilities and SaveHelper.Reports (the native engine and
-// the game's libraries are absent). MoatShape calls the Module1 names (akt, akv, ...) where PitchShape and
-// RiverShape call NativeBridge with the same arguments; both reach the same code here. Tiles are the map's
-// logic tiles; one terrain corner (height sample) sits at each tile corner.
+// the game's libraries are absent). Tiles are the map's logic tiles; one terrain corner (height sample) sits
+// at each tile corner.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -16,64 +15,29 @@ namespace MapEditor
     static partial class Module1
     {
         /// <summary>The map's size in tiles (0 while no terrain is loaded).</summary>
-        internal static unsafe int* yx = (int*)NativeHeap.Alloc(4);
+        internal static unsafe int* sm_pMapSizeInTiles = (int*)NativeHeap.Alloc(4);
 
-        internal static unsafe VResourceManager_aqx* aqx()
+        internal static unsafe VTerrainResourceManager* GetTerrainResourceManager()
         {
-            return (VResourceManager_aqx*)VResourcePool.GetSingleton();
+            return (VTerrainResourceManager*)VResourcePool.GetSingleton();
         }
 
-        internal static unsafe VResourceEntry_aqy* aqy(VResourceList* pList, int iIndex)
+        internal static unsafe VResourceListEntry* GetResourceListEntry(VResourceList* pList, int iIndex)
         {
-            return (VResourceEntry_aqy*)VResourceList.GetPointerList(pList, iIndex);
+            return (VResourceListEntry*)VResourceList.GetPointerList(pList, iIndex);
         }
 
-        internal static unsafe VTextureWeightmapChannelResource* auq(VTextureWeightmapChannelResourceCollection* pCollection, VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps)
+        internal static unsafe VTextureWeightmapChannelResource* VTextureWeightmapChannelResourceCollection_CreateOrUpdate(VTextureWeightmapChannelResourceCollection* pCollection, VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps)
         {
             return VTextureWeightmapChannelResourceCollection.CreateOrUpdate(pCollection, pProps);
         }
 
-        internal static unsafe void aie(VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps)
+        internal static unsafe void DetailTextureProperties_t_Release(VTextureWeightmapChannelResource.DetailTextureProperties_t* pProps)
         {
             VTextureWeightmapChannelResource.DetailTextureProperties_t.Release(pProps);
         }
 
-        internal static List<List<LocationNode>> akt(List<LocationNode> lstNodes)
-        {
-            return NativeBridge.SplitIntoConnectedNodeLists(lstNodes);
-        }
-
-        internal static IntPtr akv(List<LocationNode> lstNodes, int iSamplesPerTile)
-        {
-            return NativeBridge.BuildTileVertexList(lstNodes, iSamplesPerTile);
-        }
-
-        internal static float akw(List<LocationNode> lstNodes)
-        {
-            return NativeBridge.CalculateAverageNodeHeight(lstNodes);
-        }
-
-        internal static void akx(IntPtr pVertexList, uint uLayer, float fDigHeight, float fHeight, bool bPreserveHeight)
-        {
-            NativeBridge.ModifyTerrainTiles(pVertexList, uLayer, fDigHeight, fHeight, bPreserveHeight);
-        }
-
-        internal static unsafe long apb(void* pMesh)
-        {
-            return NativeBridge.GetTiledMeshGUID(pMesh);
-        }
-
-        internal static unsafe void apc(void* pMesh, long iGUID)
-        {
-            NativeBridge.SetTiledMeshGUID(pMesh, iGUID);
-        }
-
-        internal static unsafe void apf(void* pMesh)
-        {
-            NativeBridge.ResetTiledMesh(pMesh);
-        }
-
-        internal static unsafe TerrainCallbackHandler* aft(TerrainCallbackHandler* pMem, WallConnectionRailShape pShape)
+        internal static unsafe TerrainCallbackHandler* TerrainCallbackHandler_TerrainCallbackHandler(TerrainCallbackHandler* pMem, WallConnectionRailShape pShape)
         {
             return TerrainCallbackHandler.Construct(pMem, pShape);
         }
@@ -255,7 +219,7 @@ namespace MapEditor
         /// <summary>The simulation's root: the loaded terrain (null without one).</summary>
         public static void* getRoot()
         {
-            return Module1.aqy(&Module1.aqx()->m_tEntityCategories, 0)->NativeTerrain;
+            return Module1.GetResourceListEntry(&Module1.GetTerrainResourceManager()->m_tEntityCategories, 0)->NativeTerrain;
         }
 
         /// <summary>

@@ -23,14 +23,14 @@ public unsafe partial struct VResourceList
 
 /// <summary>An entry of the resource list: the slot holding the terrain pointer.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 4)]
-public unsafe partial struct VResourceEntry_aqy
+public unsafe partial struct VResourceListEntry
 {
     [FieldOffset(0)] public VTerrain* NativeTerrain;
 }
 
 /// <summary>The terrain resource manager, the same block as VResourcePool.GetSingleton().</summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
-public unsafe partial struct VResourceManager_aqx
+public unsafe partial struct VTerrainResourceManager
 {
     [FieldOffset(12)] public VResourceList m_tEntityCategories;
 }

@@ -47,7 +47,7 @@ namespace MapEditor.LayerHelper
         public unsafe bool HasValidPosition ()
         {
             // Both axes are checked against the same bound, so this assumes a square grid.
-            return ((m_x >= 0) && (m_x < *Module1.yx) && ((m_y >= 0) && (m_y < *Module1.yx)));
+            return ((m_x >= 0) && (m_x < *Module1.sm_pMapSizeInTiles) && ((m_y >= 0) && (m_y < *Module1.sm_pMapSizeInTiles)));
         }
         public bool IsNeighbourTo (LocationNode pOtherNode)
         {

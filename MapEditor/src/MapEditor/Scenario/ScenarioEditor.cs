@@ -327,7 +327,7 @@ namespace MapEditor.Scenario
         {
             // The templates name script contexts, so the map must exist before they are read.
             InitContextMapping();
-            m_bInitialised = ReadTemplatesFromXMLFile(Module1.abh(sm_pszTemplatesFileName));
+            m_bInitialised = ReadTemplatesFromXMLFile(Util.GetDataFilePath(sm_pszTemplatesFileName));
             Reset();
 
             ResourceManager.Init();
