@@ -71,7 +71,7 @@ namespace MapEditor
             {
                 pToFree = pProps;
                 Module1.DetailTextureProperties_t_Release(pToFree);
-                Module1.VBaseDealloc_rel((void*) pToFree);
+                Module1.VBaseDealloc_rel(pToFree);
                 this.m_pProps = null;
             }
         }
@@ -104,7 +104,7 @@ namespace MapEditor
                     {
                         pToFree = pProps;
                         Module1.DetailTextureProperties_t_Release(pToFree);
-                        Module1.VBaseDealloc_rel((void*) pToFree);
+                        Module1.VBaseDealloc_rel(pToFree);
                         this.m_pProps = null;
                     }
                     return true;
@@ -146,18 +146,18 @@ namespace MapEditor
             info.AddValue("TextureID", (short) *(((int*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 8))));
             // Each path is read as a null-terminated 8-bit string from the channel.
             sbyte* pPath = (sbyte*) *((int*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 0x30));
-            info.AddValue("DiffuseTexture", (object) new string(pPath));
+            info.AddValue("DiffuseTexture", new string(pPath));
             pPath = (sbyte*) *((int*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 0x34));
-            info.AddValue("NormalsTexture", (object) new string(pPath));
+            info.AddValue("NormalsTexture", new string(pPath));
             pPath = (sbyte*) *((int*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 0x38));
-            info.AddValue("SpecularTexture", (object) new string(pPath));
+            info.AddValue("SpecularTexture", new string(pPath));
             info.AddValue("XTiling", (float) *((float*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 12)));
             info.AddValue("YTiling", (float) *((float*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 0x10)));
             info.AddValue("XOffset", (float) *((float*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 20)));
             info.AddValue("YOffset", (float) *((float*) (((IntPtr) this.m_pTextureWeightmapChannelResource) + 0x18)));
             info.AddValue("Walkable", this.m_bIsWalkable);
-            info.AddValue("Name", (object) this.m_pLocalisationNameTag);
-            info.AddValue("GUID", (object) this.m_xGUID);
+            info.AddValue("Name", this.m_pLocalisationNameTag);
+            info.AddValue("GUID", this.m_xGUID);
         }
 
         /// <summary>

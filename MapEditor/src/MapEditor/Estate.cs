@@ -35,7 +35,7 @@ namespace MapEditor
 				result = 0;
 			}
 
-			return (byte)result != 0;
+			return result != 0;
 		}
 		//----------------------------------------------------------------
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -52,7 +52,7 @@ namespace MapEditor
 				result = 0;
 			}
 
-			return (byte)result != 0;
+			return result != 0;
 		}
 		//----------------------------------------------------------------
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -68,7 +68,7 @@ namespace MapEditor
 				result = 0;
 			}
 
-			return (byte)result != 0;
+			return result != 0;
 		}
 		//----------------------------------------------------------------
 		public static Bitmap GenerateColouredBitmap(Color xColour)

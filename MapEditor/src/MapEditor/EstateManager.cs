@@ -171,7 +171,7 @@ namespace MapEditor
 			int iIndex = 0;
 			foreach (Estate pEstate in this.m_lstEstates)
 			{
-				info.AddValue("Estate" + iIndex, (object)pEstate);
+				info.AddValue("Estate" + iIndex, pEstate);
 				iIndex++;
 			}
 		}

@@ -610,7 +610,7 @@ namespace MapEditor
 
 				// Setting Value raises OnDayChanged, which is ignored while m_bIsInitialised is
 				// still false.
-				Decimal dDay = (Decimal)m_pEvent.Day;
+				Decimal dDay = m_pEvent.Day;
 				numericUpDownDay.Value = dDay;
 
 				UpdateDayEnableState();
@@ -954,7 +954,7 @@ namespace MapEditor
 				m_pEvent.DayInterp = (StrongholdBase.DayInterpretation_e) comboBoxDayInterpretation.SelectedIndex;
 				// The day is read back from the event after the interpretation changes, so the
 				// control shows whatever the event holds.
-				Decimal dDay = (Decimal) m_pEvent.Day;
+				Decimal dDay = m_pEvent.Day;
 				numericUpDownDay.Value = dDay;
 				UpdateDayEnableState();
 			}

@@ -33,12 +33,12 @@ namespace MapEditor {
 		private unsafe void ReleasePoints() {
 			var pLastPoint = this.m_vLastPoint;
 			if( pLastPoint != null ) {
-				NativeGlobals.VBaseDealloc_rel( (void*)pLastPoint );
+				NativeGlobals.VBaseDealloc_rel( pLastPoint );
 				this.m_vLastPoint = null;
 			}
 			var pCurrentPoint = this.m_vCurrentPoint;
 			if( pCurrentPoint != null ) {
-				NativeGlobals.VBaseDealloc_rel( (void*)pCurrentPoint );
+				NativeGlobals.VBaseDealloc_rel( pCurrentPoint );
 				this.m_vCurrentPoint = null;
 			}
 		}

@@ -116,7 +116,7 @@ namespace MapEditor
 
         private unsafe void _cleanup()
         {
-            NativeMethods.VBaseDealloc((void*)m_pBoundingBox);
+            NativeMethods.VBaseDealloc(m_pBoundingBox);
         }
     }
 

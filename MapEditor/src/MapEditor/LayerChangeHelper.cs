@@ -24,7 +24,7 @@ namespace MapEditor
 		{
 			if (m_bInitialised && pNode.HasValidPosition())
 			{
-				m_pxExcavationGrid[(int)pNode.X, (int)pNode.Y] = pExcavationShape;
+				m_pxExcavationGrid[pNode.X, pNode.Y] = pExcavationShape;
 			}
 		}
 

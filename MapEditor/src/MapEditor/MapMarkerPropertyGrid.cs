@@ -51,7 +51,7 @@ namespace MapEditor
             // converter. A null value throws at GetType.
             if (pDestinationType == typeof(string) && pValue.GetType() == typeof(int))
             {
-                return "Keep " + (int)((int)pValue);
+                return "Keep " + (int)pValue;
             }
             return base.ConvertTo(pContext, pCulture, pValue, pDestinationType);
         }
@@ -94,7 +94,7 @@ namespace MapEditor
             // A null value throws at GetType, and non-int values go to the base converter.
             if (pDestinationType == typeof(string) && pValue.GetType() == typeof(int))
             {
-                return (int)((int)pValue) + " per minute";
+                return (int)pValue + " per minute";
             }
             return base.ConvertTo(pContext, pCulture, pValue, pDestinationType);
         }

@@ -117,8 +117,8 @@ namespace MapEditor
                     // The pin entity is moved first, then the same four floats are copied into the
                     // native marker starting 4 bytes in, so the pin and marker never disagree on
                     // position.
-                    Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pPinEntity, (VisVector_cl*)value.NativeInstance);
-                    VisVector_cl* pV = (VisVector_cl*)value.NativeInstance;
+                    Natives.VisObject3D_cl_SetPosition(m_pPinEntity, value.NativeInstance);
+                    VisVector_cl* pV = value.NativeInstance;
                     VisVector_cl* pC = (VisVector_cl*)((int)m_pMarker+4);
                     *(float*)pC = *(float*)pV;
                     *(float*)((int)pC+4) = *(float*)((int)pV + 4);

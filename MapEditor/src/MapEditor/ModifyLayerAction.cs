@@ -38,7 +38,7 @@ namespace MapEditor
                 pOrig[0] = 0;
                 pOrig[1] = 0;
                 pOrig[2] = 0;
-                Module1.VBaseDealloc_rel((void*) m_pvecOrigData);
+                Module1.VBaseDealloc_rel(m_pvecOrigData);
                 m_pvecOrigData = null;
             }
             if( m_pvecCurrentData != null )
@@ -52,7 +52,7 @@ namespace MapEditor
                 pCurrent[0] = 0;
                 pCurrent[1] = 0;
                 pCurrent[2] = 0;
-                Module1.VBaseDealloc_rel((void*) m_pvecCurrentData);
+                Module1.VBaseDealloc_rel(m_pvecCurrentData);
                 m_pvecCurrentData = null;
             }
         }

@@ -39,7 +39,7 @@ namespace MapEditor
                     m_pSectorActions = (pNew != null) ? Module1.VUndoableSectorActionCollection_VUndoableSectorActionCollection(pNew) : null;
                     bConstructed = true;
                 }
-                finally { if (!bConstructed) Module1.delete((void*)pNew); }
+                finally { if (!bConstructed) Module1.delete(pNew); }
                 Module1.VUndoableSectorActionCollection_prepareTerrainSectors(m_pTerrainShape.NativeTerrain, m_pSectorActions);
             }
             Module1.VUndoableSectorActionCollection_Do(m_pSectorActions);
@@ -63,7 +63,7 @@ namespace MapEditor
             {
                 if (m_pSectorActions != null)
                 {
-                    Module1.delete((void*)m_pSectorActions);
+                    Module1.delete(m_pSectorActions);
                     m_pSectorActions = null;
                 }
             }

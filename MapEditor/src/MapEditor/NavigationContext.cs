@@ -67,11 +67,11 @@ public class NavigationContext : EditorBase.InteractionContext, IDisposable
 
         if (pStaticGizmo.Active)
         {
-            ((Control)this.Parent).Cursor = Cursors.Hand;
+            this.Parent.Cursor = Cursors.Hand;
         }
         else
         {
-            ((Control)this.m_pParent).Cursor = Cursors.Default;
+            this.m_pParent.Cursor = Cursors.Default;
         }
     }
 

@@ -142,7 +142,7 @@ namespace MapEditor {
 
 		public string GetKnownColorName(Color c)
 		{
-			Color knownColor = this.GetKnownColor((int)c.R, (int)c.G, (int)c.B);
+			Color knownColor = this.GetKnownColor(c.R, c.G, c.B);
 			return knownColor.Name;
 		}
 
@@ -186,7 +186,7 @@ namespace MapEditor {
 
 		public Color GetKnownColor(Color c)
 		{
-			return this.GetKnownColor((int)c.R, (int)c.G, (int)c.B);
+			return this.GetKnownColor(c.R, c.G, c.B);
 		}
 
 		public void SerializeData(SerializationInfo info, StreamingContext ctxt)

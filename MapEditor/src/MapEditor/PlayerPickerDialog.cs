@@ -106,7 +106,7 @@ namespace MapEditor {
 						Button button = (Button)enumerator.Current;
 						// Matching is by reference, because each button's Tag holds the Player it
 						// was created for.
-						bool flag2 = (object)button.Tag == (object)this.m_pSelectedPlayer;
+						bool flag2 = button.Tag == this.m_pSelectedPlayer;
 						if( flag2 ) {
 							button.Focus();
 							break;

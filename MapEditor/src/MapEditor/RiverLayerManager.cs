@@ -44,7 +44,7 @@ namespace MapEditor {
 			// Its X and Y are truncated to grid indices.
 			bool flag = this.m_bInitialised && pNode.HasValidPosition();
 			if( flag ) {
-				this.m_pxExcavationGrid[( int )pNode.X, ( int )pNode.Y] = pExcavationShape;
+				this.m_pxExcavationGrid[pNode.X, pNode.Y] = pExcavationShape;
 			}
 		}
 

@@ -472,34 +472,34 @@ namespace MapEditor
 			
 			// Assigning Value throws ArgumentOutOfRangeException if the stored amount lies outside
 			// the control's Minimum and Maximum, so a scenario's goods must fit those ranges.
-			numericUpDownGold.Value = (decimal) goods.GetGoods( 0 );
-			numericUpDownHonour.Value = (decimal) goods.GetGoods( 1 );
-			numericUpDownWood.Value = (decimal) goods.GetGoods( 2 );
-			numericUpDownStone.Value = (decimal) goods.GetGoods( 3 );
-			numericUpDownIron.Value = (decimal) goods.GetGoods( 4 );
-			numericUpDownPitch.Value = (decimal) goods.GetGoods( 5 );
-			numericUpDownWheat.Value = (decimal) goods.GetGoods( 6 );
-			numericUpDownFlour.Value = (decimal) goods.GetGoods( 7 );
-			numericUpDownHops.Value = (decimal) goods.GetGoods( 8 );
-			numericUpDownWool.Value = (decimal) goods.GetGoods( 9 );
-			numericUpDownApples.Value = (decimal) goods.GetGoods( 10 );
-			numericUpDownCheese.Value = (decimal) goods.GetGoods( 11 );
-			numericUpDownMeat.Value = (decimal) goods.GetGoods( 12 );
-			numericUpDownBread.Value = (decimal) goods.GetGoods( 13 );
-			numericUpDownAle.Value = (decimal) goods.GetGoods( 14 );
-			numericUpDownSpears.Value = (decimal) goods.GetGoods( 15 );
-			numericUpDownPikes.Value = (decimal) goods.GetGoods( 16 );
-			numericUpDownBows.Value = (decimal) goods.GetGoods( 17 );
-			numericUpDownCrossbows.Value = (decimal) goods.GetGoods( 18 );
-			numericUpDownSwords.Value = (decimal) goods.GetGoods( 19 );
-			numericUpDownMaces.Value = (decimal) goods.GetGoods( 20 );
-			numericUpDownArmour.Value = (decimal) goods.GetGoods( 21 );
-			numericUpDownVenison.Value = (decimal) goods.GetGoods( 22 );
-			numericUpDownHoney.Value = (decimal) goods.GetGoods( 23 );
-			numericUpDownClothes.Value = (decimal) goods.GetGoods( 24 );
-			numericUpDownWine.Value = (decimal) goods.GetGoods( 25 );
-			numericUpDownVegetable.Value = (decimal) goods.GetGoods( 26 );
-			numericUpDownCandles.Value = (decimal) goods.GetGoods( 27 );
+			numericUpDownGold.Value = goods.GetGoods( 0 );
+			numericUpDownHonour.Value = goods.GetGoods( 1 );
+			numericUpDownWood.Value = goods.GetGoods( 2 );
+			numericUpDownStone.Value = goods.GetGoods( 3 );
+			numericUpDownIron.Value = goods.GetGoods( 4 );
+			numericUpDownPitch.Value = goods.GetGoods( 5 );
+			numericUpDownWheat.Value = goods.GetGoods( 6 );
+			numericUpDownFlour.Value = goods.GetGoods( 7 );
+			numericUpDownHops.Value = goods.GetGoods( 8 );
+			numericUpDownWool.Value = goods.GetGoods( 9 );
+			numericUpDownApples.Value = goods.GetGoods( 10 );
+			numericUpDownCheese.Value = goods.GetGoods( 11 );
+			numericUpDownMeat.Value = goods.GetGoods( 12 );
+			numericUpDownBread.Value = goods.GetGoods( 13 );
+			numericUpDownAle.Value = goods.GetGoods( 14 );
+			numericUpDownSpears.Value = goods.GetGoods( 15 );
+			numericUpDownPikes.Value = goods.GetGoods( 16 );
+			numericUpDownBows.Value = goods.GetGoods( 17 );
+			numericUpDownCrossbows.Value = goods.GetGoods( 18 );
+			numericUpDownSwords.Value = goods.GetGoods( 19 );
+			numericUpDownMaces.Value = goods.GetGoods( 20 );
+			numericUpDownArmour.Value = goods.GetGoods( 21 );
+			numericUpDownVenison.Value = goods.GetGoods( 22 );
+			numericUpDownHoney.Value = goods.GetGoods( 23 );
+			numericUpDownClothes.Value = goods.GetGoods( 24 );
+			numericUpDownWine.Value = goods.GetGoods( 25 );
+			numericUpDownVegetable.Value = goods.GetGoods( 26 );
+			numericUpDownCandles.Value = goods.GetGoods( 27 );
 
 			// The per-store Update calls run after all 28 values are set, so any figure they
 			// derive from several goods sees the loaded amounts and not a mix of old and new ones.

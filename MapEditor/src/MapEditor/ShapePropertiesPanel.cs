@@ -153,7 +153,7 @@ namespace MapEditor
 				// shape.
 				if (pShape == m_pSelectedObject)
 				{
-					propertyGridMain.SelectedObject = (object)null;
+					propertyGridMain.SelectedObject = null;
 				}
 			}
 		}
@@ -173,7 +173,7 @@ namespace MapEditor
 			Gizmo pGizmo = MainForm.Instance().GetGizmo();
 			if (pGizmo != null)
 			{
-				propertyGridMain.SelectedObjects = (object[])pGizmo.GetSelectionArray();
+				propertyGridMain.SelectedObjects = pGizmo.GetSelectionArray();
 			}
 		}
 	}

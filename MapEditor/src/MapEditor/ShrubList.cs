@@ -109,7 +109,7 @@ namespace MapEditor {
 					ShrubDefinition shrubDefinition = (ShrubDefinition)radioButton.Tag;
 					if( shrubDefinition != null ) {
 						ShrubShape shrubShape = ShrubManager.Instance().CreateShapeFromDefinition( shrubDefinition );
-						if( (object)shrubShape != null ) {
+						if( shrubShape != null ) {
 							MainForm.Instance().SetPlacingShape( shrubShape );
 						}
 					}
@@ -156,7 +156,7 @@ namespace MapEditor {
 			Shape placingShape = MainForm.Instance().GetPlacingShape();
 			// The placing shape is removed from the shape manager before MainForm's reference to
 			// it is cleared.
-			if( (object)placingShape != null ) {
+			if( placingShape != null ) {
 				ShapeManager.Instance().Remove( placingShape, default( ShapeRemovalMethod_e ) );
 				MainForm.Instance().SetPlacingShape( null );
 			}

@@ -48,7 +48,7 @@ namespace MapEditor
             for (int i = 0; i < m_pSoundEmitterEntries.Count; ++i)
             {
                 // The list holds only SoundEmitterEntry items, so the cast cannot fail.
-                SoundEmitterEntry pEntry = (SoundEmitterEntry)m_pSoundEmitterEntries.ElementAt(i);
+                SoundEmitterEntry pEntry = m_pSoundEmitterEntries.ElementAt(i);
                 if (pEntry != null)
                 {
                     pEntry.UpdateLocalisationTags();

@@ -70,7 +70,7 @@ namespace MapEditor
 			foreach (Player current in m_lstPlayers)
 			{
 				// Compares references, so an equal but distinct Player is not a member.
-				if ((object)current == (object)pPlayer)
+				if (current == pPlayer)
 					return true;
 			}
 			return false;

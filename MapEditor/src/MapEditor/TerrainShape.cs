@@ -544,7 +544,7 @@ namespace MapEditor
                         pTexture.UpdateProperties( xGUID, pProps, strNameTag, bWalkable, strPreviewImage );
                     }
                     Module1.DetailTextureProperties_t_Release( pProps );
-                    Module1.VBaseDealloc_rel( (void*)pProps );
+                    Module1.VBaseDealloc_rel( pProps );
                 }
                 else
                 {

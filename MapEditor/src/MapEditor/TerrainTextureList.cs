@@ -168,7 +168,7 @@ namespace MapEditor
 		{
 			try
 			{
-				Bitmap imageBitmap = (Bitmap)DevIL.DevIL.LoadBitmap(ConversionUtilities.GetFullResourcePath(pDetailTexture.PreviewImageName));
+				Bitmap imageBitmap = DevIL.DevIL.LoadBitmap(ConversionUtilities.GetFullResourcePath(pDetailTexture.PreviewImageName));
 				
 				RadioButton newButton = new RadioButton();
 				

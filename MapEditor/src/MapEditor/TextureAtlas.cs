@@ -204,13 +204,13 @@ namespace MapEditor
             {
                 get
                 {
-                    return (float)Owner.TextureSizeX * _u1;
+                    return Owner.TextureSizeX * _u1;
                 }
                 set
                 {
                     // TextureSizeX defaults to 1, so until it is set pixel values equal UV values;
                     // a size of 0 gives infinity or NaN.
-                    _u1 = (float)value / (float)Owner.TextureSizeX;
+                    _u1 = (float)value / Owner.TextureSizeX;
                 }
             }
 
@@ -221,11 +221,11 @@ namespace MapEditor
             {
                 get
                 {
-                    return (float)Owner.TextureSizeY * _v1;
+                    return Owner.TextureSizeY * _v1;
                 }
                 set
                 {
-                    _v1 = (float)value / (float)Owner.TextureSizeY;
+                    _v1 = (float)value / Owner.TextureSizeY;
                 }
             }
 
@@ -236,11 +236,11 @@ namespace MapEditor
             {
                 get
                 {
-                    return (float)Owner.TextureSizeX * _u2;
+                    return Owner.TextureSizeX * _u2;
                 }
                 set
                 {
-                    _u2 = (float)value / (float)Owner.TextureSizeX;
+                    _u2 = (float)value / Owner.TextureSizeX;
                 }
             }
 
@@ -251,11 +251,11 @@ namespace MapEditor
             {
                 get
                 {
-                    return (float)Owner.TextureSizeY * _v2;
+                    return Owner.TextureSizeY * _v2;
                 }
                 set
                 {
-                    _v2 = (float)value / (float)Owner.TextureSizeY;
+                    _v2 = (float)value / Owner.TextureSizeY;
                 }
             }
 
@@ -339,7 +339,7 @@ namespace MapEditor
             Entries.Add(newEntry);
             // Setting Probability renormalises the others around it, e.g. with a third entry the
             // new one gets 1/3 and the existing two share 2/3 in their old ratio.
-            newEntry.Probability = 1.0f / ((float)Entries.Count);
+            newEntry.Probability = 1.0f / Entries.Count;
             return newEntry;
         }
 

@@ -85,7 +85,7 @@ namespace MapEditor
 
             // Raise this number whenever a key is added, and read the new key only for that
             // version onward.
-            info.AddValue( "WallConnectionRailPointShape_Version", (Int32)2 );
+            info.AddValue( "WallConnectionRailPointShape_Version", 2 );
 
             info.AddValue( "Position", Position );
 
@@ -136,7 +136,7 @@ namespace MapEditor
                 // update the pin entity's position
                 Natives.VisObject3D_cl_SetPosition(m_pPinEntity, value.NativeInstance);
 
-                *(VisVector_cl*)m_pNativeInstance = *(VisVector_cl*)value.NativeInstance;
+                *(VisVector_cl*)m_pNativeInstance = *value.NativeInstance;
             }
         }
 

@@ -120,7 +120,7 @@ namespace MapEditor
         {
             base.GetObjectData( info, ctxt );
 
-            info.AddValue( "WallConnectionRailShape_Version", (Int32)1 );
+            info.AddValue( "WallConnectionRailShape_Version", 1 );
 
             info.AddValue( "Position", Position );
 

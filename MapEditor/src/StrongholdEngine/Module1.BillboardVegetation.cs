@@ -69,7 +69,7 @@ namespace StrongholdEngine
                 handleFF.Free();
                 *(int*)pFF = 0;
 
-                VBaseDealloc_rel((void*)pFF);
+                VBaseDealloc_rel(pFF);
 
                 *(int*)((nint)_this + 184) = 0;
             }

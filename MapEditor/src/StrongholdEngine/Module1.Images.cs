@@ -55,25 +55,25 @@ namespace StrongholdEngine
             // ends before zero. Otherwise it is clamped in place.
             int iCx = *pRect;
             int iWidth = *(int*)rgb_info;
-            if (iCx < iWidth && *((int*)pRect + 1) < *(int*)((nint)rgb_info + 4))
+            if (iCx < iWidth && *(pRect + 1) < *(int*)((nint)rgb_info + 4))
             {
-                int iX1 = *((int*)pRect + 2);
+                int iX1 = *(pRect + 2);
                 if (iX1 >= 0)
                 {
-                    int iY1 = *((int*)pRect + 3);
+                    int iY1 = *(pRect + 3);
                     if (iY1 >= 0)
                     {
                         // Right and bottom are inclusive, so they are clamped to width-1 and
                         // height-1.
                         if (iX1 >= iWidth)
                         {
-                            *((int*)pRect + 2) = iWidth - 1;
+                            *(pRect + 2) = iWidth - 1;
                         }
 
                         int num3 = *(int*)((nint)rgb_info + 4);
                         if (iY1 >= num3)
                         {
-                            *((int*)pRect + 3) = num3 - 1;
+                            *(pRect + 3) = num3 - 1;
                         }
 
                         // assign left/right crop offsets
@@ -87,13 +87,13 @@ namespace StrongholdEngine
                             *iOfsX = 0;
                         }
 
-                        int num4 = *((int*)pRect + 1);
+                        int num4 = *(pRect + 1);
                         // assign top/bottom crop offsets
                         if (num4 < 0)
                         {
 
                             *iOfsY = (-num4);
-                            *((int*)pRect + 1) = 0;
+                            *(pRect + 1) = 0;
                         }
                         else
                         {

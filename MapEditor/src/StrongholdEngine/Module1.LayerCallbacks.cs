@@ -31,7 +31,7 @@ namespace StrongholdEngine
         internal static unsafe void LayerAutoGcRoot_Assign(msclr.cq* root, MapEditor.LayerHelper.LayerChangeInterface _new_ptr)
         {
             GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
-            if (handle.Target != (object)_new_ptr)
+            if (handle.Target != _new_ptr)
             {
                 if (handle.Target != null)
                 {

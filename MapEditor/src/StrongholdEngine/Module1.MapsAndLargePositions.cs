@@ -63,14 +63,14 @@ namespace StrongholdEngine
                 // 70.
                 chunkOffsetX = 1 - (int)(fScaleX * *pX);
                 *pIndexX = (short)(*pIndexX - chunkOffsetX);
-                *pX = (float)(fChunkSizeX * (float)chunkOffsetX + *pX);
+                *pX = (float)(fChunkSizeX * chunkOffsetX + *pX);
             }
             else if (*pX >= fScaleX)
             {
                 // With scale 0.01, size 100 and x=250, the index rises by 2 and x becomes 50.
                 chunkDeltaX = (int)(fScaleX * *pX);
                 *pIndexX = (short)(*pIndexX + chunkDeltaX);
-                *pX = (float)(*pX - fChunkSizeX * (float)chunkDeltaX);
+                *pX = (float)(*pX - fChunkSizeX * chunkDeltaX);
             }
 
             // Adjust Relative Position Z
@@ -78,13 +78,13 @@ namespace StrongholdEngine
             {
                 chunkOffsetZ = 1 - (int)(fScaleZ * *pZ);
                 *pIndexZ = (short)(*pIndexZ - chunkOffsetZ);
-                *pZ = (float)(fChunkSizeZ * (float)chunkOffsetZ + *pZ);
+                *pZ = (float)(fChunkSizeZ * chunkOffsetZ + *pZ);
             }
             else if (*pZ >= fScaleZ)
             {
                 chunkDeltaZ = (int)(fScaleZ * *pZ);
                 *pIndexZ = (short)(*pIndexZ + chunkDeltaZ);
-                *pZ = (float)(*pZ - fChunkSizeZ * (float)chunkDeltaZ);
+                *pZ = (float)(*pZ - fChunkSizeZ * chunkDeltaZ);
             }
         }
     }

@@ -15,9 +15,9 @@ namespace StrongholdEngine
         {
             ResourcePackage_Destruct(_this);
             if ((uFlags & 1u) != 0u)
-                VBaseDealloc_rel((void*)_this);
+                VBaseDealloc_rel(_this);
 
-            return (void*)_this;
+            return _this;
         }
 
         internal static unsafe void ResourcePackage_SetName(RalvoBex.ResourcePackage* _this, sbyte* szName)

@@ -28,7 +28,7 @@ namespace StrongholdEngine
         internal static unsafe void TerrainAutoGcRoot_Assign(msclr.cr* root, MapEditor.TerrainHelper.TerrainChangeInterface _new_ptr)
         {
             GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
-            if (handle.Target != (object)_new_ptr)
+            if (handle.Target != _new_ptr)
             {
                 if (handle.Target != null)
                 {

@@ -16,11 +16,11 @@ namespace StrongholdEngine
              IVisCallbackDataObject_cl* pData)
         {
             uint uSender = (uint)*(int*)((nint)pData + 4);
-            if ((nint)uSender == (nint)pglo_ITerrainModel() + 140)
+            if ((nint)uSender == pglo_ITerrainModel() + 140)
             {
                 MapEditor.Scene baseScene = MapEditor.MainForm.Instance().BaseScene;
                 // Skips the update when no scene or terrain is loaded.
-                if (baseScene != null && (object)baseScene.GetTerrain() != null)
+                if (baseScene != null && baseScene.GetTerrain() != null)
                 {
                     baseScene.GetTerrain().SetNativeModelProperties(
                         null,

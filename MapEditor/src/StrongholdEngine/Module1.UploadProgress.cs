@@ -20,8 +20,8 @@ namespace StrongholdEngine
                 // Maps the fraction onto the bar range. For example, 50 of 200 kb on a 0–100 bar
                 // gives 25.
                 float fProgress = (float)(dULNow / dULTotal);
-                double fRange = (float)(progressBar.Maximum - progressBar.Minimum) * (double)fProgress;
-                progressBar.Value = (int)((float)progressBar.Minimum + fRange);
+                double fRange = (progressBar.Maximum - progressBar.Minimum) * (double)fProgress;
+                progressBar.Value = (int)(progressBar.Minimum + fRange);
 
                 label.Text = MapEditor.LocalisationManager.Instance().GetString("DIALOG_UPLOAD_MAP_DATA_TRANSFERRED") + ": "
                     + (int)(dULNow / 1000.0) + "/"

@@ -53,7 +53,7 @@ namespace MapEditor.LayerHelper
         {
             // Counts diagonal tiles and the node itself as neighbours, since both offsets only
             // need to be at most 1.
-            return (((Math.Abs ((Int32)(pOtherNode.m_x - m_x)) <= 1) && (Math.Abs ((Int32)(pOtherNode.m_y - m_y)) <= 1)));
+            return (((Math.Abs (pOtherNode.m_x - m_x) <= 1) && (Math.Abs (pOtherNode.m_y - m_y) <= 1)));
         }
         public virtual bool Equals (LocationNode pOther)
         {

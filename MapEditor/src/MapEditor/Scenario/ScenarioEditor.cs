@@ -39,7 +39,7 @@ namespace MapEditor.Scenario
         /// </summary>
         public ValueType GetTriggerTemplateEnum()
         {
-            return (ValueType)m_xTriggerTemplateList.GetEnumerator();
+            return m_xTriggerTemplateList.GetEnumerator();
         }
         // Get an event unit template by its position in the list of trigger units.
         // This is _NOT_ the ID of the unit. The order is sorted by the xml file and
@@ -68,7 +68,7 @@ namespace MapEditor.Scenario
 
         public ValueType GetActionTemplateEnum()
         {
-            return (ValueType)m_xActionTemplateList.GetEnumerator();
+            return m_xActionTemplateList.GetEnumerator();
         }
         // Get an event unit template by its position in the list of action units.
         // This is _NOT_ the ID of the unit. The order is sorted by the xml file and
@@ -104,7 +104,7 @@ namespace MapEditor.Scenario
 
         public ValueType GetEventEnum()
         {
-            return (ValueType)m_xEventList.GetEnumerator();
+            return m_xEventList.GetEnumerator();
         }
 
         public int GetEventCount()
