@@ -38,7 +38,7 @@ namespace EditorBase
 				// m_pNativeInstance.
 				if (!constructed)
 				{
-					Module1.delete((void*)memory);
+					Module1.delete(memory);
 				}
 			}
 			this.m_pNativeInstance = instance;
@@ -46,7 +46,7 @@ namespace EditorBase
 		private unsafe void ReleaseNativeInstance()
 		{
 			// The field is nulled so it does not keep pointing at released memory.
-			Module1.VBaseDealloc_rel((void*)this.m_pNativeInstance);
+			Module1.VBaseDealloc_rel(this.m_pNativeInstance);
 			this.m_pNativeInstance = null;
 		}
 		public unsafe Vector3f Position
@@ -873,7 +873,7 @@ namespace EditorBase
 			{
 				if (!constructed)
 				{
-					Module1.delete((void*)memory);
+					Module1.delete(memory);
 				}
 			}
 			this.m_pxEntityList = entityList;
@@ -894,7 +894,7 @@ namespace EditorBase
 				fields[0] = null;
 				fields[1] = null;
 				fields[2] = null;
-				Module1.VBaseDealloc_rel((void*)entityList);
+				Module1.VBaseDealloc_rel(entityList);
 				this.m_pxEntityList = null;
 			}
 		}

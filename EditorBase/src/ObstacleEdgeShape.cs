@@ -48,7 +48,7 @@ namespace EditorBase
 				{
 					if (!flag2)
 					{
-						Module1.delete((void*)ptr);
+						Module1.delete(ptr);
 					}
 				}
 				m_pBoundingBox = ptr2;
@@ -96,7 +96,7 @@ namespace EditorBase
 
 		private unsafe void ReleaseBoundingBox()
 		{
-			Module1.VBaseDealloc_rel((void*)m_pBoundingBox);
+			Module1.VBaseDealloc_rel(m_pBoundingBox);
 		}
 
 		public override string TypeName => "ObstacleEdge";

@@ -90,7 +90,7 @@ namespace EditorBase
 				{
 					if (!flag2)
 					{
-						Module1.delete((void*)ptr);
+						Module1.delete(ptr);
 					}
 				}
 				m_pBoundingBox = ptr3;
@@ -150,7 +150,7 @@ namespace EditorBase
 				{
 					if (!flag5)
 					{
-						Module1.delete((void*)ptr5);
+						Module1.delete(ptr5);
 					}
 				}
 				m_pNativeInstance = ptr7;
@@ -184,7 +184,7 @@ namespace EditorBase
 			VisBoundingBox_cl* texture = m_pBoundingBox;
 			if (texture != null)
 			{
-				Module1.VBaseDealloc_rel((void*)texture);
+				Module1.VBaseDealloc_rel(texture);
 				m_pBoundingBox = null;
 			}
 			StrongholdBase.ConvexHull2D* ptr = m_pNativeInstance;
@@ -192,7 +192,7 @@ namespace EditorBase
 			{
 				StrongholdBase.ConvexHull2D* ptr2 = ptr;
 				Module1.ConvexHull2D_Destruct(ptr2);
-				Module1.VBaseDealloc_rel((void*)ptr2);
+				Module1.VBaseDealloc_rel(ptr2);
 				m_pNativeInstance = null;
 			}
 			base.DeInit();

@@ -118,7 +118,7 @@ namespace EditorBase
 
       // Set version (Mark 1)
       info.AddValue("ParticleShape_Version", (short)1); 
-      info.AddValue("Filename",          (string)m_strFilename);
+      info.AddValue("Filename",          m_strFilename);
     }
 
     /// <summary>

@@ -214,7 +214,7 @@ namespace EditorBase
 			get { return m_pInstance->m_fStartDist; }
 			// Written through Module1.VolumetricCone_cl_SetStartDistance rather than the field; the
 			// getter reads m_fStartDist directly.
-			set { Module1.VolumetricCone_cl_SetStartDistance((VolumetricCone_cl*)m_pInstance,(float)(value), true); }
+			set { Module1.VolumetricCone_cl_SetStartDistance(m_pInstance,(float)(value), true); }
 		}
 
 		[Editor(typeof(FileNameEditor), typeof(UITypeEditor)),
@@ -234,7 +234,7 @@ namespace EditorBase
 				// native object.
 				base.Position = value;
 
-				Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pInstance, (VisVector_cl*)value.NativeInstance); 
+				Natives.VisObject3D_cl_SetPosition((VisObject3D_cl*)m_pInstance, value.NativeInstance); 
 			}
 		}
 
@@ -250,7 +250,7 @@ namespace EditorBase
 		[Browsable(false)]
 		public override unsafe VisBoundingBox_cl *SelectionBoundingBox
 		{
-			get { return Module1.VolumetricCone_cl_GetBoundingBox((VolumetricCone_cl *)m_pInstance); }
+			get { return Module1.VolumetricCone_cl_GetBoundingBox(m_pInstance); }
 		}
 		#endregion
 

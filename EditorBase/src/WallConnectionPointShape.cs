@@ -110,7 +110,7 @@ namespace EditorBase
 			}
 			catch
 			{
-				Module1.delete((void*)m_pSelectionBoundingBox);
+				Module1.delete(m_pSelectionBoundingBox);
 				throw;
 			}
 		}
@@ -208,8 +208,8 @@ namespace EditorBase
 
 				//Calc
 				VisVector_cl *pPos = Position.NativeInstance;
-				Natives.VisVector_cl_SetMin((VisVector_cl*)&m_pSelectionBoundingBox->m_vMin, pPos);
-				Natives.VisVector_cl_SetMax((VisVector_cl*)&m_pSelectionBoundingBox->m_vMax, pPos);
+				Natives.VisVector_cl_SetMin(&m_pSelectionBoundingBox->m_vMin, pPos);
+				Natives.VisVector_cl_SetMax(&m_pSelectionBoundingBox->m_vMax, pPos);
 				Module1.VisBoundingBox_cl_ExpandBy(m_pSelectionBoundingBox, 25.0f);
 
 				return m_pSelectionBoundingBox;
