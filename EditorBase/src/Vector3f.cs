@@ -27,16 +27,16 @@ namespace EditorBase
 		{
 			// Defaults to (0,0,0,1) before reading. If the stored version is not 1, these defaults
 			// are kept. w is never read from the stream and stays 1.
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* v = (float*)val;
+				float* v = (float*)pVector;
 				v[2] = 0f;
 				v[1] = 0f;
 				v[0] = 0f;
 				v[3] = 1f;
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 			// GetInt16 throws SerializationException when the version entry is absent.
 			if (info.GetInt16("Vector3f_Version") == 1)
 			{
@@ -49,17 +49,17 @@ namespace EditorBase
 
 		public Vector3f(VisVector_cl* other)
 		{
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* v = (float*)val;
+				float* v = (float*)pVector;
 				float* source = (float*)other;
 				v[0] = source[0];
 				v[1] = source[1];
 				v[2] = source[2];
 				v[3] = source[3];
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 		}
 
 		/// <summary>
@@ -67,59 +67,59 @@ namespace EditorBase
 		/// </summary>
 		public Vector3f(VVertex3f* other)
 		{
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* v = (float*)val;
+				float* v = (float*)pVector;
 				float* source = (float*)other;
 				v[0] = source[0];
 				v[1] = source[1];
 				v[2] = source[2];
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 		}
 
 		public Vector3f(Vector3f other)
 		{
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* val2 = (float*)other.m_pInstance;
-				float* val3 = (float*)val;
-				val3[0] = val2[0];
-				val3[1] = val2[1];
-				val3[2] = val2[2];
-				val3[3] = val2[3];
+				float* source = (float*)other.m_pInstance;
+				float* v = (float*)pVector;
+				v[0] = source[0];
+				v[1] = source[1];
+				v[2] = source[2];
+				v[3] = source[3];
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 		}
 
 		public Vector3f(float x, float y, float z)
 		{
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* v = (float*)val;
+				float* v = (float*)pVector;
 				v[0] = x;
 				v[1] = y;
 				v[2] = z;
 				v[3] = 1f;
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 		}
 
 		public Vector3f()
 		{
-			VisVector_cl* val = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
-			if (val != null)
+			VisVector_cl* pVector = (VisVector_cl*)Module1.VBaseAlloc_rel(16u);
+			if (pVector != null)
 			{
-				float* v = (float*)val;
+				float* v = (float*)pVector;
 				v[2] = 0f;
 				v[1] = 0f;
 				v[0] = 0f;
 				v[3] = 1f;
 			}
-			m_pInstance = val;
+			m_pInstance = pVector;
 		}
 
 		private void ReleaseInstance()
@@ -137,12 +137,12 @@ namespace EditorBase
 			{
 				return;
 			}
-			float* nativeInstance = (float*)pOther.m_pInstance;
-			float* nativeInstance2 = (float*)m_pInstance;
-			nativeInstance2[0] = nativeInstance[0];
-			nativeInstance2[1] = nativeInstance[1];
-			nativeInstance2[2] = nativeInstance[2];
-			nativeInstance2[3] = nativeInstance[3];
+			float* source = (float*)pOther.m_pInstance;
+			float* values = (float*)m_pInstance;
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
+			values[3] = source[3];
 		}
 
 		/// <summary>
@@ -154,20 +154,18 @@ namespace EditorBase
 			int result;
 			if (pOther != null)
 			{
-				float* nativeInstance = (float*)pOther.m_pInstance;
-				float* nativeInstance2 = (float*)m_pInstance;
-				int num;
-				if ((double)nativeInstance[0] == (double)nativeInstance2[0]
-					&& (double)nativeInstance[1] == (double)nativeInstance2[1]
-					&& (double)nativeInstance[2] == (double)nativeInstance2[2])
+				float* otherValues = (float*)pOther.m_pInstance;
+				float* values = (float*)m_pInstance;
+				if ((double)otherValues[0] == (double)values[0]
+					&& (double)otherValues[1] == (double)values[1]
+					&& (double)otherValues[2] == (double)values[2])
 				{
-					num = 1;
+					result = 1;
 				}
 				else
 				{
-					num = 0;
+					result = 0;
 				}
-				result = num;
 			}
 			else
 			{
@@ -178,9 +176,9 @@ namespace EditorBase
 
 		public override string ToString()
 		{
-			float* ptr = (float*)m_pInstance;
-			string text = ", ";
-			return "{ " + ptr[0] + text + ptr[1] + text + ptr[2] + " }";
+			float* values = (float*)m_pInstance;
+			string separator = ", ";
+			return "{ " + values[0] + separator + values[1] + separator + values[2] + " }";
 		}
 
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
@@ -196,14 +194,11 @@ namespace EditorBase
 		public virtual void Export(XmlDocument pDocument, XmlElement pParent)
 		{
 			float* values = (float*)m_pInstance;
-			float num = values[0];
 			// Uses the current culture's number format, so the decimal separator can differ
 			// between machines.
-			pParent.SetAttribute("x", Convert.ToString(num));
-			float num2 = values[1];
-			pParent.SetAttribute("y", Convert.ToString(num2));
-			float num3 = values[2];
-			pParent.SetAttribute("z", Convert.ToString(num3));
+			pParent.SetAttribute("x", Convert.ToString(values[0]));
+			pParent.SetAttribute("y", Convert.ToString(values[1]));
+			pParent.SetAttribute("z", Convert.ToString(values[2]));
 		}
 
 		/// <summary>
@@ -240,8 +235,7 @@ namespace EditorBase
 			set
 			{
 				((float*)m_pInstance)[2] = value;
-				string text = "Z";
-				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+				raise_PropertyChanged(this, new PropertyChangedEventArgs("Z"));
 			}
 		}
 
@@ -254,8 +248,7 @@ namespace EditorBase
 			set
 			{
 				((float*)m_pInstance)[1] = value;
-				string text = "Y";
-				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+				raise_PropertyChanged(this, new PropertyChangedEventArgs("Y"));
 			}
 		}
 
@@ -268,20 +261,19 @@ namespace EditorBase
 			set
 			{
 				((float*)m_pInstance)[0] = value;
-				string text = "X";
-				raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+				raise_PropertyChanged(this, new PropertyChangedEventArgs("X"));
 			}
 		}
 
 		[SpecialName]
 		public Vector3f op_Assign(Vector3f other)
 		{
-			float* nativeInstance = (float*)other.m_pInstance;
-			float* nativeInstance2 = (float*)m_pInstance;
-			nativeInstance2[0] = nativeInstance[0];
-			nativeInstance2[1] = nativeInstance[1];
-			nativeInstance2[2] = nativeInstance[2];
-			nativeInstance2[3] = nativeInstance[3];
+			float* source = (float*)other.m_pInstance;
+			float* values = (float*)m_pInstance;
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
+			values[3] = source[3];
 			return this;
 		}
 
@@ -291,23 +283,23 @@ namespace EditorBase
 		[SpecialName]
 		public Vector3f op_Assign(VVertex3f* other)
 		{
-			float* ptr = (float*)m_pInstance;
+			float* values = (float*)m_pInstance;
 			float* source = (float*)other;
-			ptr[0] = source[0];
-			ptr[1] = source[1];
-			ptr[2] = source[2];
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
 			return this;
 		}
 
 		[SpecialName]
 		public Vector3f op_Assign(VisVector_cl* other)
 		{
-			float* ptr = (float*)m_pInstance;
+			float* values = (float*)m_pInstance;
 			float* source = (float*)other;
-			ptr[0] = source[0];
-			ptr[1] = source[1];
-			ptr[2] = source[2];
-			ptr[3] = source[3];
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
+			values[3] = source[3];
 			return this;
 		}
 
@@ -318,12 +310,12 @@ namespace EditorBase
 		[SpecialName]
 		public int op_Equality(Vector3f other)
 		{
-			float* other2 = (float*)other.m_pInstance;
-			float* other3 = (float*)m_pInstance;
+			float* otherValues = (float*)other.m_pInstance;
+			float* values = (float*)m_pInstance;
 			int result;
-			if ((double)other2[0] == (double)other3[0]
-				&& (double)other2[1] == (double)other3[1]
-				&& (double)other2[2] == (double)other3[2])
+			if ((double)otherValues[0] == (double)values[0]
+				&& (double)otherValues[1] == (double)values[1]
+				&& (double)otherValues[2] == (double)values[2])
 			{
 				result = 1;
 			}
@@ -337,12 +329,12 @@ namespace EditorBase
 		[SpecialName]
 		public int op_Inequality(Vector3f other)
 		{
-			float* other2 = (float*)other.m_pInstance;
-			float* other3 = (float*)m_pInstance;
+			float* otherValues = (float*)other.m_pInstance;
+			float* values = (float*)m_pInstance;
 			int result;
-			if ((double)other2[0] == (double)other3[0]
-				&& (double)other2[1] == (double)other3[1]
-				&& (double)other2[2] == (double)other3[2])
+			if ((double)otherValues[0] == (double)values[0]
+				&& (double)otherValues[1] == (double)values[1]
+				&& (double)otherValues[2] == (double)values[2])
 			{
 				result = 0;
 			}
@@ -356,23 +348,23 @@ namespace EditorBase
 		[SpecialName]
 		public Vector3f op_AdditionAssignment(Vector3f other)
 		{
-			float* nativeInstance = (float*)other.m_pInstance;
-			float* ptr = (float*)m_pInstance;
+			float* otherValues = (float*)other.m_pInstance;
+			float* values = (float*)m_pInstance;
 			// Each sum is computed in double and then rounded back to float. w is left untouched.
-			ptr[0] = (float)((double)nativeInstance[0] + (double)ptr[0]);
-			ptr[1] = (float)((double)nativeInstance[1] + (double)ptr[1]);
-			ptr[2] = (float)((double)nativeInstance[2] + (double)ptr[2]);
+			values[0] = (float)((double)otherValues[0] + (double)values[0]);
+			values[1] = (float)((double)otherValues[1] + (double)values[1]);
+			values[2] = (float)((double)otherValues[2] + (double)values[2]);
 			return this;
 		}
 
 		[SpecialName]
 		public Vector3f op_MultiplicationAssignment(float value)
 		{
-			float* ptr = (float*)m_pInstance;
+			float* values = (float*)m_pInstance;
 			// Scales x, y and z only. For example, (1,2,3,1) × 2 gives (2,4,6,1).
-			ptr[0] = (float)((double)ptr[0] * (double)value);
-			ptr[1] = (float)((double)ptr[1] * (double)value);
-			ptr[2] = (float)((double)ptr[2] * (double)value);
+			values[0] = (float)((double)values[0] * (double)value);
+			values[1] = (float)((double)values[1] * (double)value);
+			values[2] = (float)((double)values[2] * (double)value);
 			return this;
 		}
 
@@ -415,10 +407,10 @@ namespace EditorBase
 		[SpecialName]
 		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
 		{
-			PropertyChangedEventHandler propertyChangedEventHandler = propertyChanged;
-			if (propertyChangedEventHandler != null)
+			PropertyChangedEventHandler handler = propertyChanged;
+			if (handler != null)
 			{
-				propertyChangedEventHandler(value0, value1);
+				handler(value0, value1);
 			}
 		}
 
