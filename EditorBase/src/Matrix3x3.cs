@@ -43,10 +43,10 @@ namespace EditorBase
 			m_fRoll = 0;
 			// Starts as the identity matrix. If the allocation returns null, the pointer stays
 			// null and nothing is written.
-			VisMatrix3x3_cl* val = (VisMatrix3x3_cl*)Module1.VBaseAlloc_rel(36u);
-			if (val != null)
+			VisMatrix3x3_cl* pMatrix = (VisMatrix3x3_cl*)Module1.VBaseAlloc_rel(36u);
+			if (pMatrix != null)
 			{
-				float* m = (float*)val;
+				float* m = (float*)pMatrix;
 				m[0] = 1f;
 				m[1] = 0f;
 				m[2] = 0f;
@@ -57,7 +57,7 @@ namespace EditorBase
 				m[7] = 0f;
 				m[8] = 1f;
 			}
-			m_pInstance = val;
+			m_pInstance = pMatrix;
 		}
 
 		/// <summary>
@@ -107,8 +107,8 @@ namespace EditorBase
 		/// </summary>
 		public override string ToString()
 		{
-			string text = ", ";
-			return "{ " + m_fYaw + text + m_fPitch + text + m_fRoll + " }";
+			string separator = ", ";
+			return "{ " + m_fYaw + separator + m_fPitch + separator + m_fRoll + " }";
 		}
 
 		[SpecialName]
@@ -116,17 +116,17 @@ namespace EditorBase
 		{
 			// Copies the values into this object's own block, so the two objects never share
 			// native memory.
-			float* ptr = (float*)other.m_pInstance;
-			float* ptr2 = (float*)m_pInstance;
-			ptr2[0] = ptr[0];
-			ptr2[1] = ptr[1];
-			ptr2[2] = ptr[2];
-			ptr2[3] = ptr[3];
-			ptr2[4] = ptr[4];
-			ptr2[5] = ptr[5];
-			ptr2[6] = ptr[6];
-			ptr2[7] = ptr[7];
-			ptr2[8] = ptr[8];
+			float* source = (float*)other.m_pInstance;
+			float* values = (float*)m_pInstance;
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
+			values[3] = source[3];
+			values[4] = source[4];
+			values[5] = source[5];
+			values[6] = source[6];
+			values[7] = source[7];
+			values[8] = source[8];
 			return this;
 		}
 
@@ -134,16 +134,16 @@ namespace EditorBase
 		public Matrix3x3 op_Assign(VisMatrix3x3_cl* other)
 		{
 			float* source = (float*)other;
-			float* ptr = (float*)m_pInstance;
-			ptr[0] = source[0];
-			ptr[1] = source[1];
-			ptr[2] = source[2];
-			ptr[3] = source[3];
-			ptr[4] = source[4];
-			ptr[5] = source[5];
-			ptr[6] = source[6];
-			ptr[7] = source[7];
-			ptr[8] = source[8];
+			float* values = (float*)m_pInstance;
+			values[0] = source[0];
+			values[1] = source[1];
+			values[2] = source[2];
+			values[3] = source[3];
+			values[4] = source[4];
+			values[5] = source[5];
+			values[6] = source[6];
+			values[7] = source[7];
+			values[8] = source[8];
 			return this;
 		}
 
