@@ -112,10 +112,10 @@ namespace StrongholdEngine
                 if (pTex != null)
                     InterlockedIncrement((int*)((nint)pTex + 4));
 
-                uint local_ptr = (uint)*((int*)iTex);
+                uint iOldTex = (uint)*((int*)iTex);
 
-                if (local_ptr != 0)
-                    VRefCounter_Release(local_ptr);
+                if (iOldTex != 0)
+                    VRefCounter_Release(iOldTex);
 
                 *((int*)iTex) = (int)(nint)pTex;
             }

@@ -54,10 +54,10 @@ namespace StrongholdEngine
                 if (pTex != null)
                     InterlockedIncrement((int*)((nint)pTex + 4));
 
-                uint local_ptr = (uint)*pLightmap;
+                uint iOldTex = (uint)*pLightmap;
 
-                if (local_ptr != 0)
-                    VRefCounter_Release(local_ptr);
+                if (iOldTex != 0)
+                    VRefCounter_Release(iOldTex);
 
                 *pLightmap = (int)(nint)pTex;
             }
@@ -70,21 +70,21 @@ namespace StrongholdEngine
         {
             DestroyWeightmapChannelEntries((de*)pChannels);
             int* pData = (int*)((nint)pChannels + 8);
-            uint local_ptr = (uint)*pData;
+            uint iBuffer = (uint)*pData;
 
-            if (local_ptr != 0)
+            if (iBuffer != 0)
             {
-                VBaseDealloc_rel((void*)local_ptr);
+                VBaseDealloc_rel((void*)iBuffer);
                 *pData = 0;
             }
         }
 
         internal static unsafe void ResourcePtr_Destroy(ed* _this)
         {
-            uint local_ptr = (uint)*(int*)_this;
+            uint iResource = (uint)*(int*)_this;
 
-            if (local_ptr != 0)
-                VRefCounter_Release(local_ptr);
+            if (iResource != 0)
+                VRefCounter_Release(iResource);
         }
 
         /// <summary>
@@ -98,10 +98,10 @@ namespace StrongholdEngine
                 if (pPtr != null)
                     InterlockedIncrement((int*)((nint)pPtr + 4));
 
-                uint local_ptr = (uint)*(int*)_this;
+                uint iOldTex = (uint)*(int*)_this;
 
-                if (local_ptr != 0)
-                    VRefCounter_Release(local_ptr);
+                if (iOldTex != 0)
+                    VRefCounter_Release(iOldTex);
 
                 *(int*)_this = (int)(nint)pPtr;
             }
@@ -111,10 +111,10 @@ namespace StrongholdEngine
 
         internal static unsafe void TexturePtr_Destroy(ci* _this)
         {
-            uint local_ptr = (uint)*(int*)_this;
+            uint iTex = (uint)*(int*)_this;
 
-            if (local_ptr != 0)
-                VRefCounter_Release(local_ptr);
+            if (iTex != 0)
+                VRefCounter_Release(iTex);
         }
     }
 }
