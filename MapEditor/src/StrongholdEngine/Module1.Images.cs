@@ -70,10 +70,10 @@ namespace StrongholdEngine
                             *(pRect + 2) = iWidth - 1;
                         }
 
-                        int num3 = *(int*)((nint)rgb_info + 4);
-                        if (iY1 >= num3)
+                        int iHeight = *(int*)((nint)rgb_info + 4);
+                        if (iY1 >= iHeight)
                         {
-                            *(pRect + 3) = num3 - 1;
+                            *(pRect + 3) = iHeight - 1;
                         }
 
                         // assign left/right crop offsets
@@ -87,12 +87,12 @@ namespace StrongholdEngine
                             *iOfsX = 0;
                         }
 
-                        int num4 = *(pRect + 1);
+                        int iCy = *(pRect + 1);
                         // assign top/bottom crop offsets
-                        if (num4 < 0)
+                        if (iCy < 0)
                         {
 
-                            *iOfsY = (-num4);
+                            *iOfsY = (-iCy);
                             *(pRect + 1) = 0;
                         }
                         else
