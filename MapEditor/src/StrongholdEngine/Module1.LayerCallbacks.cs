@@ -52,10 +52,10 @@ namespace StrongholdEngine
             // Nothing is forwarded unless the managed listener behind the handle at offset 4 is
             // still alive.
             GCHandle parent = (GCHandle)new IntPtr(*(int*)((nint)_this + 4));
-            string _safe_boolValue1 = (parent.Target != null)
+            string strParentAlive = (parent.Target != null)
                 ? msclr._detail_class._safe_true
                 : msclr._detail_class._safe_false;
-            if (_safe_boolValue1 != null)
+            if (strParentAlive != null)
             {
                 // The data object holds a pointer to an area vector. Its begin and end pointers
                 // are 40 bytes per element apart.

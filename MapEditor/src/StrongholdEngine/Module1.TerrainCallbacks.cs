@@ -50,11 +50,11 @@ namespace StrongholdEngine
             IVisCallbackDataObject_cl* pData)
         {
             GCHandle parent = (GCHandle)new IntPtr(*(int*)((nint)_this + 4));
-            string _safe_boolValue1 = (parent.Target != null)
+            string strParentAlive = (parent.Target != null)
                ? msclr._detail_class._safe_true
                : msclr._detail_class._safe_false;
 
-            if (_safe_boolValue1 != null)
+            if (strParentAlive != null)
             {
                 GCHandle target = (GCHandle)new IntPtr(*(int*)((nint)_this + 4));
                 ((MapEditor.TerrainHelper.TerrainChangeInterface)target.Target).OnTerrainChanged((StrongholdBase.TerrainModifiedDataObject*)pData);
