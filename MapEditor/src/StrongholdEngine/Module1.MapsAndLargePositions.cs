@@ -27,11 +27,11 @@ namespace StrongholdEngine
         internal static unsafe void ReleaseIMAP(df* pIMAP)
         {
             ClearIMAPEntries(pIMAP);
-            uint local_ptr = (uint)*((int*)pIMAP + 2);
+            uint iBuffer = (uint)*((int*)pIMAP + 2);
 
-            if (local_ptr != 0)
+            if (iBuffer != 0)
             {
-                VBaseDealloc_rel((void*)local_ptr);
+                VBaseDealloc_rel((void*)iBuffer);
                 *((int*)pIMAP + 2) = 0;
             }
         }

@@ -14,11 +14,11 @@ namespace StrongholdEngine
         {
             InterlockedIncrement((int*)((nint)pElement + 0x60));
             int iCount = *(int*)_this;
-            void** ptr;
+            void** pArray;
             int iNewSize = VPointerArray_GetGrowSize(iCount, iCount + 1);
-            ptr = VPointerArray_Resize(*(int*)((nint)_this + 8), (int*)((nint)_this + 4), iNewSize);
-            *(int*)((nint)_this + 8) = (int)ptr;
-            *(int*)(*(int*)_this * 4 + (nint)ptr) = (int)(nint)pElement;
+            pArray = VPointerArray_Resize(*(int*)((nint)_this + 8), (int*)((nint)_this + 4), iNewSize);
+            *(int*)((nint)_this + 8) = (int)pArray;
+            *(int*)(*(int*)_this * 4 + (nint)pArray) = (int)(nint)pElement;
             *(int*)_this += 1;
         }
     }
