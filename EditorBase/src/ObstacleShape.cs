@@ -27,28 +27,28 @@ namespace EditorBase
 		public ObstacleShape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
 			: base(info, ctxt)
 		{
-			bool flag = false;
+			bool bConstructed = false;
 			try
 			{
-				short @int = info.GetInt16("ObstacleShape_Version");
+				short iVersion = info.GetInt16("ObstacleShape_Version");
 				m_pOBB = (OrientedBoundingBox)info.GetValue("m_pOBB", typeof(OrientedBoundingBox));
 				m_strGenerationModel = info.GetString("m_strGenerationModel");
 				// Data saved before version 2 has no generation mode or obstacle type, so the
 				// field defaults stay.
-				if (@int < 2)
+				if (iVersion < 2)
 				{
-					flag = true;
+					bConstructed = true;
 				}
 				else
 				{
 					m_eGenerationMode = (ObstacleGenerationMode_e)info.GetInt16("m_eGenerationMode");
 					m_eObstacleType = (ObstacleType_e)info.GetInt16("m_eObstacleType");
-					flag = true;
+					bConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
 					base.Dispose(true);
 				}
@@ -57,111 +57,107 @@ namespace EditorBase
 
 		public unsafe ObstacleShape()
 		{
-			bool flag = false;
+			bool bConstructed = false;
 			try
 			{
 				m_strGenerationModel = "";
-				VisBoundingBox_cl* ptr = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
-				bool flag2 = false;
-				VisBoundingBox_cl* ptr3;
+				VisBoundingBox_cl* pBoxMemory = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
+				bool bBoxConstructed = false;
+				VisBoundingBox_cl* pBoundingBox;
 				try
 				{
-					if (ptr != null)
+					if (pBoxMemory != null)
 					{
-						*(float*)ptr = float.MaxValue;
-						*(float*)((nint)ptr + 4) = float.MaxValue;
-						*(float*)((nint)ptr + 8) = float.MaxValue;
-						*(float*)((nint)ptr + 12) = 1f;
-						VisBoundingBox_cl* ptr2 = (VisBoundingBox_cl*)((nint)ptr + 16);
-						*(float*)ptr2 = float.MinValue;
-						*(float*)((nint)ptr2 + 4) = float.MinValue;
-						*(float*)((nint)ptr2 + 8) = float.MinValue;
-						*(float*)((nint)ptr2 + 12) = 1f;
-						ptr3 = ptr;
-						flag2 = true;
+						*(float*)pBoxMemory = float.MaxValue;
+						*(float*)((nint)pBoxMemory + 4) = float.MaxValue;
+						*(float*)((nint)pBoxMemory + 8) = float.MaxValue;
+						*(float*)((nint)pBoxMemory + 12) = 1f;
+						VisBoundingBox_cl* pMax = (VisBoundingBox_cl*)((nint)pBoxMemory + 16);
+						*(float*)pMax = float.MinValue;
+						*(float*)((nint)pMax + 4) = float.MinValue;
+						*(float*)((nint)pMax + 8) = float.MinValue;
+						*(float*)((nint)pMax + 12) = 1f;
+						pBoundingBox = pBoxMemory;
+						bBoxConstructed = true;
 					}
 					else
 					{
-						ptr3 = null;
-						flag2 = true;
+						pBoundingBox = null;
+						bBoxConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!bBoxConstructed)
 					{
-						Module1.delete(ptr);
+						Module1.delete(pBoxMemory);
 					}
 				}
-				m_pBoundingBox = ptr3;
+				m_pBoundingBox = pBoundingBox;
 				// A scale of 1 corresponds to extents of 100 units, matching the factor used by
 				// the Scale setter.
-				Vector3f vector3f = new Vector3f(100f, 100f, 100f);
-				bool flag3 = false;
-				Vector3f vector3f4 = null;
-				Vector3f vector3f2;
-				Vector3f item = null;
+				Vector3f vExtents = new Vector3f(100f, 100f, 100f);
+				bool bVectorsCreated = false;
+				Vector3f vPosition;
 				try
 				{
-					vector3f4 = vector3f;
-					vector3f2 = new Vector3f();
-					bool flag4 = false;
+					vPosition = new Vector3f();
+					bool bPositionCreated = false;
 					try
 					{
-						item = vector3f2;
-						flag4 = true;
+						bPositionCreated = true;
 					}
 					finally
 					{
-						if (!flag4)
+						if (!bPositionCreated)
 						{
-							item?.Dispose();
+							vPosition?.Dispose();
 						}
 					}
-					flag3 = true;
+					bVectorsCreated = true;
 				}
 				finally
 				{
-					if (!flag3)
+					if (!bVectorsCreated)
 					{
-						vector3f4?.Dispose();
+						vExtents?.Dispose();
 					}
 				}
-				m_pOBB = new OrientedBoundingBox(vector3f2, vector3f);
+				m_pOBB = new OrientedBoundingBox(vPosition, vExtents);
 				// The native hull is allocated before construction so a throwing constructor frees
 				// the raw block in the finally below.
-				StrongholdBase.ConvexHull2D* ptr5 = (StrongholdBase.ConvexHull2D*)Module1.VBaseAlloc_rel(48u);
-				bool flag5 = false;
-				StrongholdBase.ConvexHull2D* ptr7;
+				StrongholdBase.ConvexHull2D* pHullMemory = (StrongholdBase.ConvexHull2D*)Module1.VBaseAlloc_rel(48u);
+				bool bHullConstructed = false;
+				StrongholdBase.ConvexHull2D* pHull;
 				try
 				{
-					if (ptr5 != null)
+					if (pHullMemory != null)
 					{
-						ptr7 = Module1.ConvexHull2D_ConvexHull2D(ptr5);
-						flag5 = true;
+						pHull = Module1.ConvexHull2D_ConvexHull2D(pHullMemory);
+						bHullConstructed = true;
 					}
 					else
 					{
-						ptr7 = null;
-						flag5 = true;
+						pHull = null;
+						bHullConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag5)
+					if (!bHullConstructed)
 					{
-						Module1.delete(ptr5);
+						Module1.delete(pHullMemory);
 					}
 				}
-				m_pNativeInstance = ptr7;
+				m_pNativeInstance = pHull;
 				// Pushes the box position through the overridden setter so the base shape and the
 				// box start in step.
 				Position = new Vector3f(m_pOBB.Position);
-				flag = true;
+				bConstructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bConstructed)
 				{
 					base.Dispose(true);
 				}
@@ -176,23 +172,22 @@ namespace EditorBase
 		{
 			// Managed box first, then the native selection box, then the native hull is destroyed
 			// before its memory is freed; fields are nulled so a second call does nothing.
-			IDisposable member = m_pOBB;
-			if (member != null)
+			IDisposable pOBB = m_pOBB;
+			if (pOBB != null)
 			{
-				member.Dispose();
+				pOBB.Dispose();
 			}
-			VisBoundingBox_cl* texture = m_pBoundingBox;
-			if (texture != null)
+			VisBoundingBox_cl* pBoundingBox = m_pBoundingBox;
+			if (pBoundingBox != null)
 			{
-				Module1.VBaseDealloc_rel(texture);
+				Module1.VBaseDealloc_rel(pBoundingBox);
 				m_pBoundingBox = null;
 			}
-			StrongholdBase.ConvexHull2D* ptr = m_pNativeInstance;
-			if (ptr != null)
+			StrongholdBase.ConvexHull2D* pHull = m_pNativeInstance;
+			if (pHull != null)
 			{
-				StrongholdBase.ConvexHull2D* ptr2 = ptr;
-				Module1.ConvexHull2D_Destruct(ptr2);
-				Module1.VBaseDealloc_rel(ptr2);
+				Module1.ConvexHull2D_Destruct(pHull);
+				Module1.VBaseDealloc_rel(pHull);
 				m_pNativeInstance = null;
 			}
 			base.DeInit();
@@ -253,10 +248,10 @@ namespace EditorBase
 					// 100; a parent 200 by 50 by 100 units gives a scale of 2, 0.5, 1.
 					VisBoundingBox_cl* boundingBox = ((GameEntityShape)value).SelectionBoundingBox;
 					float* bounds = (float*)boundingBox;
-					float num = (float)((double)bounds[6] - (double)bounds[2]);
-					float num2 = (float)((double)bounds[5] - (double)bounds[1]);
-					float num3 = (float)((double)bounds[4] - (double)bounds[0]);
-					Scale = new Vector3f((float)((double)num3 / 100.0), (float)((double)num2 / 100.0), (float)((double)num / 100.0));
+					float fSizeZ = (float)((double)bounds[6] - (double)bounds[2]);
+					float fSizeY = (float)((double)bounds[5] - (double)bounds[1]);
+					float fSizeX = (float)((double)bounds[4] - (double)bounds[0]);
+					Scale = new Vector3f((float)((double)fSizeX / 100.0), (float)((double)fSizeY / 100.0), (float)((double)fSizeZ / 100.0));
 				}
 				UpdateObstacle();
 			}
