@@ -22,46 +22,46 @@ namespace EditorBase
 			m_vStart = vStart;
 			m_vEnd = vEnd;
 			m_bIsOpen = false;
-			bool flag = false;
+			bool bConstructed = false;
 			try
 			{
-				VisBoundingBox_cl* ptr2;
+				VisBoundingBox_cl* pBox;
 				// The native box is allocated first and only then initialised from the two
 				// endpoints; if that initialisation throws, the raw block is deleted in the
 				// finally below.
-				VisBoundingBox_cl* ptr = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
-				bool flag2 = false;
+				VisBoundingBox_cl* pMemory = (VisBoundingBox_cl*)Module1.VBaseAlloc_rel(32u);
+				bool bBoxConstructed = false;
 				try
 				{
-					if (ptr != null)
+					if (pMemory != null)
 					{
-						ptr2 = Module1.VisBoundingBox_cl_VisBoundingBox_cl(ptr, vStart.NativeInstance, vEnd.NativeInstance);
-						flag2 = true;
+						pBox = Module1.VisBoundingBox_cl_VisBoundingBox_cl(pMemory, vStart.NativeInstance, vEnd.NativeInstance);
+						bBoxConstructed = true;
 					}
 					else
 					{
-						ptr2 = null;
-						flag2 = true;
+						pBox = null;
+						bBoxConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!bBoxConstructed)
 					{
-						Module1.delete(ptr);
+						Module1.delete(pMemory);
 					}
 				}
-				m_pBoundingBox = ptr2;
+				m_pBoundingBox = pBox;
 				// Grows the box around the edge so a thin or zero-length edge still has an area to
 				// pick in the editor.
-				Module1.VisBoundingBox_cl_ExpandBy(ptr2, 50f);
-				flag = true;
+				Module1.VisBoundingBox_cl_ExpandBy(pBox, 50f);
+				bConstructed = true;
 			}
 			finally
 			{
 				// Any failure after allocation disposes the base shape so a half-built object is
 				// not left in use.
-				if (!flag)
+				if (!bConstructed)
 				{
 					base.Dispose(true);
 				}
