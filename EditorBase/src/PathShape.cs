@@ -49,38 +49,38 @@ namespace EditorBase
 
         public override unsafe void Init()
         {
-            VisBoundingBox_cl* visBoundingBox_cl = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
+            VisBoundingBox_cl* pBox = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
             try
             {
-                if (visBoundingBox_cl != null)
+                if (pBox != null)
                 {
-                    *(float*)visBoundingBox_cl = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 4) = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 8) = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 12) = 1f;
-                    VisVector_cl* ptr = (VisVector_cl*)((byte*)visBoundingBox_cl + 16);
-                    *(float*)ptr = float.MinValue;
-                    *(float*)((byte*)ptr + 4) = float.MinValue;
-                    *(float*)((byte*)ptr + 8) = float.MinValue;
-                    *(float*)((byte*)ptr + 12) = 1f;
+                    *(float*)pBox = float.MaxValue;
+                    *(float*)((byte*)pBox + 4) = float.MaxValue;
+                    *(float*)((byte*)pBox + 8) = float.MaxValue;
+                    *(float*)((byte*)pBox + 12) = 1f;
+                    VisVector_cl* pMax = (VisVector_cl*)((byte*)pBox + 16);
+                    *(float*)pMax = float.MinValue;
+                    *(float*)((byte*)pMax + 4) = float.MinValue;
+                    *(float*)((byte*)pMax + 8) = float.MinValue;
+                    *(float*)((byte*)pMax + 12) = 1f;
                 }
             }
             catch
             {
-                NativeMethods.delete(visBoundingBox_cl);
+                NativeMethods.delete(pBox);
                 throw;
             }
-            m_pSelectionBoundingBox = visBoundingBox_cl;
-            VisPath_cl* ptr2 = (VisPath_cl*)NativeMethods.VBaseAlloc_rel(360u);
+            m_pSelectionBoundingBox = pBox;
+            VisPath_cl* pPathMemory = (VisPath_cl*)NativeMethods.VBaseAlloc_rel(360u);
             try
             {
-                m_pNativeInstance = ((ptr2 != null) ? NativeMethods.VisPath_cl_Construct(ptr2, 2, 0, 0) : null);
+                m_pNativeInstance = ((pPathMemory != null) ? NativeMethods.VisPath_cl_Construct(pPathMemory, 2, 0, 0) : null);
             }
             catch
             {
-                if (ptr2 != null)
+                if (pPathMemory != null)
                 {
-                    NativeMethods.VisPath_cl_DeleteDtor(ptr2);
+                    NativeMethods.VisPath_cl_DeleteDtor(pPathMemory);
                 }
                 throw;
             }
@@ -91,10 +91,10 @@ namespace EditorBase
 
         private unsafe void DeInitNative()
         {
-            VisBoundingBox_cl* ptr = m_pSelectionBoundingBox;
-            if (ptr != null)
+            VisBoundingBox_cl* pBox = m_pSelectionBoundingBox;
+            if (pBox != null)
             {
-                NativeMethods.VBaseDealloc_rel(ptr);
+                NativeMethods.VBaseDealloc_rel(pBox);
                 m_pSelectionBoundingBox = null;
             }
         }
@@ -113,48 +113,48 @@ namespace EditorBase
         public override unsafe void OnDeserialization(object sender)
         {
             base.OnDeserialization(sender);
-            VisBoundingBox_cl* visBoundingBox_cl = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
+            VisBoundingBox_cl* pBox = (VisBoundingBox_cl*)NativeMethods.VBaseAlloc_rel(32u);
             try
             {
-                if (visBoundingBox_cl != null)
+                if (pBox != null)
                 {
-                    *(float*)visBoundingBox_cl = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 4) = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 8) = float.MaxValue;
-                    *(float*)((byte*)visBoundingBox_cl + 12) = 1f;
-                    VisVector_cl* ptr = (VisVector_cl*)((byte*)visBoundingBox_cl + 16);
-                    *(float*)ptr = float.MinValue;
-                    *(float*)((byte*)ptr + 4) = float.MinValue;
-                    *(float*)((byte*)ptr + 8) = float.MinValue;
-                    *(float*)((byte*)ptr + 12) = 1f;
+                    *(float*)pBox = float.MaxValue;
+                    *(float*)((byte*)pBox + 4) = float.MaxValue;
+                    *(float*)((byte*)pBox + 8) = float.MaxValue;
+                    *(float*)((byte*)pBox + 12) = 1f;
+                    VisVector_cl* pMax = (VisVector_cl*)((byte*)pBox + 16);
+                    *(float*)pMax = float.MinValue;
+                    *(float*)((byte*)pMax + 4) = float.MinValue;
+                    *(float*)((byte*)pMax + 8) = float.MinValue;
+                    *(float*)((byte*)pMax + 12) = 1f;
                 }
             }
             catch
             {
-                NativeMethods.delete(visBoundingBox_cl);
+                NativeMethods.delete(pBox);
                 throw;
             }
-            m_pSelectionBoundingBox = visBoundingBox_cl;
-            foreach (PathNodeShape pathNodeShape in m_arrNodes)
+            m_pSelectionBoundingBox = pBox;
+            foreach (PathNodeShape pNode in m_arrNodes)
             {
-                NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pathNodeShape.NativeInstance);
+                NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pNode.NativeInstance);
             }
             Position = Position;
         }
 
         public override XmlElement Export(XmlDocument pDocument, XmlElement pParent)
         {
-            XmlElement xmlElement = pDocument.CreateElement(TypeName.ToLower());
-            xmlElement.SetAttribute("name", m_strShapeName);
-            XmlElement xmlElement2 = pDocument.CreateElement("pathnodes");
+            XmlElement pElement = pDocument.CreateElement(TypeName.ToLower());
+            pElement.SetAttribute("name", m_strShapeName);
+            XmlElement pNodesElement = pDocument.CreateElement("pathnodes");
             int count = m_arrNodes.Count;
             for (int i = 0; i < count; i++)
             {
-                ((PathNodeShape)m_arrNodes[i]).Export(pDocument, xmlElement2);
+                ((PathNodeShape)m_arrNodes[i]).Export(pDocument, pNodesElement);
             }
-            xmlElement.AppendChild(xmlElement2);
-            pParent.AppendChild(xmlElement);
-            return xmlElement;
+            pElement.AppendChild(pNodesElement);
+            pParent.AppendChild(pElement);
+            return pElement;
         }
 
         public override string TypeName => "Path";
@@ -192,10 +192,10 @@ namespace EditorBase
         public unsafe void AddNode(Vector3f vPosition)
         {
             object[] parameters = new object[1] { this };
-            PathNodeShape pathNodeShape = (PathNodeShape)ShapeManager.Instance().Create(typeof(PathNodeShape), parameters, false);
-            m_arrNodes.Add(pathNodeShape);
-            pathNodeShape.Position = vPosition;
-            NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pathNodeShape.NativeInstance);
+            PathNodeShape pNode = (PathNodeShape)ShapeManager.Instance().Create(typeof(PathNodeShape), parameters, false);
+            m_arrNodes.Add(pNode);
+            pNode.Position = vPosition;
+            NativeMethods.VisPath_cl_AddControlPoint(m_pNativeInstance, pNode.NativeInstance);
             UpdateNodeLocks();
         }
 
@@ -216,10 +216,10 @@ namespace EditorBase
         private void UpdateNodeLocks()
         {
             int count = m_arrNodes.Count;
-            bool flag = count > 2;
+            bool bCanDelete = count > 2;
             for (int i = 0; i < count; i++)
             {
-                ((Shape)m_arrNodes[i]).CanManuallyDelete = flag;
+                ((Shape)m_arrNodes[i]).CanManuallyDelete = bCanDelete;
             }
         }
 
