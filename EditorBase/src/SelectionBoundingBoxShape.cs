@@ -20,8 +20,8 @@ namespace EditorBase
         {
             try
             {
-                short @int = info.GetInt16("SelectionBoundingBoxShape_Version");
-                if (@int < 1)
+                short iVersion = info.GetInt16("SelectionBoundingBoxShape_Version");
+                if (iVersion < 1)
                 {
                     return;
                 }
@@ -40,10 +40,10 @@ namespace EditorBase
 
         public override ContextMenu GetContextMenu()
         {
-            ContextMenu result = new ContextMenu();
-            MenuItem value = new MenuItem("Set collision plane to cover entity", SetToDefault);
-            result.MenuItems.Add(value);
-            return result;
+            ContextMenu pMenu = new ContextMenu();
+            MenuItem pItem = new MenuItem("Set collision plane to cover entity", SetToDefault);
+            pMenu.MenuItems.Add(pItem);
+            return pMenu;
         }
 
         public override void Init()
@@ -53,10 +53,10 @@ namespace EditorBase
         public unsafe override void DeInit()
         {
             m_pOBB?.Dispose();
-            VisBoundingBox_cl* ptr = m_pSelectionBoundingBox;
-            if (ptr != null)
+            VisBoundingBox_cl* pBox = m_pSelectionBoundingBox;
+            if (pBox != null)
             {
-                NativeMethods.VBaseDealloc_rel(ptr);
+                NativeMethods.VBaseDealloc_rel(pBox);
                 m_pSelectionBoundingBox = null;
             }
             base.DeInit();
@@ -76,21 +76,20 @@ namespace EditorBase
 
         public unsafe override XmlElement Export(XmlDocument pDocument, XmlElement pParent)
         {
-            XmlElement xmlElement = pDocument.CreateElement(TypeName.ToLower());
-            string strShapeName = m_strShapeName;
-            xmlElement.SetAttribute("name", strShapeName);
-            using (Vector3f vector3f = new Vector3f((VisVector_cl*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject())))
+            XmlElement pElement = pDocument.CreateElement(TypeName.ToLower());
+            pElement.SetAttribute("name", m_strShapeName);
+            using (Vector3f vMin = new Vector3f((VisVector_cl*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject())))
             {
-                using Vector3f vector3f2 = new Vector3f((VisVector_cl*)((byte*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject()) + 16));
-                XmlElement xmlElement2 = pDocument.CreateElement("min");
-                vector3f.Export(pDocument, xmlElement2);
-                XmlElement xmlElement3 = pDocument.CreateElement("max");
-                vector3f2.Export(pDocument, xmlElement3);
-                xmlElement.AppendChild(xmlElement2);
-                xmlElement.AppendChild(xmlElement3);
-                pParent.AppendChild(xmlElement);
+                using Vector3f vMax = new Vector3f((VisVector_cl*)((byte*)NativeMethods.OrientedBoundingBox_GetMin(m_pOBB.GetNativeObject()) + 16));
+                XmlElement pMinElement = pDocument.CreateElement("min");
+                vMin.Export(pDocument, pMinElement);
+                XmlElement pMaxElement = pDocument.CreateElement("max");
+                vMax.Export(pDocument, pMaxElement);
+                pElement.AppendChild(pMinElement);
+                pElement.AppendChild(pMaxElement);
+                pParent.AppendChild(pElement);
             }
-            return xmlElement;
+            return pElement;
         }
 
         public override string TypeName => "SelectionBoundingBox";
