@@ -250,8 +250,8 @@ namespace EditorBase
 			this.m_bCanExport = info.GetBoolean("m_bCanExport");
 			this.m_bCanRender = info.GetBoolean("m_bCanRender");
 			this.m_pChildren = new ArrayList();
-			short num = info.GetInt16("Shape_ChildCount");
-			for (short i = 1; i <= num; i++)
+			short iChildCount = info.GetInt16("Shape_ChildCount");
+			for (short i = 1; i <= iChildCount; i++)
 			{
 				this.m_pChildren.Add(info.GetValue("Shape_Child" + Convert.ToString(i), typeof(object)));
 			}
@@ -326,16 +326,16 @@ namespace EditorBase
 			// Only children with CanSave are written and numbering starts at 1, so keys stay
 			// contiguous: with three children where the middle one cannot save, the keys are
 			// Shape_Child1 and Shape_Child2 and Shape_ChildCount is 2.
-			short num = 0;
+			short iChildCount = 0;
 			foreach (Shape shape in this.Children)
 			{
 				if (shape.CanSave)
 				{
-					num = (short)(num + 1);
-					info.AddValue("Shape_Child" + Convert.ToString(num), shape);
+					iChildCount = (short)(iChildCount + 1);
+					info.AddValue("Shape_Child" + Convert.ToString(iChildCount), shape);
 				}
 			}
-			info.AddValue("Shape_ChildCount", num);
+			info.AddValue("Shape_ChildCount", iChildCount);
 		}
 		public virtual void OnDeserialization(object sender)
 		{
@@ -359,57 +359,55 @@ namespace EditorBase
 		public virtual XmlElement Export(XmlDocument pDocument, XmlElement pParent)
 		{
 			// A grouped shape is written inside the element its group returns.
-			ShapeGroup shapeGroup = this.m_pShapeGroup;
-			if (shapeGroup != null)
+			ShapeGroup pShapeGroup = this.m_pShapeGroup;
+			if (pShapeGroup != null)
 			{
-				pParent = shapeGroup.Export(pDocument, pParent);
+				pParent = pShapeGroup.Export(pDocument, pParent);
 			}
-			XmlElement xmlElement = null;
+			XmlElement pElement = null;
 			// GetElementsByTagName searches all descendants of pParent, not only direct children;
 			// the first element whose name attribute matches, ignoring case, is reused.
-			foreach (XmlNode xmlNode in pParent.GetElementsByTagName(this.TypeName.ToLower()))
+			foreach (XmlNode pNode in pParent.GetElementsByTagName(this.TypeName.ToLower()))
 			{
-				XmlNode namedItem = xmlNode.Attributes.GetNamedItem("name");
-				if (namedItem != null)
+				XmlNode pNameAttribute = pNode.Attributes.GetNamedItem("name");
+				if (pNameAttribute != null)
 				{
-					string strA = this.m_strShapeName;
-					if (string.Compare(namedItem.Value, strA, true) == 0)
+					if (string.Compare(pNameAttribute.Value, this.m_strShapeName, true) == 0)
 					{
-						xmlElement = (XmlElement)xmlNode;
+						pElement = (XmlElement)pNode;
 						break;
 					}
 				}
 			}
-			if (xmlElement == null)
+			if (pElement == null)
 			{
-				xmlElement = pDocument.CreateElement(this.TypeName.ToLower());
+				pElement = pDocument.CreateElement(this.TypeName.ToLower());
 			}
 			// RemoveAll drops attributes as well as child nodes, which is why the name is set
 			// again below.
-			xmlElement.RemoveAll();
-			string value = this.m_strShapeName;
-			xmlElement.SetAttribute("name", value);
-			XmlElement xmlElement2 = pDocument.CreateElement("position");
-			this.Position.Export(pDocument, xmlElement2);
-			xmlElement.AppendChild(xmlElement2);
-			XmlElement xmlElement3 = pDocument.CreateElement("rotation");
-			this.Rotation.Export(pDocument, xmlElement3);
-			xmlElement.AppendChild(xmlElement3);
-			XmlElement xmlElement4 = pDocument.CreateElement("scale");
-			this.Scale.Export(pDocument, xmlElement4);
-			xmlElement.AppendChild(xmlElement4);
+			pElement.RemoveAll();
+			pElement.SetAttribute("name", this.m_strShapeName);
+			XmlElement pPosition = pDocument.CreateElement("position");
+			this.Position.Export(pDocument, pPosition);
+			pElement.AppendChild(pPosition);
+			XmlElement pRotation = pDocument.CreateElement("rotation");
+			this.Rotation.Export(pDocument, pRotation);
+			pElement.AppendChild(pRotation);
+			XmlElement pScale = pDocument.CreateElement("scale");
+			this.Scale.Export(pDocument, pScale);
+			pElement.AppendChild(pScale);
 			foreach (Shape shape in this.m_pChildren)
 			{
 				// Exportable children are nested inside this shape's element.
 				if (shape.m_bCanExport)
 				{
-					shape.Export(pDocument, xmlElement);
+					shape.Export(pDocument, pElement);
 				}
 			}
 			// When the element was found already in the tree, AppendChild moves it to the end of
 			// pParent rather than adding a second copy.
-			pParent.AppendChild(xmlElement);
-			return xmlElement;
+			pParent.AppendChild(pElement);
+			return pElement;
 		}
 		public virtual void OnExportStarting()
 		{
@@ -428,8 +426,7 @@ namespace EditorBase
 			EventHandler handler = this.OnShapeSelected_delegate;
 			if (handler != null)
 			{
-				EventArgs empty = EventArgs.Empty;
-				handler(this, empty);
+				handler(this, EventArgs.Empty);
 			}
 		}
 		public virtual void OnDeSelected()
@@ -438,8 +435,7 @@ namespace EditorBase
 			EventHandler handler = this.OnShapeDeSelected_delegate;
 			if (handler != null)
 			{
-				EventArgs empty = EventArgs.Empty;
-				handler(this, empty);
+				handler(this, EventArgs.Empty);
 			}
 		}
 		public virtual void OnDragBegin()
@@ -459,8 +455,7 @@ namespace EditorBase
 			{
 				shape.OnDragEnd();
 			}
-			string text = "DRAG_ENDED";
-			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
+			this.raise_PropertyChanged(this, new PropertyChangedEventArgs("DRAG_ENDED"));
 		}
 		/// <summary>
 		/// CanRender, Visible, CanEdit, CanSelect and CanManuallyDelete cascade to the whole
