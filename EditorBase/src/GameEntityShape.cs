@@ -155,14 +155,14 @@ namespace EditorBase
 				{
 					// All bits set (-1) means visible; hiding flips them to 0, so hidden sets
 					// every visibility flag to zero.
-					int n = -1;
+					int iVisibleFlags = -1;
 
 					if(value==false)
 					{
-						n = ~n;
+						iVisibleFlags = ~iVisibleFlags;
 					}
 
-					m_pInstance->SetVisibleFlags((uint)n);
+					m_pInstance->SetVisibleFlags((uint)iVisibleFlags);
 				}
 			}
 		}

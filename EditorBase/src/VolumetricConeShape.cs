@@ -137,9 +137,9 @@ namespace EditorBase
 				
 				// Tag flags become all bits set (0xFFFFFFFF) when visible and 0 when hidden, since
 				// ~(-1) is 0.
-				int flag = -1;
-				if(!value) { flag = ~flag; }
-				pInst->m_uiEditorTagFlags = (uint)flag;
+				int iTagFlags = -1;
+				if(!value) { iTagFlags = ~iTagFlags; }
+				pInst->m_uiEditorTagFlags = (uint)iTagFlags;
 			}
 		}
 
