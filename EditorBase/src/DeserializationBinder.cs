@@ -16,12 +16,12 @@ namespace EditorBase
             Type type = Type.GetType($"{typeName}, {fullName}");
             if (type == null)
             {
-                string[] array = new string[3] { assemblyName, $"{assemblyName}_d", assemblyName.Replace("_d", "") };
-                int num = 0;
-                while (num < 3)
+                string[] assemblyNames = new string[3] { assemblyName, $"{assemblyName}_d", assemblyName.Replace("_d", "") };
+                int i = 0;
+                while (i < 3)
                 {
-                    type = Type.GetType($"{typeName}, {array[num]}");
-                    num++;
+                    type = Type.GetType($"{typeName}, {assemblyNames[i]}");
+                    i++;
                     if (type != null)
                     {
                         break;
