@@ -343,13 +343,13 @@ namespace EditorBase
 		Clear(bool bVisibleOnly)
 		{
 			Shape pCurrent;
-			int iCount = 0;
+			int i = 0;
 
 			if (m_shapes.Count > 0)
 			{
 				do
 				{
-					pCurrent = (Shape)m_shapes[iCount];
+					pCurrent = (Shape)m_shapes[i];
 					// Hidden shapes are skipped by moving the index forward; removed shapes shift
 					// the list down, so the index stays.
 					if (((!(bVisibleOnly)) || (pCurrent.Visible)))
@@ -360,10 +360,10 @@ namespace EditorBase
 					}
 					else
 					{
-						iCount++;
+						i++;
 					}
 
-				} while(m_shapes.Count > iCount);
+				} while(m_shapes.Count > i);
 			}
 		}
 
