@@ -446,27 +446,27 @@ namespace EditorBase
 					|| ( pUpperNode.Parent != null && pUpperNode.Parent.Nodes.Contains(pDownNode)))
 				{
 					// Are we going up or down
-					int hUpNode = pUpperNode.Index;
-					int hDownNode = pDownNode.Index; 
+					int iUpIndex = pUpperNode.Index;
+					int iDownIndex = pDownNode.Index; 
 					// Swaps so the range runs forward by index. Anchor 5 and target 2 start at
 					// index 2.
-					if( hDownNode < hUpNode )
+					if( iDownIndex < iUpIndex )
 					{
 						// Using this trick, we can use the downwards code
 
 						TreeNode pTemp = pUpperNode;
 						pUpperNode = pDownNode;
-						hUpNode = pDownNode.Index;
-						hDownNode = pTemp.Index;
+						iUpIndex = pDownNode.Index;
+						iDownIndex = pTemp.Index;
 					}
 
 					// Downwards it goes
 					TreeNode pNode = pUpperNode;
-					if( hUpNode <= hDownNode )
+					if( iUpIndex <= iDownIndex )
 					{
 						// Inclusive count. Indexes 2 to 5 give 4 nodes, visited through NextNode.
-						int hCount = hDownNode - hUpNode + 1;
-						while( hCount-- > 0)
+						int iCount = iDownIndex - iUpIndex + 1;
+						while( iCount-- > 0)
 						{
 							if ( !m_arrSelected.Contains(pNode) )
 								arrSelectedNodes.Enqueue(pNode);
