@@ -23,15 +23,15 @@ namespace MapEditor {
 			this.m_lstPlayers = new List<Player>();
 			this.m_ePlayerListType = ePlayerListType;
 			this.m_bIsCreatingButtons = false;
-			bool flag = false;
+			bool bConstructed = false;
 			try {
 				this.InitializeComponent();
 				this.CreatePlayerList();
-				flag = true;
+				bConstructed = true;
 			} finally {
 				// If InitializeComponent or CreatePlayerList throws, the half-built form is
 				// disposed before the exception leaves the constructor.
-				if( !flag ) {
+				if( !bConstructed ) {
 					base.Dispose( true );
 				}
 			}
@@ -98,16 +98,14 @@ namespace MapEditor {
 			this.CreateButtons();
 		}
 		private void OnFormShown( object sender, EventArgs e ) {
-			bool flag = this.m_lstPlayers.Count > 0;
-			if( flag ) {
+			if( this.m_lstPlayers.Count > 0 ) {
 				IEnumerator enumerator = this.Controls.GetEnumerator();
 				try {
 					while( enumerator.MoveNext() ) {
 						Button button = (Button)enumerator.Current;
 						// Matching is by reference, because each button's Tag holds the Player it
 						// was created for.
-						bool flag2 = button.Tag == this.m_pSelectedPlayer;
-						if( flag2 ) {
+						if( button.Tag == this.m_pSelectedPlayer ) {
 							button.Focus();
 							break;
 						}
@@ -130,11 +128,9 @@ namespace MapEditor {
 					// Every child control is assumed to be a button; any other control would make
 					// this cast throw.
 					Button button = (Button)(Control)enumerator.Current;
-					bool flag = button != null;
-					if( flag ) {
+					if( button != null ) {
 						Image image = button.Image;
-						bool flag2 = image != null;
-						if( flag2 ) {
+						if( image != null ) {
 							button.Image = null;
 							// The image is detached from the button first and only then disposed,
 							// so the button never paints a disposed bitmap.
@@ -151,43 +147,42 @@ namespace MapEditor {
 			this.Controls.Clear();
 		}
 		private int CreateButtons() {
-			int num = 0;
-			int num2 = 0;
-			int num3 = 2;
+			int iButtonCount = 0;
+			int iColumn = 0;
+			int iTop = 2;
 			this.m_bIsCreatingButtons = true;
 			this.RemoveButtons();
 			List<Player>.Enumerator playerEnumerator = this.m_lstPlayers.GetEnumerator();
 			if( playerEnumerator.MoveNext() ) {
 				do {
-					Player current = playerEnumerator.Current;
+					Player pPlayer = playerEnumerator.Current;
 					Button button = new Button();
 					button.Size = new Size( 60, 85 );
 					button.UseVisualStyleBackColor = true;
 					button.ImageAlign = ContentAlignment.TopCenter;
 					button.TextAlign = ContentAlignment.BottomCenter;
-					button.Text = current.Name;
-					button.Image = current.GenerateColouredProfileBitmap();
+					button.Text = pPlayer.Name;
+					button.Image = pPlayer.GenerateColouredProfileBitmap();
 					button.Click += new EventHandler( this.OnButtonClicked );
-					button.Tag = current;
+					button.Tag = pPlayer;
 					this.Controls.Add( button );
 					// The grid has four buttons per row, on a 62 px column pitch and an 87 px row
 					// pitch, with a 2 px margin. The fifth player lands at (2, 89).
-					button.Location = new Point( num2 * 62 + 2, num3 );
-					num2++;
-					bool flag = num2 == 4;
-					if( flag ) {
-						num2 = 0;
-						num3 += 87;
+					button.Location = new Point( iColumn * 62 + 2, iTop );
+					iColumn++;
+					if( iColumn == 4 ) {
+						iColumn = 0;
+						iTop += 87;
 					}
-					num++;
+					iButtonCount++;
 				} while( playerEnumerator.MoveNext() );
 			}
 			this.m_bIsCreatingButtons = false;
 			base.Width = 250;
 			// Rows round up, so 5 players give (5+3)/4 = 2 rows and 2*87+2 = 176 px. With 0
 			// players the height is 2.
-			base.Height = ( num + 3 ) / 4 * 87 + 2;
-			return num;
+			base.Height = ( iButtonCount + 3 ) / 4 * 87 + 2;
+			return iButtonCount;
 		}
 		[return: MarshalAs( UnmanagedType.U1 )]
 		private bool CanDisplayPlayer( Player pPlayer ) {
