@@ -35,24 +35,23 @@ namespace MapEditor {
 		};
 		public BrushListView() {
 			this.m_iActiveBrush = -1;
-			bool flag = false;
+			bool bConstructed = false;
 			try {
 				this.InitializeComponent();
 				// Each instance adds one reference; ReleaseResources takes it away again.
 				BrushListView.s_iBrushListRefCount++;
 				this.BorderStyle = BorderStyle.None;
 				this.Alignment = ListViewAlignment.Left;
-				flag = true;
+				bConstructed = true;
 			} finally {
-				if( !flag ) {
+				if( !bConstructed ) {
 					base.Dispose( true );
 				}
 			}
 		}
 		public void UpdateLocalisationTags() {
 			LocalisationManager localisationManager = LocalisationManager.Instance();
-			bool flag = localisationManager.HasValidLanguage();
-			if( flag ) {
+			if( localisationManager.HasValidLanguage() ) {
 				IEnumerator enumerator = this.Items.GetEnumerator();
 				try {
 					while( enumerator.MoveNext() ) {
@@ -71,8 +70,7 @@ namespace MapEditor {
 		public TerrainShape TerrainObject {
 			set {
 				this.m_pTerrainObject = value;
-				bool flag = value != null;
-				if( flag ) {
+				if( value != null ) {
 					this.Setup();
 				}
 			}
@@ -82,16 +80,13 @@ namespace MapEditor {
 		}
 		public unsafe TerrainBrush* ActiveBrush {
 			get {
-				bool flag = BrushListView.IsBrushLoaded() == true;
-				if( flag ) {
-					int num = this.m_iActiveBrush;
+				if( BrushListView.IsBrushLoaded() == true ) {
 					// Only indices 0 to 8 are valid. Anything else, including the starting value
 					// of -1, yields null.
-					bool flag2 = num >= 0 && num < 9;
-					if( flag2 ) {
+					if( this.m_iActiveBrush >= 0 && this.m_iActiveBrush < 9 ) {
 						// The stride is 8 bytes per entry, so index 3 lies 24 bytes past
 						// s_pBrushList.
-						return (TerrainBrush*)(num * 8+(unchecked((long)BrushListView.s_pBrushList)));
+						return (TerrainBrush*)(this.m_iActiveBrush * 8+(unchecked((long)BrushListView.s_pBrushList)));
 					}
 				}
 				return null;
@@ -100,8 +95,7 @@ namespace MapEditor {
 		public unsafe void UpdateSelection() {
 			// The selection only changes when a terrain object is set, at least one item is
 			// selected and the brushes are loaded. The first selected index wins.
-			bool flag = this.TerrainObject != null && base.SelectedIndices.Count >= 1 && BrushListView.IsBrushLoaded() == true;
-			if( flag ) {
+			if( this.TerrainObject != null && base.SelectedIndices.Count >= 1 && BrushListView.IsBrushLoaded() == true ) {
 				this.m_iActiveBrush = base.SelectedIndices[0];
 				this.m_pTerrainObject.ActiveBrush = this.ActiveBrush;
 			}
@@ -109,17 +103,15 @@ namespace MapEditor {
 		public void Select( int iIndex ) {
 			// Casting to uint turns negative indices into large values, so this one comparison
 			// enforces 0 to 8.
-			bool flag = BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u;
-			if( flag ) {
+			if( BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u ) {
 				base.SelectedIndices.Clear();
 				base.SelectedIndices.Add( iIndex );
 				this.UpdateSelection();
 			}
 		}
 		public static unsafe TerrainBrush* GetBrushByIndex( int iIndex ) {
-			bool flag = BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u;
 			TerrainBrush* result;
-			if( flag ) {
+			if( BrushListView.IsBrushLoaded() == true && ( uint )iIndex <= 8u ) {
 				result = (TerrainBrush*)(iIndex * 8+(unchecked((long)BrushListView.s_pBrushList)));
 			} else {
 				result = null;
@@ -155,8 +147,7 @@ namespace MapEditor {
 		private void ReleaseResources() {
 			BrushListView.s_iBrushListRefCount--;
 			// The last instance to be released unloads the shared brushes.
-			bool flag = BrushListView.s_iBrushListRefCount == 0;
-			if( flag ) {
+			if( BrushListView.s_iBrushListRefCount == 0 ) {
 				BrushListView.UnloadBrushes();
 			}
 			System.ComponentModel.IContainer pComponents = this.components;
