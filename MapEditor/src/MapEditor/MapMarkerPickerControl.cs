@@ -6,18 +6,18 @@ namespace MapEditor {
     public partial class MapMarkerPickerControl : UserControl {
         public MapMarkerPickerControl(IMapMarkerPickerWrapper pWrapper) {
             m_pWrapper = pWrapper;
-            var flag = false;
+            var bConstructed = false;
             try {
                 InitializeComponent();
                 // Setting these fires the CheckedChanged handlers, so the wrapper is already
                 // notified and the highlights are computed during construction.
                 Colour = 0;
                 Number = 0;
-                flag = true;
+                bConstructed = true;
             } finally {
                 // If construction fails partway, the partly built control is disposed before the
                 // exception propagates.
-                if (!flag) {
+                if (!bConstructed) {
                     base.Dispose(true);
                 }
             }
@@ -33,18 +33,18 @@ namespace MapEditor {
         }
 
         public void UpdateRadioButtonHighlights() {
-            var color = System.Drawing.Color.FromName("Control");
-            var color2 = System.Drawing.Color.FromArgb(-10546);
+            var crDefaultColour = System.Drawing.Color.FromName("Control");
+            var crHighlightColour = System.Drawing.Color.FromArgb(-10546);
             // Reset every button first, so a number no longer used by any marker of the chosen
             // colour loses its highlight.
-            radioButton1.BackColor = color;
-            radioButton2.BackColor = color;
-            radioButton3.BackColor = color;
-            radioButton4.BackColor = color;
-            radioButton5.BackColor = color;
-            radioButton6.BackColor = color;
-            radioButton7.BackColor = color;
-            radioButton8.BackColor = color;
+            radioButton1.BackColor = crDefaultColour;
+            radioButton2.BackColor = crDefaultColour;
+            radioButton3.BackColor = crDefaultColour;
+            radioButton4.BackColor = crDefaultColour;
+            radioButton5.BackColor = crDefaultColour;
+            radioButton6.BackColor = crDefaultColour;
+            radioButton7.BackColor = crDefaultColour;
+            radioButton8.BackColor = crDefaultColour;
             // Only MapMarkerShape instances of exactly that type and of the current colour count;
             // a subclass of MapMarkerShape would be skipped because the check compares types
             // exactly.
@@ -57,28 +57,28 @@ namespace MapEditor {
                     // highlight nothing.
                     switch (((MapMarkerShape)shape).Number) {
                         case 0:
-                            radioButton1.BackColor = color2;
+                            radioButton1.BackColor = crHighlightColour;
                             break;
                         case 1:
-                            radioButton2.BackColor = color2;
+                            radioButton2.BackColor = crHighlightColour;
                             break;
                         case 2:
-                            radioButton3.BackColor = color2;
+                            radioButton3.BackColor = crHighlightColour;
                             break;
                         case 3:
-                            radioButton4.BackColor = color2;
+                            radioButton4.BackColor = crHighlightColour;
                             break;
                         case 4:
-                            radioButton5.BackColor = color2;
+                            radioButton5.BackColor = crHighlightColour;
                             break;
                         case 5:
-                            radioButton6.BackColor = color2;
+                            radioButton6.BackColor = crHighlightColour;
                             break;
                         case 6:
-                            radioButton7.BackColor = color2;
+                            radioButton7.BackColor = crHighlightColour;
                             break;
                         case 7:
-                            radioButton8.BackColor = color2;
+                            radioButton8.BackColor = crHighlightColour;
                             break;
                     }
                 }
@@ -104,28 +104,24 @@ namespace MapEditor {
         }
 
         private void OnMarkerColourChanged(object sender, EventArgs e) {
-            var flag = true;
             // Checking one radio button also raises CheckedChanged on the one being unchecked;
             // only the newly checked button is acted on.
-            if (((RadioButton)sender).Checked == flag) {
+            if (((RadioButton)sender).Checked == true) {
                 m_iColour = int.Parse((string)((RadioButton)sender).Tag);
                 // Highlights depend on the colour, so they are refreshed here but not when only
                 // the number changes.
                 UpdateRadioButtonHighlights();
-                var wrapper = m_pWrapper;
-                if (wrapper != null) {
-                    wrapper.OnMarkerColourChanged();
+                if (m_pWrapper != null) {
+                    m_pWrapper.OnMarkerColourChanged();
                 }
             }
         }
 
         private void OnMarkerNumberChanged(object sender, EventArgs e) {
-            var flag = true;
-            if (((RadioButton)sender).Checked == flag) {
+            if (((RadioButton)sender).Checked == true) {
                 m_iNumber = int.Parse((string)((RadioButton)sender).Tag);
-                var wrapper = m_pWrapper;
-                if (wrapper != null) {
-                    wrapper.OnMarkerNumberChanged();
+                if (m_pWrapper != null) {
+                    m_pWrapper.OnMarkerNumberChanged();
                 }
             }
         }
