@@ -16,12 +16,12 @@ namespace MapEditor {
 		public ShrubList() {
 			this.m_bIsInitialising = false;
 			this.m_pSelectedRadioButton = null;
-			bool flag = false;
+			bool bConstructed = false;
 			try {
 				this.InitializeComponent();
-				flag = true;
+				bConstructed = true;
 			} finally {
-				if( !flag ) {
+				if( !bConstructed ) {
 					base.Dispose( true );
 				}
 			}
@@ -34,8 +34,7 @@ namespace MapEditor {
 			IEnumerator<ShrubDefinition> enumerator = ShrubManager.Instance().GetShrubDefinitionList().GetEnumerator();
 			try {
 				while( enumerator.MoveNext() ) {
-					ShrubDefinition current = enumerator.Current;
-					this.AddButton( current );
+					this.AddButton( enumerator.Current );
 				}
 			} finally {
 				if( enumerator != null ) {
@@ -66,8 +65,7 @@ namespace MapEditor {
 				while( enumerator.MoveNext() ) {
 					RadioButton radioButton = (RadioButton)enumerator.Current;
 					ShrubDefinition shrubDefinition = (ShrubDefinition)radioButton.Tag;
-					bool flag = shrubDefinition != null;
-					if( flag ) {
+					if( shrubDefinition != null ) {
 						shrubDefinition.UpdateLocalisationTag();
 						radioButton.Text = shrubDefinition.DisplayName;
 					}
