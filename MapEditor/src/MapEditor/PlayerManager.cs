@@ -56,10 +56,10 @@ namespace MapEditor {
 			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				Player current = enumerator.Current;
-				if (current != null)
+				Player pPlayer = enumerator.Current;
+				if (pPlayer != null)
 				{
-					current.Dispose();
+					pPlayer.Dispose();
 				}
 			}
 			this.m_lstPlayers.Clear();
@@ -99,10 +99,10 @@ namespace MapEditor {
 			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				Player current = enumerator.Current;
-				if (uID == current.NativeInstance->GetID())
+				Player pPlayer = enumerator.Current;
+				if (uID == pPlayer.NativeInstance->GetID())
 				{
-					return current;
+					return pPlayer;
 				}
 			}
 			return null;
@@ -155,27 +155,26 @@ namespace MapEditor {
 		public Color GetKnownColor(int r, int g, int b)
 		{
 			// Alpha is forced to 255, so the cache key depends on RGB only.
-			Color color = Color.FromArgb(r, g, b);
-			int hashCode = color.ToArgb();
+			Color crColour = Color.FromArgb(r, g, b);
+			int iArgb = crColour.ToArgb();
 			// Only hits are cached; a colour with no name scans the whole KnownColor list on every
 			// call.
-			if (PlayerManager.sm_lstColorCache.ContainsKey(hashCode))
+			if (PlayerManager.sm_lstColorCache.ContainsKey(iArgb))
 			{
-				return PlayerManager.sm_lstColorCache[hashCode];
+				return PlayerManager.sm_lstColorCache[iArgb];
 			}
 			Color result;
 			string[] names = Enum.GetNames(typeof(KnownColor));
 			for (int i = 0; i < names.Length; i++)
 			{
-				Color color2 = Color.FromName(names[i]);
+				Color crKnownColour = Color.FromName(names[i]);
 				// System colours are skipped because their values follow the user's desktop theme.
-				if (!color2.IsSystemColor)
+				if (!crKnownColour.IsSystemColor)
 				{
-					int num = color2.ToArgb();
-					if (num == hashCode)
+					if (crKnownColour.ToArgb() == iArgb)
 					{
-						PlayerManager.sm_lstColorCache.Add(hashCode, color2);
-						result = color2;
+						PlayerManager.sm_lstColorCache.Add(iArgb, crKnownColour);
+						result = crKnownColour;
 						return result;
 					}
 				}
@@ -195,13 +194,13 @@ namespace MapEditor {
 			// Player(PlayerCount-1), so a reader must use the same count and numbering.
 			info.AddValue("PlayerManager_Version", (short)3);
 			info.AddValue("PlayerCount", this.m_lstPlayers.Count);
-			int num = 0;
+			int iIndex = 0;
 			List<Player>.Enumerator enumerator = this.m_lstPlayers.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				Player current = enumerator.Current;
-				info.AddValue("Player" + num, current);
-				num++;
+				Player pPlayer = enumerator.Current;
+				info.AddValue("Player" + iIndex, pPlayer);
+				iIndex++;
 			}
 			// The local, neutral and hostile players are stored under their own keys, apart from
 			// the numbered list.
@@ -216,23 +215,23 @@ namespace MapEditor {
 		/// </summary>
 		public void OnAfterDeserialization()
 		{
-			List<Player> list = new List<Player>();
+			List<Player> lstExtraPlayers = new List<Player>();
 			if (this.m_lstPlayers.Count > 8)
 			{
 				do
 				{
-					Player player = this.m_lstPlayers[this.m_lstPlayers.Count - 1];
-					this.m_lstPlayers.Remove(player);
-					list.Add(player);
+					Player pPlayer = this.m_lstPlayers[this.m_lstPlayers.Count - 1];
+					this.m_lstPlayers.Remove(pPlayer);
+					lstExtraPlayers.Add(pPlayer);
 				}
 				while (this.m_lstPlayers.Count > 8);
 			}
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < lstExtraPlayers.Count; i++)
 			{
-				Player player2 = list[i];
-				if (player2 != null)
+				Player pPlayer = lstExtraPlayers[i];
+				if (pPlayer != null)
 				{
-					player2.Dispose();
+					pPlayer.Dispose();
 				}
 			}
 		}
