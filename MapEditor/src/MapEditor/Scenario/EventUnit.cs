@@ -164,12 +164,12 @@ namespace MapEditor.Scenario
                 // disposed parameter; disposing releases names owned by non-clone parameters.
                 while (m_xParamValueList.Count > 0)
                 {
-                    Parameter ptr = m_xParamValueList[0];
+                    Parameter pParam = m_xParamValueList[0];
                     m_xParamValueList.RemoveAt(0);
 
-                    if (ptr != null)
+                    if (pParam != null)
                     {
-                        ptr.Dispose();
+                        pParam.Dispose();
                     }
                 }
             }

@@ -299,8 +299,7 @@ namespace MapEditor.Scenario
                     // De-allocate this parameter's memberships if it has any.
                     if (m_pTemplate != null && m_pTemplate.ParamType == ParameterTemplate.EParamType.PARAM_INVASION_NAME_EDITOR)
                     {
-                        string ptr = m_xValue.S;
-                        ScenarioEditor.Instance().GetInvasionNamespace().ReleaseName(ptr);
+                        ScenarioEditor.Instance().GetInvasionNamespace().ReleaseName(m_xValue.S);
                     }
                 }
             }
