@@ -19,8 +19,7 @@ namespace MapEditor {
 		/// single thread such as the UI thread.
 		/// </summary>
 		public static PitchLayerManager Instance() {
-			bool flag = PitchLayerManager.sm_singleton == null;
-			if( flag ) {
+			if( PitchLayerManager.sm_singleton == null ) {
 				PitchLayerManager.sm_singleton = new PitchLayerManager();
 			}
 			return PitchLayerManager.sm_singleton;
@@ -42,8 +41,7 @@ namespace MapEditor {
 		public void SetExcavationGrid( LocationNode pNode, PitchShape pExcavationShape ) {
 			// Writes happen only after initialisation and only for a node with a valid position.
 			// Its X and Y are truncated to grid indices.
-			bool flag = this.m_bInitialised && pNode.HasValidPosition();
-			if( flag ) {
+			if( this.m_bInitialised && pNode.HasValidPosition() ) {
 				this.m_pxExcavationGrid[pNode.X, pNode.Y] = pExcavationShape;
 			}
 		}
