@@ -313,26 +313,26 @@ namespace MapEditor
                 {
                     RadioButton button;
                     Image imageForRank;
-                    Control current = (Control) enumerator.Current;
+                    Control pControl = (Control) enumerator.Current;
                     // Exact type test, so a control derived from RadioButton would be skipped and
                     // never recoloured.
-                    if (current.GetType() != typeof(RadioButton))
+                    if (pControl.GetType() != typeof(RadioButton))
                     {
                         continue;
                     }
-                    button = (RadioButton) current;
+                    button = (RadioButton) pControl;
                     // Every RadioButton in the panel needs a Tag holding a whole-number string, or
                     // int.Parse throws here.
-                    int num = int.Parse((string) button.Tag);
+                    int iButtonRank = int.Parse((string) button.Tag);
                     // Strictly greater ranks are greyed: hovering rank 4 colours buttons 1 to 4
                     // and greys 5 to 10.
-                    if (num > iRank)
+                    if (iButtonRank > iRank)
                     {
-                        imageForRank = this.GetImageForRank(num, false);
+                        imageForRank = this.GetImageForRank(iButtonRank, false);
                     }
                     else
                     {
-                        imageForRank = this.GetImageForRank(num, true);
+                        imageForRank = this.GetImageForRank(iButtonRank, true);
                     }
                     button.Image = imageForRank;
                 }
