@@ -73,7 +73,7 @@ namespace MapEditor {
 		/// </summary>
 		public static Bitmap GenerateColouredProfileBitmap(Color xColour)
 		{
-			float num;
+			float fBrightness;
 			Bitmap silhouette = (Bitmap)ResourceManager.Instance().GetGenericImage(EGenericImages.PROFILE_SILHOUETTE);
 			if (silhouette != null)
 			{
@@ -86,14 +86,13 @@ namespace MapEditor {
 						pixel = silhouette.GetPixel(j, i);
 						if (pixel.A == 0)
 						{
-							Color color = Color.FromArgb(0, 0, 0, 0);
-							bitmap.SetPixel(j, i, color);
+							bitmap.SetPixel(j, i, Color.FromArgb(0, 0, 0, 0));
 						}
 						else
 						{
-							num = pixel.GetBrightness();
-							Color color2 = Color.FromArgb((int)((double)xColour.A * num), (int)((double)xColour.R * num), (int)((double)xColour.G * num), (int)((double)xColour.B * num));
-							bitmap.SetPixel(j, i, color2);
+							fBrightness = pixel.GetBrightness();
+							Color xTintedPixel = Color.FromArgb((int)((double)xColour.A * fBrightness), (int)((double)xColour.R * fBrightness), (int)((double)xColour.G * fBrightness), (int)((double)xColour.B * fBrightness));
+							bitmap.SetPixel(j, i, xTintedPixel);
 						}
 					}
 				}
