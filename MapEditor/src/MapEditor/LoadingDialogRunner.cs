@@ -29,8 +29,7 @@ namespace MapEditor
         {
             if (bAddNewLine)
             {
-                string text = Environment.NewLine;
-                pText = pText + text;
+                pText = pText + Environment.NewLine;
             }
             // Text is always accumulated, even before the dialog exists, so a newly shown dialog
             // starts with the whole log.
@@ -66,10 +65,9 @@ namespace MapEditor
                 // The flag is cleared first so AppendTextToLog stops invoking into a closing form.
                 LoadingDialogRunner.s_bIsRunning = false;
                 LoadingDialogRunner.s_pMainLoadingDialog.Close();
-                MainLoadingDialog mainLoadingDialog = LoadingDialogRunner.s_pMainLoadingDialog;
-                if (mainLoadingDialog != null)
+                if (LoadingDialogRunner.s_pMainLoadingDialog != null)
                 {
-                    mainLoadingDialog.Dispose();
+                    LoadingDialogRunner.s_pMainLoadingDialog.Dispose();
                 }
                 // Clearing this lets Start launch again. The log text is kept, so a restarted
                 // dialog shows everything so far.

@@ -46,10 +46,10 @@ namespace MapEditor
 
         public void ScrollTextBoxToBottom()
         {
-            IntPtr value = this.textBoxProgress.Handle;
+            IntPtr hTextBox = this.textBoxProgress.Handle;
             // Reading Handle creates the native text box if it does not exist yet, so call this
             // only on the dialog's own thread.
-            SendMessage(value, 277u, (IntPtr)7, IntPtr.Zero);
+            SendMessage(hTextBox, 277u, (IntPtr)7, IntPtr.Zero);
         }
 
         public void ClearText()
@@ -59,13 +59,13 @@ namespace MapEditor
 
         public void SetPositionToLowerMiddleOfScreen()
         {
-            int systemMetrics = GetSystemMetrics(0);
-            int systemMetrics2 = GetSystemMetrics(1);
+            int iScreenWidth = GetSystemMetrics(0);
+            int iScreenHeight = GetSystemMetrics(1);
             // The dialog is centred in the width from index 0, with 100 pixels left below its
             // bottom edge. With 1920 and 1080 and the 600x533 form, this gives (660, 447).
-            int width = (systemMetrics - base.Width) / 2;
-            int height = systemMetrics2 - base.Height - 100;
-            this.SetDesktopLocation(width, height);
+            int iLeft = (iScreenWidth - base.Width) / 2;
+            int iTop = iScreenHeight - base.Height - 100;
+            this.SetDesktopLocation(iLeft, iTop);
         }
 
         protected override void Dispose(bool disposing)
@@ -140,9 +140,9 @@ namespace MapEditor
         {
             // The index cycles 0 to 3 every 250 ms, so one full dot cycle takes a second. The
             // first tick shows "Loading.".
-            int num = (this.m_iTextIndex + 1) % 4;
-            this.m_iTextIndex = num;
-            switch (num)
+            int iTextIndex = (this.m_iTextIndex + 1) % 4;
+            this.m_iTextIndex = iTextIndex;
+            switch (iTextIndex)
             {
                 case 0:
                     this.labelLoadingText.Text = "Loading";
