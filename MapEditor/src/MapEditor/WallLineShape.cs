@@ -96,26 +96,26 @@ namespace MapEditor
       info.AddValue("ConnectingPointID1", *(long*)((byte*)NativeBridge.GetConnectingPoint(NativeBridge.GetWallLineData(NativeInstance), 0) + 32));
       info.AddValue("ConnectingPointID2", *(long*)((byte*)NativeBridge.GetConnectingPoint(NativeBridge.GetWallLineData(NativeInstance), 1) + 32));
       std.NativeString* pDefinitionName = (std.NativeString*)((byte*)NativeBridge.GetWallLineDefinition(NativeInstance) + 24);
-      sbyte* value;
+      sbyte* pNameChars;
       // The definition name is a native string: at a capacity of 16 or more the text lives on the
       // heap behind a pointer, otherwise it is stored inline.
       if (16u <= *(uint*)((byte*)pDefinitionName + 20))
       {
-        value = *(sbyte**)pDefinitionName;
+        pNameChars = *(sbyte**)pDefinitionName;
       }
       else
       {
-        value = (sbyte*)pDefinitionName;
+        pNameChars = (sbyte*)pDefinitionName;
       }
-      info.AddValue("DefinitionName", new string(value));
+      info.AddValue("DefinitionName", new string(pNameChars));
       info.AddValue("ClampedToHeight", NativeBridge.IsClampedToHeight(NativeBridge.GetWallLineData(NativeInstance)));
       // Only the estate reference is written here; after loading, OnDeserialization swaps it for
       // the manager's estate with the same EstateID.
       info.AddValue("Estate", m_pEstate);
       info.AddValue("Finalized", NativeBridge.IsFinalized(NativeBridge.GetWallLineData(NativeInstance)));
-      StrongholdBase.WallLineData* ptr = NativeBridge.GetWallLineData(NativeInstance);
+      StrongholdBase.WallLineData* pData = NativeBridge.GetWallLineData(NativeInstance);
       // AutoDelete is read from byte 58 of the wall line data, the same byte CanSelect reads.
-      info.AddValue("AutoDelete", *((byte*)ptr + 58) != 0);
+      info.AddValue("AutoDelete", *((byte*)pData + 58) != 0);
     }
 
     public unsafe override void OnDeserialization(object sender)
@@ -127,15 +127,14 @@ namespace MapEditor
         EditorBase.ShapeManager.Instance().Remove(this, ShapeRemovalMethod_e.RecycleIntoLimbo);
         return;
       }
-      Estate estate = this.m_pEstate;
-      Estate estateFromID;
-      if (estate != null)
+      Estate pManagerEstate;
+      if (this.m_pEstate != null)
       {
         // GetEstateFromID must return an estate for this ID, because its result is used without a
         // null check.
-        estateFromID = EstateManager.Instance().GetEstateFromID(estate.EstateID);
-        this.m_pEstate = estateFromID;
-        estateFromID.TEMP_FIX_ResetNativeInstance();
+        pManagerEstate = EstateManager.Instance().GetEstateFromID(this.m_pEstate.EstateID);
+        this.m_pEstate = pManagerEstate;
+        pManagerEstate.TEMP_FIX_ResetNativeInstance();
         return;
       }
     }
@@ -206,10 +205,10 @@ namespace MapEditor
     {
       get
       {
-        StrongholdBase.RenderableWallLine* native = NativeInstance;
+        StrongholdBase.RenderableWallLine* pNativeLine = NativeInstance;
         // Returns false when either the native line or its data is missing, so selection never
         // follows a null pointer.
-        if (native != null && NativeBridge.GetWallLineData(native) != null)
+        if (pNativeLine != null && NativeBridge.GetWallLineData(pNativeLine) != null)
         {
           return *((byte*)NativeBridge.GetWallLineData(NativeInstance) + 58) != 0;
         }
