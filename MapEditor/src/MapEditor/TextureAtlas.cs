@@ -104,8 +104,7 @@ namespace MapEditor
             {
                 get
                 {
-                    float P = _probability;
-                    return P * 100;
+                    return _probability * 100;
                 }
                 set
                 {
@@ -350,11 +349,11 @@ namespace MapEditor
         public AtlasEntry GetRandomEntry(float fRnd)
         {
             //store the last iteration
-            AtlasEntry tmp = null;
+            AtlasEntry lastEntry = null;
             float fOffset = 0.0f;
             foreach (AtlasEntry entry in Entries)
             {
-                tmp = entry;
+                lastEntry = entry;
                 // Walks the cumulative ranges, e.g. probabilities 0.2 and 0.8 give [0,0.2] and
                 // (0.2,1.0]; a boundary value goes to the earlier entry.
                 if (fRnd >= fOffset && fRnd <= entry.Probability + fOffset)
@@ -362,7 +361,7 @@ namespace MapEditor
                 else fOffset += entry.Probability;
             }
             //No result in the first loop - Rounding issues
-            return tmp;
+            return lastEntry;
         }
 
         /// <summary>
@@ -509,11 +508,9 @@ namespace MapEditor
                 clone.Entries.Add(entry.Clone());
             }
 
-            var cloneEntries = clone.Entries;
-
-            if (cloneEntries != null)
+            if (clone.Entries != null)
             {
-                foreach (TextureAtlas.AtlasEntry entry in cloneEntries)
+                foreach (TextureAtlas.AtlasEntry entry in clone.Entries)
                 {
                     // Point each cloned entry at the clone, otherwise renormalisation and pixel
                     // sizes would use the original atlas.
@@ -607,16 +604,12 @@ namespace MapEditor
                 root.AppendChild(childHints);
 
                 // Write attributes of base element
-                string tmp = _textureFile;
-                AttributeValue(outDoc, childHints, "Texture", tmp, true);
-                float fSizeX = _baseSizeX;
+                AttributeValue(outDoc, childHints, "Texture", _textureFile, true);
                 // ToString uses the current culture, so the decimal separator in the file follows
                 // the machine settings.
-                AttributeValue(outDoc, childHints, "BaseSizeX", fSizeX.ToString(), true);
-                float fSizeY = _baseSizeY;
-                AttributeValue(outDoc, childHints, "BaseSizeY", fSizeY.ToString(), true);
+                AttributeValue(outDoc, childHints, "BaseSizeX", _baseSizeX.ToString(), true);
+                AttributeValue(outDoc, childHints, "BaseSizeY", _baseSizeY.ToString(), true);
 
-                float fProbability;
                 foreach (AtlasEntry entry in Entries)
                 {
                     childImg = outDoc.CreateElement("Image");
@@ -624,10 +617,8 @@ namespace MapEditor
                     AttributeValue(outDoc, childImg, "Name", entry.Key, true);
                     AttributeValue(outDoc, childImg, "UVRange", string.Format("{0},{1},{2},{3}", entry.U1.ToString(), entry.V1.ToString(), entry.U2.ToString(), entry.V2.ToString()), true);
                     // Saved as a percentage, e.g. 0.25 is written as 25.
-                    fProbability = entry.ProbabilityPercentage;
-                    AttributeValue(outDoc, childImg, "Percentage", fProbability.ToString(), true);
-                    float fImgScale = entry.Scaling;
-                    AttributeValue(outDoc, childImg, "Scale", fImgScale.ToString(), true);
+                    AttributeValue(outDoc, childImg, "Percentage", entry.ProbabilityPercentage.ToString(), true);
+                    AttributeValue(outDoc, childImg, "Scale", entry.Scaling.ToString(), true);
 
                     root.AppendChild(childImg);
                 }
