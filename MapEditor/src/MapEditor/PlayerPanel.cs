@@ -34,7 +34,7 @@ namespace MapEditor
         {
             m_bUpdatingSettingsControls = false;
 
-            bool b_Failed = false;
+            bool bConstructed = false;
             try
             {
                 InitializeComponent();
@@ -51,17 +51,17 @@ namespace MapEditor
                 string strLordXMLPath = Util.GetDataFilePath("editor_data/lords.xml");
                 if (!ReadLordDataFromXMLFile(strLordXMLPath))
                 {
-                    b_Failed = true;
+                    bConstructed = true;
                     return;
                 }
 
                 comboBoxLord.DataSource = m_pHumanLordData;
 
-                b_Failed = true;
+                bConstructed = true;
             }
             finally
             {
-                if (!b_Failed)
+                if (!bConstructed)
                 {
                     base.Dispose(true);
                 }
