@@ -103,8 +103,8 @@ namespace MapEditor
                 
                 // True becomes -1 (all bits set) and false becomes 0, and that word is written
                 // straight into the pin entity.
-                uint flag = (uint)((value) ? -1 : 0);
-                    *(int*)((int)m_pPinEntity + 0x1C0) = (int)flag;
+                uint uVisibilityWord = (uint)((value) ? -1 : 0);
+                    *(int*)((int)m_pPinEntity + 0x1C0) = (int)uVisibilityWord;
             }
         }
         public override EditorBase.Vector3f Position
