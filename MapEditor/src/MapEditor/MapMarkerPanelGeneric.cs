@@ -86,10 +86,9 @@ namespace MapEditor
             // Update the selection to ensure the correct Atlas Marker string gets used.
             UpdateSelection(false);
 
-            MapMarkerPickerControl pPickerControl = m_pPickerControl;
-            if (pPickerControl != null)
+            if (m_pPickerControl != null)
             {
-                pPickerControl.UpdateLocalisationTags();
+                m_pPickerControl.UpdateLocalisationTags();
             }
         }
 
@@ -186,10 +185,9 @@ namespace MapEditor
         {
             get
             {
-                MapMarkerPickerControl pPickerControl = m_pPickerControl;
-                if (pPickerControl != null)
+                if (m_pPickerControl != null)
                 {
-                    return pPickerControl.Colour;
+                    return m_pPickerControl.Colour;
                 }
                 else
                 {
@@ -198,10 +196,9 @@ namespace MapEditor
             }
             set
             {
-                MapMarkerPickerControl pPickerControl = m_pPickerControl;
-                if (pPickerControl != null)
+                if (m_pPickerControl != null)
                 {
-                    pPickerControl.Colour = value;
+                    m_pPickerControl.Colour = value;
                 }
             }
         }
@@ -210,10 +207,9 @@ namespace MapEditor
         {
             get
             {
-                MapMarkerPickerControl pPickerControl = m_pPickerControl;
-                if (pPickerControl != null)
+                if (m_pPickerControl != null)
                 {
-                    return pPickerControl.Number;
+                    return m_pPickerControl.Number;
                 }
                 else
                 {
@@ -222,10 +218,9 @@ namespace MapEditor
             }
             set
             {
-                MapMarkerPickerControl pPickerControl = m_pPickerControl;
-                if (pPickerControl != null)
+                if (m_pPickerControl != null)
                 {
-                    pPickerControl.Number = value;
+                    m_pPickerControl.Number = value;
                 }
             }
         }
