@@ -52,8 +52,7 @@ namespace MapEditor
         {
             // A null list means SetNodeList has never run, so the pitch height must be averaged
             // from these nodes.
-            List<LayerHelper.LocationNode> pTmpList = m_pNodeList;
-            if (pTmpList == null)
+            if (m_pNodeList == null)
             {
                 // This means the node list has not been initialised
                 SetNodeList(pNodeList, true, true);
@@ -188,9 +187,9 @@ namespace MapEditor
 
             foreach (LayerHelper.LocationNode node in m_pNodeList)
             {
-                string str = "Node_" + i;
-                info.AddValue(str + "_X", node.X);
-                info.AddValue(str + "_Y", node.Y);
+                string strNodeKey = "Node_" + i;
+                info.AddValue(strNodeKey + "_X", node.X);
+                info.AddValue(strNodeKey + "_Y", node.Y);
                 i++;
             }
 

@@ -55,8 +55,7 @@ namespace MapEditor
         {
             // A null list means SetNodeList has never run, so the river height has not been
             // computed yet and must be averaged from these nodes.
-            List<LayerHelper.LocationNode> pTmpList = m_pNodeList;
-            if (pTmpList == null)
+            if (m_pNodeList == null)
             {
                 // This means the node list has not been initialised
                 SetNodeList(pNodeList, true, true);
@@ -195,9 +194,9 @@ namespace MapEditor
 
             foreach (LayerHelper.LocationNode node in m_pNodeList)
             {
-                string str = "Node_" + i;
-                info.AddValue(str + "_X", node.X);
-                info.AddValue(str + "_Y", node.Y);
+                string strNodeKey = "Node_" + i;
+                info.AddValue(strNodeKey + "_X", node.X);
+                info.AddValue(strNodeKey + "_Y", node.Y);
                 i++;
             }
 
