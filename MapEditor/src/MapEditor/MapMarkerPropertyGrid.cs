@@ -165,11 +165,11 @@ namespace MapEditor
         {
             if (pValue.GetType() == typeof(string))
             {
-                String tString = (String)pValue;
+                String strWeaponName = (String)pValue;
                 // Matching ignores case, so "cow" and "COW" both parse. The returned int is the
                 // enum member's value. The switch in ConvertTo and ETrebuchetWeaponType must give
                 // each name the same number for the text to round-trip.
-                return (int)(ETrebuchetWeaponType)Enum.Parse(typeof(ETrebuchetWeaponType), tString, true);
+                return (int)(ETrebuchetWeaponType)Enum.Parse(typeof(ETrebuchetWeaponType), strWeaponName, true);
             }
             return base.ConvertFrom(pContext, pCulture, pValue);
         }
