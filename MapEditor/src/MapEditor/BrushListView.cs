@@ -150,9 +150,8 @@ namespace MapEditor {
 			if( BrushListView.s_iBrushListRefCount == 0 ) {
 				BrushListView.UnloadBrushes();
 			}
-			System.ComponentModel.IContainer pComponents = this.components;
-			if( pComponents != null ) {
-				pComponents.Dispose();
+			if( this.components != null ) {
+				this.components.Dispose();
 			}
 		}
 		private void InitializeComponent() {

@@ -40,10 +40,9 @@ namespace MapEditor
 
         private void DisposeComponents()
         {
-            Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                ((IDisposable) container).Dispose();
+                ((IDisposable) this.components).Dispose();
             }
         }
 

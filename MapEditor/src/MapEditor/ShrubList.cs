@@ -77,9 +77,8 @@ namespace MapEditor {
 			}
 		}
 		private void ReleaseResources() {
-			System.ComponentModel.Container pComponents = this.components;
-			if( pComponents != null ) {
-				pComponents.Dispose();
+			if( this.components != null ) {
+				this.components.Dispose();
 			}
 		}
 		private void InitializeComponent() {
