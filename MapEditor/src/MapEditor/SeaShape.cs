@@ -111,10 +111,9 @@ namespace MapEditor
 			unsafe
 			{
 				// Pointer is nulled after destruction so a second DeInit skips the destroy call.
-				DisplacementWater_cl* pNativeObject = m_pPlanarWater;
-				if (pNativeObject != null)
+				if (m_pPlanarWater != null)
 				{
-					EngineManaged.Framework.Globals.VisionEngineApp.DataManager.DestroyNativeObject((VisMirror_cl*)pNativeObject);
+					EngineManaged.Framework.Globals.VisionEngineApp.DataManager.DestroyNativeObject((VisMirror_cl*)m_pPlanarWater);
 					m_pPlanarWater = null;
 				}
 			}
