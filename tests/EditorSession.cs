@@ -47,8 +47,8 @@ namespace Tests
             return pObject.GetType().GetMethod(strName, ANY).Invoke(pObject, aArgs);
         }
 
-        /// <summary>Runs a menu handler of the main window, handing each form of type T that is open meanwhile to pAnswer.</summary>
-        public static void Answer<T>(MainForm pForm, string strHandler, Action<T> pAnswer) where T : Form
+        /// <summary>Runs a handler of pOwner (a menu handler of the main window, say), handing each form of type T that is open meanwhile to pAnswer.</summary>
+        public static void Answer<T>(object pOwner, string strHandler, Action<T> pAnswer, object pSender = null) where T : Form
         {
             using (Timer pTimer = new Timer { Interval = 100 })
             {
@@ -58,7 +58,7 @@ namespace Tests
                         pAnswer(pDialog);
                 };
                 pTimer.Start();
-                Call(pForm, strHandler, null, EventArgs.Empty);
+                Call(pOwner, strHandler, pSender, EventArgs.Empty);
             }
         }
 

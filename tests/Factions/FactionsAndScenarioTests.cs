@@ -135,12 +135,7 @@ namespace Tests.FactionsTests
                 pPicker => pPicker.Close(),
                 pPicker => pPicker.Controls[0].Controls.OfType<RadioButton>().ElementAt(1).Checked = true })
             {
-                using (Timer pTimer = new Timer { Interval = 100 })
-                {
-                    pTimer.Tick += delegate { Application.OpenForms.OfType<ObjectiveIconPickerDialog>().ToList().ForEach(pAnswer); };
-                    pTimer.Start();
-                    EditorSession.Call(pEditor, "OnIconButtonClicked", EditorSession.Field<Button>(pEditor, "buttonObjectiveIcon"), EventArgs.Empty);
-                }
+                EditorSession.Answer(pEditor, "OnIconButtonClicked", pAnswer, EditorSession.Field<Button>(pEditor, "buttonObjectiveIcon"));
                 lstIcons.Add(pEvent.ObjectiveIconName);
             }
             pEditor.Close();
