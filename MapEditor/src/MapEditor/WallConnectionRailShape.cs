@@ -80,8 +80,23 @@ namespace MapEditor
             }
         }
 
-        private void OnDestroy()
+        private unsafe void OnDestroy()
         {
+            if (m_pCallbackHandler != null)
+            {
+                TerrainCallbackHandler.Destroy(m_pCallbackHandler);
+                m_pCallbackHandler = null;
+            }
+            if (m_pNativeInstance != null)
+            {
+                Module1.delete(m_pNativeInstance);
+                m_pNativeInstance = null;
+            }
+            if (m_pBoundingBox != null)
+            {
+                Module1.delete(m_pBoundingBox);
+                m_pBoundingBox = null;
+            }
         }
 
         public override unsafe void Init()

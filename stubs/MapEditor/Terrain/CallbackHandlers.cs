@@ -75,6 +75,13 @@ namespace MapEditor.TerrainHelper
             return pMem;
         }
 
+        public static void Destroy(TerrainCallbackHandler* pHandler)
+        {
+            s_mapHandlers.Remove((IntPtr)pHandler);
+            StrongholdEngine.Module1.TerrainGcRoot_Destroy((ct*)&pHandler->m_hListener);
+            NativeHeap.Free(pHandler);
+        }
+
         /// <summary>
         /// If heights of the terrain changed since the last call, tells the handlers whose owner is still in
         /// the scene (the changed world rect is in the callback data).
