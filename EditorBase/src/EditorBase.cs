@@ -307,10 +307,7 @@ namespace EditorBase
 			set
 			{
 				m_iCandleMinInt = value;
-				// Candle settings go through the same native call as flicker, xt, so changing a
-				// candle value sends the candle triple to the animation last set by flicker as
-				// well.
-				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, value, m_iCandleMaxInt, m_fCandleSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Candle(m_pInstance, value, m_iCandleMaxInt, m_fCandleSingleLoopTime);
 			}
 		}
 		[DisplayName("Max Intensity")]
@@ -325,7 +322,7 @@ namespace EditorBase
 			set
 			{
 				m_iCandleMaxInt = value;
-				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iCandleMinInt, value, m_fCandleSingleLoopTime);
+				Module1.VisLightSrc_AnimIntensity_cl_Candle(m_pInstance, m_iCandleMinInt, value, m_fCandleSingleLoopTime);
 			}
 		}
 		[DisplayName("Single Loop Time")]
@@ -340,7 +337,7 @@ namespace EditorBase
 			set
 			{
 				m_fCandleSingleLoopTime = value;
-				Module1.VisLightSrc_AnimIntensity_cl_Flicker(m_pInstance, m_iCandleMinInt, m_iCandleMaxInt, value);
+				Module1.VisLightSrc_AnimIntensity_cl_Candle(m_pInstance, m_iCandleMinInt, m_iCandleMaxInt, value);
 			}
 		}
 	}

@@ -168,6 +168,12 @@ namespace EditorBase
             pAnim->Flicker(iMinIntensity, iMaxIntensity, fLoopTime);
         }
 
+        /// <summary>Candle-like intensity animation (min, max, seconds per phase).</summary>
+        public static void VisLightSrc_AnimIntensity_cl_Candle(VisLightSrc_AnimIntensity_cl* pAnim, int iMinIntensity, int iMaxIntensity, float fLoopTime)
+        {
+            pAnim->Candle(iMinIntensity, iMaxIntensity, fLoopTime);
+        }
+
         /// <summary>The cone's bounding box.</summary>
         public static VisBoundingBox_cl* VolumetricCone_cl_GetBoundingBox(VolumetricCone_cl* pCone)
         {

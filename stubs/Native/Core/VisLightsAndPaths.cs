@@ -17,13 +17,13 @@ public unsafe partial struct VisLightSource_cl
 public partial struct VisLightSrc_AnimIntensity_cl
 {
     /// <summary>Values of m_iMode.</summary>
-    public const int ANIM_NONE = 0, ANIM_FLICKER = 1, ANIM_PULSATE = 2;
+    public const int ANIM_NONE = 0, ANIM_FLICKER = 1, ANIM_PULSATE = 2, ANIM_CANDLE = 3;
 
     [FieldOffset(0)] public int m_iLight;
     [FieldOffset(4)] public int m_iMode;
-    /// <summary>Flicker minimum / pulsate start intensity (0..16384).</summary>
+    /// <summary>Flicker or candle minimum / pulsate start intensity (0..16384).</summary>
     [FieldOffset(8)] public int m_iIntensity1;
-    /// <summary>Flicker maximum / pulsate end intensity (0..16384).</summary>
+    /// <summary>Flicker or candle maximum / pulsate end intensity (0..16384).</summary>
     [FieldOffset(12)] public int m_iIntensity2;
     [FieldOffset(16)] public float m_fLoopTime;
     /// <summary>Pulsate: seconds until the animation stops, -1 for ever.</summary>
@@ -45,6 +45,12 @@ public partial struct VisLightSrc_AnimIntensity_cl
         m_iIntensity2 = iEndIntensity;
         m_fLoopTime = fLoopTime;
         m_fDuration = fDuration;
+    }
+
+    public void Candle(int iMinIntensity, int iMaxIntensity, float fLoopTime)
+    {
+        Flicker(iMinIntensity, iMaxIntensity, fLoopTime);
+        m_iMode = ANIM_CANDLE;
     }
 }
 
